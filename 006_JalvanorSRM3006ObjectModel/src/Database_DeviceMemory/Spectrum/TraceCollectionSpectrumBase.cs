@@ -1,0 +1,30 @@
+using System.Security.Cryptography;
+using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common;
+using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategorySetup.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
+using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
+using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Enums;
+using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Interfaces;
+
+namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
+{
+    /// <summary>
+    /// Base class with spectrum trace collection.
+    /// </summary>
+    /// <typeparam name="T">A entry of type <see cref="TraceSpectrumBase"/> .</typeparam>
+    /// <typeparam name="U">A trace base value of type <see cref="TraceSpectrumValueBase"/> .</typeparam>
+    public abstract class TraceCollectionSpectrumBase<T, U> :
+        TraceCollectionAlritra<T, U>
+        where T : ITraceBase<U>, ITraceSpectrumAlritra
+        where U : ITraceBaseValue, ITraceSpectrumValueAlritra
+    {
+        /// <summary>
+        /// Each concrete spectrum collection must return a new empty instance of its own type,
+        /// which the base class uses when cloning.
+        /// </summary>
+        protected abstract override ITraceCollectionAlritra<T, U> CreateNew();
+    }
+}

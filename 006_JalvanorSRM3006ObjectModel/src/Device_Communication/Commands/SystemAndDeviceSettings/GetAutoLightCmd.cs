@@ -1,0 +1,20 @@
+using Jalvanor.SRM3006.ObjectModel.Device_Communication.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Device_Communication.SrmObjects;
+
+namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.SystemAndDeviceSettings
+{
+    /// <summary>
+    /// Builds no Tx and overrides no validation; behaviour comes entirely from Command.
+    /// </summary>
+    class GetAutoLightCmd : Command
+    {
+        #region constructor
+
+        public GetAutoLightCmd()
+            : base()
+        {
+        }
+
+        #endregion constructor
+    }
+}

@@ -1,0 +1,19 @@
+using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.GuiLanguage.Interfaces;
+
+namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.SystemAndDeviceSettings
+{
+    /// <summary>
+    /// Command to set the GUI language
+    /// </summary>
+    internal class SetGuiLanguageCmd : Command
+    {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="language"></param>
+        internal SetGuiLanguageCmd(string language) 
+        {
+        }
+    }
+}

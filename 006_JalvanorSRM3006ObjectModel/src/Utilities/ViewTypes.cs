@@ -1,0 +1,7 @@
+namespace Jalvanor.SRM3006.ObjectModel.Utilities
+{
+    /// <summary>
+    /// The available display modes for results.
+    /// </summary>
+    public enum ViewTypes { BarGraph, Table }
+}

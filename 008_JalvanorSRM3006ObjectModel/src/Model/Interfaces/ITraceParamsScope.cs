@@ -1,0 +1,6 @@
+namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
+{
+  public interface ITraceParamsScope : ITraceParams
+  {
+  }
+}

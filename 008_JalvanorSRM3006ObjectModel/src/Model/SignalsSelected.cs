@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Jalvanor.SRM3006.ObjectModel.Model
+{
+	/// <summary>
+	/// Class to hold selcted cell information
+	/// </summary>
+	public class SignalsSelected : List<Interfaces.SignalTypes>, Interfaces.ISignalsSelected
+	{
+	} // SignalsSelected
+} // namespace

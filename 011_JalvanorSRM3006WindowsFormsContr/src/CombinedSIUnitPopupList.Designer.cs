@@ -1,0 +1,44 @@
+using System.Windows.Forms;
+using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
+
+namespace Jalvanor.SRM3006.Windows.Forms.Controls
+{
+    partial class CombinedSIUnitPopupList
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="CombinedSIUnitPopupList"/> class.
+        /// </summary>
+        public CombinedSIUnitPopupList()
+            : base()
+        {
+            InitializeComponent();
+        }
+
+        protected override void PopulateList()
+        {
+            this.listBox1.Items.AddRange(new object[] 
+                    {
+                        UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.DezibelMicroVoltPerMeter).ToString()
+                   }
+                );
+        }
+        #region Vom Komponenten-Designer generierter Code 
+
+        /// <summary>
+        /// Die Dispose-Methode bereinigt alle verwendeten Ressourcen.
+        /// </summary>
+        /// <param name="disposing">True, wenn verwaltete Ressourcen gelöscht werden sollen, andernfalls False.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #endregion
+    }
+}

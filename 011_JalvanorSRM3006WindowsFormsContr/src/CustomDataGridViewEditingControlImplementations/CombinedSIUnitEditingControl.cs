@@ -1,0 +1,13 @@
+using Jalvanor.SRM3006.Windows.Forms.Controls.PopupListImplementations;
+
+namespace Jalvanor.SRM3006.Windows.Forms.Controls.CustomDataGridViewEditingControlImplementations
+{
+    public class CombinedSIUnitEditingControl : UnitTextBoxEditingControl
+    {
+        protected override PopUpList UsedPopUpList
+        {
+            // A new pop-up list is created on every read of this property.
+            get { return new CombinedSIUnitPopupList(); }
+        }
+    }
+}
