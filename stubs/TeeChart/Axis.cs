@@ -126,6 +126,7 @@ namespace Steema.TeeChart
         private int _minimumOffset;
         private int _minorTickCount = 3;
         private bool _visible = true;
+        private bool _autoHasValue;
 
         private readonly ChartPen _axisPen = new ChartPen(Color.Black);
         private readonly ChartPen _grid = new ChartPen(Color.Gray);
@@ -413,25 +414,35 @@ namespace Steema.TeeChart
         }
 
         /// <summary>
+        /// Forgets the series values seen so far, before the automatic range is made again.
+        /// </summary>
+        internal void AutoReset()
+        {
+            _autoHasValue = false;
+        }
+
+        /// <summary>
         /// Widens the automatic ends of the range by a series value.
         /// </summary>
-        internal void AutoInclude(double value, ref bool first)
+        internal void AutoInclude(double value)
         {
             if (double.IsNaN(value) || double.IsInfinity(value) || (_logarithmic && value <= 0))
                 return;
 
-            if (_automaticMinimum && (first || value < _minimum))
+            if (_automaticMinimum && (!_autoHasValue || value < _minimum))
                 _minimum = value;
-            if (_automaticMaximum && (first || value > _maximum))
+            if (_automaticMaximum && (!_autoHasValue || value > _maximum))
                 _maximum = value;
-            first = false;
+            _autoHasValue = true;
         }
 
         /// <summary>
-        /// Sets the automatic ends to zero when there are no values.
+        /// Sets the automatic ends to zero when no series value was seen.
         /// </summary>
-        internal void AutoEmpty()
+        internal void AutoFinish()
         {
+            if (_autoHasValue)
+                return;
             if (_automaticMinimum)
                 _minimum = 0;
             if (_automaticMaximum)
@@ -733,19 +744,17 @@ namespace Steema.TeeChart
         /// <summary>
         /// Adds a label showing the formatted value.
         /// </summary>
-        public AxisLabelItem Add(double value)
+        public void Add(double value)
         {
-            return Add(value, null);
+            Add(value, null);
         }
 
         /// <summary>
         /// Adds a label showing the text at the value.
         /// </summary>
-        public AxisLabelItem Add(double value, string text)
+        public void Add(double value, string text)
         {
-            AxisLabelItem item = new AxisLabelItem(value, text);
-            _list.Add(item);
-            return item;
+            _list.Add(new AxisLabelItem(value, text));
         }
 
         /// <summary>
@@ -765,7 +774,7 @@ namespace Steema.TeeChart
     /// <summary>
     /// One custom axis label.
     /// </summary>
-    public class AxisLabelItem
+    internal class AxisLabelItem
     {
         internal AxisLabelItem(double value, string text)
         {

@@ -87,7 +87,7 @@ namespace Steema.TeeChart
         /// <summary>
         /// Creates the header, a little larger than the axis texts.
         /// </summary>
-        public Header()
+        internal Header()
         {
             Font.SizeFloat = 9f;
         }

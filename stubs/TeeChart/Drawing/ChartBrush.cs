@@ -22,7 +22,7 @@ namespace Steema.TeeChart.Drawing
         /// <summary>
         /// Creates a visible brush of the given colour.
         /// </summary>
-        public ChartBrush(Color color)
+        internal ChartBrush(Color color)
         {
             _color = color;
         }

@@ -26,7 +26,7 @@ namespace Steema.TeeChart.Drawing
         /// <summary>
         /// Creates a visible solid pen of the given colour.
         /// </summary>
-        public ChartPen(Color color)
+        internal ChartPen(Color color)
         {
             _color = color;
         }

@@ -26,9 +26,9 @@ namespace Steema.TeeChart.Tools
     public class CursorChangeEventArgs : EventArgs
     {
         /// <summary>
-        /// Gets or sets the X value of the cursor.
+        /// Gets the X value of the cursor.
         /// </summary>
-        public double XValue { get; set; }
+        public double XValue { get; internal set; }
     }
 
     /// <summary>
