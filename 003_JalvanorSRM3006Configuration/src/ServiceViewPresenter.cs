@@ -224,7 +224,7 @@ namespace Jalvanor.SRM3006.Configuration
             if (item == null) return;
             // This assumes a table is selected. A null entry is ignored, but a null actualItem is
             // not checked.
-            this.actualItem.Services.RemoveAlritra(item);
+            this.actualItem.Services.RemoveTzm(item);
         }
 
         internal IServiceTableEntry AddNewServiceTableEntry()

@@ -304,7 +304,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
         internal void RemoveAntennaCalibrationPointEntry(IAntennaCalibrationPointEntry item)
         {
             if (item == null) return;
-            _actualItem.CalibrationPoints.RemoveAlritra(item);
+            _actualItem.CalibrationPoints.RemoveTzm(item);
         }
 
         internal IAntennaCalibrationPointEntry AddNewCalibrationPointEntry()

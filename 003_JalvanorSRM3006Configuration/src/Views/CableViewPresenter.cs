@@ -353,7 +353,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
                 return; 
 
             // This relies on a cable being selected; _actualItem is not checked for null here.
-            _actualItem.CalibrationPoints.RemoveAlritra(item);
+            _actualItem.CalibrationPoints.RemoveTzm(item);
         }
 
         internal ICableCalibrationPointEntry AddNewCalibrationPointEntry()

@@ -305,10 +305,10 @@ namespace Jalvanor.SRM3006.Configuration.Views
             }
 
             if (aTableIndex == 0)
-                _actualItem.CalibrationPoints.RemoveAlritra(item);
+                _actualItem.CalibrationPoints.RemoveTzm(item);
 
             if (aTableIndex == 1)
-                _actualItem.CalibrationPointsOff.RemoveAlritra(item);
+                _actualItem.CalibrationPointsOff.RemoveTzm(item);
         }
 
         [EventSubscription("OnEditCategoryValue")]

@@ -415,23 +415,23 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         /// </summary>
         /// <param name="screenshot"></param>
         /// <returns></returns>
-        public CommunicationResult ReadScreenshot(ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotAlritra screenshot)
+        public CommunicationResult ReadScreenshot(ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotTzm screenshot)
         {
             // Wraps the single screenshot in a list and reuses the batch path. The failed list is
             // thrown away.
-            List<ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotAlritra> measurements = new List<ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotAlritra>();
+            List<ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotTzm> measurements = new List<ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotTzm>();
             measurements.Add(screenshot);
-            List<ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotAlritra> temp;
+            List<ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotTzm> temp;
 
             CommunicationResult cResult = ReadScreenshots(measurements, out temp);
             return cResult;
         }
 
-        public CommunicationResult ReadScreenshots(List<ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotAlritra> screenshots, out List<ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotAlritra> failedScreenshots)
+        public CommunicationResult ReadScreenshots(List<ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotTzm> screenshots, out List<ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotTzm> failedScreenshots)
         {
             _result = new CommunicationResult();
 
-            failedScreenshots = new List<ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotAlritra>();
+            failedScreenshots = new List<ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotTzm>();
 
             // Check, ob Daten schon gelesen wurden
             if (AllDataAvailable(screenshots))
@@ -491,9 +491,9 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
             return _result;
         }
 
-        private bool AllDataAvailable(List<ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotAlritra> screenshots)
+        private bool AllDataAvailable(List<ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotTzm> screenshots)
         {
-            foreach (ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotAlritra newScreenshot in screenshots)
+            foreach (ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.IMeasurementNewScreenshotTzm newScreenshot in screenshots)
             {
                 if (!newScreenshot.IsInfoSubMeasurementsRead)
                     return false;
@@ -501,10 +501,10 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
                 // NumberSubindices is a screenshot submeasurement and its data is read. Lower
                 // indices are not checked here. For example, with NumberSubindices = 3 only
                 // submeasurement 3 is inspected.
-                ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.ISubMeasurementScreenshotAlritra subScreenshot = newScreenshot.GetSubmeasurement(newScreenshot.NumberSubindices) as ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.ISubMeasurementScreenshotAlritra;
+                ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.ISubMeasurementScreenshotTzm subScreenshot = newScreenshot.GetSubmeasurement(newScreenshot.NumberSubindices) as ObjectModel.Database_DeviceMemory.Screenshots.Interfaces.ISubMeasurementScreenshotTzm;
                 if (subScreenshot == null)
                     return false;
-                if (!subScreenshot.IsSubDataReadAlritra)
+                if (!subScreenshot.IsSubDataReadTzm)
                     return false;
             }
             return true;
@@ -516,7 +516,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         /// </summary>
         /// <param name="measurement"></param>
         /// <returns></returns>
-        public CommunicationResult ReadDeviceIdxInfoSubNodes(ObjectModel.Database_DeviceMemory.Common.Interfaces.IMeasurementNewAlritra measurement)
+        public CommunicationResult ReadDeviceIdxInfoSubNodes(ObjectModel.Database_DeviceMemory.Common.Interfaces.IMeasurementNewTzm measurement)
         {
             _result = new CommunicationResult();
 
@@ -577,7 +577,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         /// </summary>
         /// <param name="subMeasurement"></param>
         /// <returns></returns>
-        public CommunicationResult ReadSubMeasurement(ObjectModel.Database_DeviceMemory.Common.Interfaces.ISubMeasurementAlritra subMeasurement)
+        public CommunicationResult ReadSubMeasurement(ObjectModel.Database_DeviceMemory.Common.Interfaces.ISubMeasurementTzm subMeasurement)
         {
             _result = new CommunicationResult();
 
@@ -628,7 +628,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         /// </summary>
         /// <param name="measurements"></param>
         /// <returns></returns>
-        public CommunicationResult ReadMeasurementsComplete(List<ObjectModel.Database_DeviceMemory.Common.Interfaces.IMeasurementNewAlritra> measurements, out List<ObjectModel.Database_DeviceMemory.Common.Interfaces.IMeasurementNewAlritra> failedMeasurements)
+        public CommunicationResult ReadMeasurementsComplete(List<ObjectModel.Database_DeviceMemory.Common.Interfaces.IMeasurementNewTzm> measurements, out List<ObjectModel.Database_DeviceMemory.Common.Interfaces.IMeasurementNewTzm> failedMeasurements)
         {
             _result = new CommunicationResult();
             // The manager is created before the try block because the finally block always
@@ -639,7 +639,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
 
             try
             {
-                failedMeasurements = new List<ObjectModel.Database_DeviceMemory.Common.Interfaces.IMeasurementNewAlritra>();
+                failedMeasurements = new List<ObjectModel.Database_DeviceMemory.Common.Interfaces.IMeasurementNewTzm>();
 
                 // Check, ob Daten schon gelesen wurden
                 if (AllDataAvailable(measurements))
@@ -676,7 +676,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
                 Logger.WriteException(ex);
                 // After an exception the failed list is replaced by an empty one, so callers do
                 // not get a partly filled list from the manager.
-                failedMeasurements = new List<ObjectModel.Database_DeviceMemory.Common.Interfaces.IMeasurementNewAlritra>();
+                failedMeasurements = new List<ObjectModel.Database_DeviceMemory.Common.Interfaces.IMeasurementNewTzm>();
                 return _result;
             }
             finally
@@ -692,9 +692,9 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         /// <summary>
         /// Prüfen, ob alle Daten schon geladen sind
         /// </summary>
-        private bool AllDataAvailable(List<ObjectModel.Database_DeviceMemory.Common.Interfaces.IMeasurementNewAlritra> measurements)
+        private bool AllDataAvailable(List<ObjectModel.Database_DeviceMemory.Common.Interfaces.IMeasurementNewTzm> measurements)
         {
-            foreach (ObjectModel.Database_DeviceMemory.Common.Interfaces.IMeasurementNewAlritra measurement in measurements)
+            foreach (ObjectModel.Database_DeviceMemory.Common.Interfaces.IMeasurementNewTzm measurement in measurements)
             {
                 if (!measurement.IsInfoSubMeasurementsRead)
                     return false;
@@ -703,11 +703,11 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
                 // With NumberSubindices = 0 only the info flag and the voice comment decide.
                 for (int i = 1; i <= measurement.NumberSubindices; i++)
                 {
-                    ObjectModel.Database_DeviceMemory.Common.Interfaces.ISubMeasurementAlritra sub = measurement.GetSubmeasurement(i);
+                    ObjectModel.Database_DeviceMemory.Common.Interfaces.ISubMeasurementTzm sub = measurement.GetSubmeasurement(i);
                     if (sub == null)
                         return false;
 
-                    if (!sub.IsSubDataReadAlritra)
+                    if (!sub.IsSubDataReadTzm)
                         return false;
                 }
 
@@ -725,7 +725,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         /// </summary>
         /// <param name="measurement"></param>
         /// <returns></returns>
-        public CommunicationResult ReadVoiceComment(ObjectModel.Database_DeviceMemory.Common.Interfaces.IMeasurementNewAlritra measurement)
+        public CommunicationResult ReadVoiceComment(ObjectModel.Database_DeviceMemory.Common.Interfaces.IMeasurementNewTzm measurement)
         {
             _result = new CommunicationResult();
             if (measurement.IsVoiceCommentRead)

@@ -402,7 +402,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
 
             if (type == MeasurementTypeTzm.UMTS)
             {
-                return new SubMeasurementUmtsTzm(info, serial);
+                return new SubMeasurementUmtsAlritra(info, serial);
             }
 
             return null;

@@ -88,7 +88,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
 
         #region Write SubMeasurements
 
-        private bool WriteSubmeasurements(IMeasurementNewAlritra m)
+        private bool WriteSubmeasurements(IMeasurementNewTzm m)
         {
             for (var i = 1; i < m.NumberSubindices; ++i)
             {
@@ -101,18 +101,18 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
             return true;
         }
 
-        private IMeasurementWriterStrategy GetSubMeasurementWriter(ISubMeasurementAlritra sub)
+        private IMeasurementWriterStrategy GetSubMeasurementWriter(ISubMeasurementTzm sub)
         {
 
-            if (sub is Spectrum.Interfaces.ISubMeasurementSpectrumAlritra)
+            if (sub is Spectrum.Interfaces.ISubMeasurementSpectrumTzm)
             {
                 return new MeasurementWriterSpectrum(DataBaseFilename);
             }
-            if (sub is Safety.Interfaces.ISubMeasurementSafetyAlritra)
+            if (sub is Safety.Interfaces.ISubMeasurementSafetyTzm)
             {
                 return new MeasurementWriterSafety(DataBaseFilename);
             }
-            if (sub is Umts.Interfaces.ISubMeasurementUmtsAlritra)
+            if (sub is Umts.Interfaces.ISubMeasurementUmtsTzm)
             {
                 return new MeasurementWriterUmts(DataBaseFilename);
             }
@@ -138,7 +138,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
             return true;
         }
 
-        public bool WriteInfoSubMeasurements(IMeasurementNewAlritra measurement)
+        public bool WriteInfoSubMeasurements(IMeasurementNewTzm measurement)
         {
 
             var folder = DbReaderWriterHelperVersion1.GetMeasurementFolderName(_filename, measurement);
@@ -159,7 +159,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
             return true;
         }
 
-        public bool RemoveMeasurement(IDatabaseBase db, IMeasurementNewAlritra measurement)
+        public bool RemoveMeasurement(IDatabaseBase db, IMeasurementNewTzm measurement)
         {
             if (db.Measurements.IndexOf(measurement) >= 0)
             {
@@ -196,7 +196,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
             return true;
         }
 
-        public bool WriteSubMeasurement(ISubMeasurementAlritra sub)
+        public bool WriteSubMeasurement(ISubMeasurementTzm sub)
         {
             var writer = GetSubMeasurementWriter(sub);
             if (writer == null)
@@ -234,7 +234,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
             writer.WriteEndElement();
         }
 
-        private void WriteMeasurementInOverview(XmlTextWriter writer, IMeasurementNewAlritra measurement)
+        private void WriteMeasurementInOverview(XmlTextWriter writer, IMeasurementNewTzm measurement)
         {
             writer.WriteStartElement(TagMeasurement);
 
@@ -252,7 +252,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
         #endregion
 
         #region Write SubMeasurement Overview
-        private void WriteSubMeasurementsInOverview(XmlTextWriter writer, IMeasurementNewAlritra measurement)
+        private void WriteSubMeasurementsInOverview(XmlTextWriter writer, IMeasurementNewTzm measurement)
         {
             writer.WriteStartElement(TagMeasurements);
             WriteFileInfo(writer, FiletypeSubOverview);
@@ -268,7 +268,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
             writer.WriteEndElement();
         }
 
-        private void WriteSubMeasurementInOverview(XmlTextWriter writer, ISubMeasurementAlritra sub)
+        private void WriteSubMeasurementInOverview(XmlTextWriter writer, ISubMeasurementTzm sub)
         {
             writer.WriteStartElement(TagMeasurement);
             writer.WriteElementString(TagSubindex, sub.Info.Subindex.ToString());

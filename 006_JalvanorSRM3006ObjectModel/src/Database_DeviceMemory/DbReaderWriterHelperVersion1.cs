@@ -20,31 +20,31 @@ namespace   Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
         /// </summary>
         /// <param name="type"></param>
         /// <returns></returns>
-        internal static string GetMeasurementTypeString(MeasurementTypeAlritra type)
+        internal static string GetMeasurementTypeString(MeasurementTypeTzm type)
         {
             // Only these six types have a code. Any other value throws, so a new enum member needs
             // a code here and the same code in GetMeasurementTypeOutOfString.
-            if(type == MeasurementTypeAlritra.Level)
+            if(type == MeasurementTypeTzm.Level)
             {
                 return "Level";
             }
-            if(type == MeasurementTypeAlritra.Safety)
+            if(type == MeasurementTypeTzm.Safety)
             {
                 return "Saf";
             }
-            if(type == MeasurementTypeAlritra.Scope)
+            if(type == MeasurementTypeTzm.Scope)
             {
                 return "Scope";
             }
-            if(type == MeasurementTypeAlritra.Spectrum)
+            if(type == MeasurementTypeTzm.Spectrum)
             {
                 return "Spec";
             }
-            if(type == MeasurementTypeAlritra.UMTS)
+            if(type == MeasurementTypeTzm.UMTS)
             {
                 return "Umts";
             }
-            if(type == MeasurementTypeAlritra.Mixed)
+            if(type == MeasurementTypeTzm.Mixed)
             {
                 return "Mixed";
             }
@@ -59,33 +59,33 @@ namespace   Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
         /// </summary>
         /// <param name="type"></param>
         /// <returns></returns>
-        internal static MeasurementTypeAlritra GetMeasurementTypeOutOfString(string type)
+        internal static MeasurementTypeTzm GetMeasurementTypeOutOfString(string type)
         {
             // The match is exact and case-sensitive. A null or unknown string falls through to the
             // throw below and never maps to a default type.
             if (type == "Level")
             {
-                return MeasurementTypeAlritra.Level;
+                return MeasurementTypeTzm.Level;
             }
             if (type == "Saf")
             {
-                return MeasurementTypeAlritra.Safety;
+                return MeasurementTypeTzm.Safety;
             }
             if (type == "Scope")
             {
-                return MeasurementTypeAlritra.Scope;
+                return MeasurementTypeTzm.Scope;
             }
             if (type == "Spec")
             {
-                return MeasurementTypeAlritra.Spectrum;
+                return MeasurementTypeTzm.Spectrum;
             }
             if (type == "Umts")
             {
-                return MeasurementTypeAlritra.UMTS;
+                return MeasurementTypeTzm.UMTS;
             }
             if (type == "Mixed")
             {
-                return MeasurementTypeAlritra.Mixed;
+                return MeasurementTypeTzm.Mixed;
             }
             throw new NotImplementedException("Not implemented type");
         }
@@ -797,7 +797,7 @@ namespace   Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
         /// <param name="dbFileName"></param>
         /// <param name="measurement"></param>
         /// <returns></returns>
-        private static string GetMeasurementFileName(string dbFileName, IMeasurementNewAlritra measurement)
+        private static string GetMeasurementFileName(string dbFileName, IMeasurementNewTzm measurement)
         {
             // The result is <base folder>\m<Index>\m<Subindex>.srmmds. For example, a database
             // file "data.db" in folder F, with Index 3 and Subindex 2, gives
@@ -812,7 +812,7 @@ namespace   Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
         /// <param name="dbFileName"></param>
         /// <param name="measurement"></param>
         /// <returns></returns>
-        internal static string GetInfoSubMeasurementsFileName(string dbFileName, IMeasurementNewAlritra measurement)
+        internal static string GetInfoSubMeasurementsFileName(string dbFileName, IMeasurementNewTzm measurement)
         {
             // There is one Subs file per measurement folder, for example
             // F\Meas_data\m3\Subs.srmmov for Index 3. It uses the same extension as the individual
@@ -827,7 +827,7 @@ namespace   Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
         /// <param name="dbFileName"></param>
         /// <param name="measurement"></param>
         /// <returns></returns>
-        internal static string GetSubMeasurementFileName(string dbFileName, ISubMeasurementAlritra measurement)
+        internal static string GetSubMeasurementFileName(string dbFileName, ISubMeasurementTzm measurement)
         {
             // Sub-measurement files go in the folder of the measurement's Index, named
             // s<Subindex>. Index 3 with Subindex 2 gives ...\m3\s2.srmmov, next to Subs.srmmov.
@@ -1087,19 +1087,19 @@ namespace   Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
         /// </summary>
         /// <param name="flag"></param>
         /// <returns></returns>
-        internal static string GetNoiseFlagString(NoiseFlagsAlritra flag)
+        internal static string GetNoiseFlagString(NoiseFlagsTzm flag)
         {
             // Unchecked is written out in full. The parser compares exactly, so "unchecked" in
             // lower case would throw.
-            if(flag == NoiseFlagsAlritra.Low)
+            if(flag == NoiseFlagsTzm.Low)
             {
                 return "Low";
             }
-            if(flag == NoiseFlagsAlritra.Ok)
+            if(flag == NoiseFlagsTzm.Ok)
             {
                 return "Ok";
             }
-            if(flag == NoiseFlagsAlritra.Unchecked)
+            if(flag == NoiseFlagsTzm.Unchecked)
             {
                 return "Unchecked";
             }
@@ -1111,19 +1111,19 @@ namespace   Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
         /// </summary>
         /// <param name="flag"></param>
         /// <returns></returns>
-        internal static NoiseFlagsAlritra GetNoiseFlagOutOfString(string flag)
+        internal static NoiseFlagsTzm GetNoiseFlagOutOfString(string flag)
         {
             if(flag == "Low")
             {
-                return NoiseFlagsAlritra.Low;
+                return NoiseFlagsTzm.Low;
             }
             if(flag == "Ok")
             {
-                return NoiseFlagsAlritra.Ok;
+                return NoiseFlagsTzm.Ok;
             }
             if(flag == "Unchecked")
             {
-                return NoiseFlagsAlritra.Unchecked;
+                return NoiseFlagsTzm.Unchecked;
             }
             throw new ArgumentException("Noise flag string not yet implemented");
         }

@@ -13,9 +13,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
 	/// </summary>
 	internal class MeasurementReaderVersion1Umts : MeasurementReaderVersion1Base
 	{
-		protected override bool CheckDatasetType(MeasurementTypeAlritra type)
+		protected override bool CheckDatasetType(MeasurementTypeTzm type)
 		{
-			if(type == MeasurementTypeAlritra.UMTS)
+			if(type == MeasurementTypeTzm.UMTS)
 			{
 				return true;
 			}
@@ -28,13 +28,13 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
 		/// display, PwrFact, PwrMode), so reordering these reads breaks parsing of every later
 		/// element.
 		/// </summary>
-		internal override bool ReadSpecificMeasurementData(XmlTextReader reader, ISubMeasurementAlritra measurement)
+		internal override bool ReadSpecificMeasurementData(XmlTextReader reader, ISubMeasurementTzm measurement)
 		{
 			if(reader == null)
 			{
 				return false;
 			}
-			ISubMeasurementUmtsAlritra subMeasurement = measurement as ISubMeasurementUmtsAlritra;
+			ISubMeasurementUmtsTzm subMeasurement = measurement as ISubMeasurementUmtsTzm;
 			if(subMeasurement == null)
 			{
 				return false;
@@ -74,7 +74,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
 				return false;
 			}
 
-			IYDataAlritra yData;
+			IYDataTzm yData;
 			if(!ReadYData(reader, out yData))
 			{
 				return false;
@@ -128,18 +128,18 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
 		/// AnVal/AnMVal and the total values are read only to advance the reader past those
 		/// elements; they are not stored here.
 		/// </summary>
-		internal override bool ReadSpecificTraceHeader(XmlTextReader reader, ISubMeasurementAlritra measurement)
+		internal override bool ReadSpecificTraceHeader(XmlTextReader reader, ISubMeasurementTzm measurement)
 		{
 			if(reader == null)
 			{
 				return false;
 			}
-			ISubMeasurementUmtsAlritra subMeasurement = measurement as ISubMeasurementUmtsAlritra;
+			ISubMeasurementUmtsTzm subMeasurement = measurement as ISubMeasurementUmtsTzm;
 			if(subMeasurement == null)
 			{
 				return false;
 			}
-			ITraceCollectionUmtsAlritra traceCollection = subMeasurement.TraceCollection;
+			ITraceCollectionUmtsTzm traceCollection = subMeasurement.TraceCollection;
 
 			uint sweepCounter;
 			long sweepTime;
@@ -164,13 +164,13 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
 			}
 
 			float anVal;
-			NoiseFlagsAlritra anValFlag;
+			NoiseFlagsTzm anValFlag;
 			if(!ReadValueNoiseFlagData(reader, "AnVal", "AnFlag", out anVal,out anValFlag))
 			{
 				return false;
 			}
 			float anmVal;
-			NoiseFlagsAlritra anmValFlag;
+			NoiseFlagsTzm anmValFlag;
 			if (!ReadValueNoiseFlagData(reader, "AnMVal", "AnMFlag", out anmVal, out anmValFlag))
 			{
 				return false;
@@ -188,9 +188,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
 		/// The trace is added to the collection before its values are read, so a failure part-way
 		/// leaves a partly filled trace in the collection.
 		/// </summary>
-		internal override bool ReadTrace(XmlTextReader reader, ISubMeasurementAlritra measurement)
+		internal override bool ReadTrace(XmlTextReader reader, ISubMeasurementTzm measurement)
 		{
-			ISubMeasurementUmtsAlritra subMeasurement = measurement as ISubMeasurementUmtsAlritra;
+			ISubMeasurementUmtsTzm subMeasurement = measurement as ISubMeasurementUmtsTzm;
 			if(subMeasurement == null)
 			{
 				return false;
@@ -206,10 +206,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
 				return false;
 			}
 
-			ITraceUmtsAlritra trace = new TraceUmtsAlritra(type, overdriven);
+			ITraceUmtsTzm trace = new TraceUmtsAlritra(type, overdriven);
 			subMeasurement.TraceCollection.AddTrace(trace);
 
-			ITraceUmtsValueAlritra traceValue;
+			ITraceUmtsValueTzm traceValue;
 			// Exactly the count from the header is read; extra Tr elements would make
 			// ReadEndElement throw.
 			for (int i = 0; i < actualValuesCount; i++)
@@ -236,7 +236,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
 		/// Reads one Tr element with Code, Val and Sel in that order; value stays null when a
 		/// number fails to parse.
 		/// </summary>
-		private bool ReadTraceValue(XmlTextReader reader, out ITraceUmtsValueAlritra value)
+		private bool ReadTraceValue(XmlTextReader reader, out ITraceUmtsValueTzm value)
 		{
 			value = null;
 			//Start Tr-Node
@@ -260,7 +260,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
 			nodeAsString = reader.ReadElementString("Sel");
 			bool selected = DbReaderWriterHelperVersion1.GetBooleanValueOutOfString(nodeAsString);
 
-			value = new TraceUmtsValueAlritra(average, code, selected);
+			value = new TraceUmtsValueTzm(average, code, selected);
 
 			reader.ReadEndElement();
 			return true;

@@ -14,20 +14,20 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemoryFactories
   /// </summary>
   internal class MeasurementFactory
   {
-    public IMeasurementNewAlritra CreateMeasurementNew(IndexInfoAlritra info, String serial, MeasurementTypeAlritra type)
+    public IMeasurementNewTzm CreateMeasurementNew(IndexInfoTzm info, String serial, MeasurementTypeTzm type)
     {
-      return new MeasurementNewAlritra(info, serial, type);
+      return new MeasurementNewTzm(info, serial, type);
     }
     /// <summary>
     /// A screenshot is only returned together with its sub-measurement at index .1 under the same
     /// index; if adding that sub-measurement fails, the result is null and callers must check for
     /// it.
     /// </summary>
-    public IMeasurementNewScreenshotAlritra CreateMeasurementNewScreenshot(IndexInfoAlritra info, String serial, MeasurementTypeAlritra type)
+    public IMeasurementNewScreenshotTzm CreateMeasurementNewScreenshot(IndexInfoTzm info, String serial, MeasurementTypeTzm type)
     {
       //Screenshot im Memory muss immer ein Measurement mit Index .1 haben
-      IMeasurementNewScreenshotAlritra screenshot = new MeasurementNewScreenshotAlritra(info, serial, type);
-      bool ok = screenshot.TryAddSubmeasurement(new SubMeasurementScreenshotAlritra(new IndexInfoAlritra(info.Index, 1), serial, type));
+      IMeasurementNewScreenshotTzm screenshot = new MeasurementNewScreenshotTzm(info, serial, type);
+      bool ok = screenshot.TryAddSubmeasurement(new SubMeasurementScreenshotTzm(new IndexInfoTzm(info.Index, 1), serial, type));
       if (ok == false)
       {
         return null;

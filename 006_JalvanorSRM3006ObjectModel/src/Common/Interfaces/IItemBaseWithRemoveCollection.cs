@@ -13,12 +13,6 @@ namespace Jalvanor.SRM3006.ObjectModel.Common.Interfaces
         void RemoveTzm(T item);
 
         /// <summary>
-        /// Removes the given item from the collection. Never call this method in an itertor like foreach.
-        /// </summary>
-        ///<param name="item"></param>
-        void Remove(T item);
-
-        /// <summary>
         /// Removes the item at the given index.
         /// </summary>
         /// <param name="index"></param>
@@ -28,7 +22,5 @@ namespace Jalvanor.SRM3006.ObjectModel.Common.Interfaces
         /// Clears the collection. Never call this method in an itertor like foreach.
         /// </summary>
         void ClearTzm();
-
-        void Clear();
     }
 }

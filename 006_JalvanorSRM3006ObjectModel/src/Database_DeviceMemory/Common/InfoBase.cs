@@ -14,8 +14,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common
     {
         #region ..Fields..................................................
 
-        private IndexInfoAlritra _info;
-        private MeasurementTypeAlritra _type;
+        private IndexInfoTzm _info;
+        private MeasurementTypeTzm _type;
         private string _deviceSerialNumber;
         private StoringMode _storingMode;
         protected DateTime _storingDate;
@@ -37,9 +37,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common
         /// <param name="storingDate">The storing date.</param>
         /// <param name="comment">The comment.</param>
         protected InfoBase(
-            IndexInfoAlritra info,
+            IndexInfoTzm info,
             string deviceSerialNumber,
-            MeasurementTypeAlritra type,
+            MeasurementTypeTzm type,
             StoringMode storingMode,
             DateTime storingDate,
             string comment)
@@ -69,7 +69,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common
         /// Changes index.
         /// </summary>
         /// <param name="info">The info.</param>
-        public void ChangeIndex(IndexInfoAlritra info)
+        public void ChangeIndex(IndexInfoTzm info)
         {
             // If index is changed in file, the file is moved; in result the original file
             // name is not valid. So a new identity is necessary.
@@ -85,7 +85,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common
         /// <returns>
         /// <c>true</c> when valid index is given; otherwise <c>false</c>.
         /// </returns>
-        public bool TryChangeIndex(IndexInfoAlritra info)
+        public bool TryChangeIndex(IndexInfoTzm info)
         {
             // Null is the only rejected index, and it returns false without setting LastError, so
             // ChangeIndex then throws with whatever error was recorded earlier.
@@ -130,7 +130,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common
         /// Gets the info.
         /// </summary>
         /// <value>The info.</value>
-        public IndexInfoAlritra Info
+        public IndexInfoTzm Info
         {
             get
             {
@@ -154,7 +154,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common
         /// Gets or sets the type.
         /// </summary>
         /// <value>The type.</value>
-        public MeasurementTypeAlritra Type
+        public MeasurementTypeTzm Type
         {
             get
             {

@@ -18,7 +18,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common
 		#region ##### interface implementation Cloneable #####
 		protected  abstract ITraceBaseValue CreateNew();
 		#endregion        
-        #region ##### interface implementation ITraceBaseValueTzmGeneric<float> #####
+        #region ##### interface implementation ITraceBaseValueGeneric<float> #####
 		public override float TraceBaseValue
 		{
 			get { return _traceValue; }

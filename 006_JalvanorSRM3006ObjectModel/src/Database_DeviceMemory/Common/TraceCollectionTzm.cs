@@ -88,11 +88,6 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common
 			_traces.ClearTzm();
 		}
 
-		public void Clear()
-		{
-			_traces.Clear();
-		}
-
 		private bool CheckValidTraceForAdding(T trace)
 		{
 			if (trace == null)

@@ -70,7 +70,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.IQAnalyzer
         /// </summary>
         public override void ClearTraces()
         {
-            _traceCollection.Clear();
+            _traceCollection.ClearTzm();
         }
         #endregion
         #region ##### interface implementation ISubMeasurementIQAnalyzerTzm #####

@@ -14,13 +14,13 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder
     /// Represents one SubMeasurement of an LevelRecorder measurement
     /// </summary>
     [Serializable]
-    public class SubMeasurementLevelRecorderAlritra : SubMeasurementAlritra, ISubMeasurementLevelRecorderInternal
+    public class SubMeasurementLevelRecorderAlritra : SubMeasurementTzm, ISubMeasurementLevelRecorderInternal
     {
         #region members
         /// <summary>
         /// Collection of traces for this SubMeasurement
         /// </summary>
-        private ITraceCollectionLevelRecorderAlritra _traceCollection;
+        private ITraceCollectionLevelRecorderTzm _traceCollection;
 
         /// <summary>
         /// Center frequency of this measurement
@@ -49,31 +49,31 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder
         /// <summary>
         ///  y-axis data that belongs to this measurement
         /// </summary>
-        private YDataAlritra _yData;
+        private YDataTzm _yData;
         #endregion members
 
         /// <summary>
         /// Initializes a new instance of the <see cref="SubMeasurementLevelRecorderAlritra"/> class. 
         /// </summary>
-        /// <param name="info">The <see cref="IndexInfoAlritra"/> instance of </param>
+        /// <param name="info">The <see cref="IndexInfoTzm"/> instance of </param>
         /// <param name="deviceSerial">The serial number of the device</param>
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
-        public SubMeasurementLevelRecorderAlritra(IndexInfoAlritra info, string deviceSerial)
+        public SubMeasurementLevelRecorderAlritra(IndexInfoTzm info, string deviceSerial)
             : base(info, deviceSerial)
         {
             // Sets the trace collection's parent right after creating it, so the traces can reach
             // this sub-measurement.
-            _traceCollection = new TraceCollectionLevelRecorderAlritra();
+            _traceCollection = new TraceCollectionLevelRecorderTzm();
             _traceCollection.Parent = this;
             _noiseCapData = new NoiseCapData();
-            _yData = new YDataAlritra();
+            _yData = new YDataTzm();
         }
         /// <summary>
-        /// The <see cref="MeasurementTypeAlritra"/> this instance or subclass supports.
+        /// The <see cref="MeasurementTypeTzm"/> this instance or subclass supports.
         /// </summary>
-        public override MeasurementTypeAlritra OwnMeasurementType
+        public override MeasurementTypeTzm OwnMeasurementType
         {
-            get { return MeasurementTypeAlritra.Level; }
+            get { return MeasurementTypeTzm.Level; }
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder
         /// Due to separation of interface and types we need to use a cloneables pattern.
         /// </summary>
         /// <returns>New Instance of this type.</returns>
-        protected override ISubMeasurementAlritra CreateNew()
+        protected override ISubMeasurementTzm CreateNew()
         {
             // Used by the base clone. It passes the same index info and serial number, and Clone()
             // then copies the values onto the new instance.
@@ -93,7 +93,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder
         /// </summary>
         public override void ClearTraces()
         {
-            _traceCollection.Clear();
+            _traceCollection.ClearTzm();
         }
 
         /// <summary>
@@ -373,7 +373,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder
         /// <summary>
         /// Collection of traces for this SubMeasurement
         /// </summary>
-        public ITraceCollectionLevelRecorderAlritra TraceCollection
+        public ITraceCollectionLevelRecorderTzm TraceCollection
         {
             get { return _traceCollection; }
         }
@@ -381,7 +381,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder
         /// <summary>
         /// Y-axis data of this measurement
         /// </summary>
-        public YDataAlritra YData
+        public YDataTzm YData
         {
             get { return _yData; }
             set { _yData = value; }
@@ -402,7 +402,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder
         /// <param name="other">An object to be compared with <code>this()</code>.</param>
         /// <returns>Is true if other is equal to <code>this()</code>, otherwise false.</returns>
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods")]
-        public override bool Equals(ISubMeasurementAlritra other)
+        public override bool Equals(ISubMeasurementTzm other)
         {
             if (!base.Equals(other))
             {
@@ -473,8 +473,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder
 
             // The trace collection and Y data are cloned rather than shared, so changing the clone
             // leaves this instance unchanged.
-            cloned.TraceCollection = TraceCollection.Clone() as ITraceCollectionLevelRecorderAlritra;
-            cloned.YData = YData.Clone() as YDataAlritra;
+            cloned.TraceCollection = TraceCollection.Clone() as ITraceCollectionLevelRecorderTzm;
+            cloned.YData = YData.Clone() as YDataTzm;
 
             return cloned;
         }
@@ -482,7 +482,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder
         /// <summary>
         /// Collection of traces for this SubMeasurement
         /// </summary>
-        ITraceCollectionLevelRecorderAlritra ISubMeasurementLevelRecorderInternal.TraceCollection
+        ITraceCollectionLevelRecorderTzm ISubMeasurementLevelRecorderInternal.TraceCollection
         {
             get { return _traceCollection; }
             set { _traceCollection = value; }

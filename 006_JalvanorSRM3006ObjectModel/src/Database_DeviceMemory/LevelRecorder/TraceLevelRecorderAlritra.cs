@@ -8,7 +8,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder
 	/// Level recorder trace; all state and comparison come from TraceBase, this type only fixes the
 	/// concrete type.
 	/// </summary>
-	public class TraceLevelRecorderAlritra : TraceBase<ITraceLevelRecorderValueAlritra>, ITraceLevelRecorderAlritra
+	public class TraceLevelRecorderAlritra : TraceBase<ITraceLevelRecorderValueTzm>, ITraceLevelRecorderTzm
 	{
 		public TraceLevelRecorderAlritra(TraceType traceType, bool overdriven) : base(traceType, overdriven)
 		{
@@ -18,14 +18,14 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder
 		/// Used by the base clone so the copy keeps the level recorder type, trace type and
 		/// overdriven flag.
 		/// </summary>
-		protected override ITraceBase<ITraceLevelRecorderValueAlritra> CreateNew()
+		protected override ITraceBase<ITraceLevelRecorderValueTzm> CreateNew()
 		{
 			return new TraceLevelRecorderAlritra(this.Tracetype, this.Overdriven);
 		}
 
 		public override object Clone()
 		{
-			ITraceLevelRecorderAlritra buffer = base.Clone() as ITraceLevelRecorderAlritra;
+			ITraceLevelRecorderTzm buffer = base.Clone() as ITraceLevelRecorderTzm;
 			if(buffer == null)
 			{
 				return null;
@@ -36,13 +36,13 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder
 		/// <summary>
 		/// Besides the base comparison, the other trace must also be a level recorder trace.
 		/// </summary>
-		public override bool Equals(ITraceBase<ITraceLevelRecorderValueAlritra> other)
+		public override bool Equals(ITraceBase<ITraceLevelRecorderValueTzm> other)
 		{
 			if(!base.Equals(other))
 			{
 				return false;
 			}
-			ITraceLevelRecorderAlritra subOther = other as ITraceLevelRecorderAlritra;
+			ITraceLevelRecorderTzm subOther = other as ITraceLevelRecorderTzm;
 			if(subOther == null)
 			{
 				return false;

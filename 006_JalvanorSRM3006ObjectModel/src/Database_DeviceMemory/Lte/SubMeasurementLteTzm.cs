@@ -243,7 +243,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Lte
 
         public override void ClearTraces()
         {
-            _traceCollection.Clear();
+            _traceCollection.ClearTzm();
         }
 
 

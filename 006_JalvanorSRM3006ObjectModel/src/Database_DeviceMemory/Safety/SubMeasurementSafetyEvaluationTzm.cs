@@ -179,7 +179,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Safety
 
 		public override void ClearTraces()
 		{
-			_traceCollection.Clear();
+			_traceCollection.ClearTzm();
 		}
 
 		public bool Equals(IAveragingMethodTzm other)

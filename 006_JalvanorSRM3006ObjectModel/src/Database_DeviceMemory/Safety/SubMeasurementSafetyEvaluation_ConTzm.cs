@@ -306,7 +306,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Safety
 		/// <see cref="SubMeasurementTzm.ClearTraces"/>
 		public override void ClearTraces()
 		{
-			_traceCollection.Clear();
+			_traceCollection.ClearTzm();
 		}
 
         public bool Equals(IAveragingMethodTzm other)

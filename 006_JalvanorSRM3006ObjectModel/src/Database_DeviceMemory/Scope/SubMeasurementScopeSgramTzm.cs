@@ -180,7 +180,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope
         {
             // Only the high-resolution traces are cleared; the spectrogram trace collections are
             // left as they are.
-            _traceCollection.Clear();
+            _traceCollection.ClearTzm();
         }
 
         public override MeasurementTypeTzm OwnMeasurementType

@@ -56,7 +56,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope
         { return new SubMeasurementScopeTzm(Info, DeviceSerialNumber); }
         public override void ClearTraces()
         {
-            _scopeTraceCollection.Clear();
+            _scopeTraceCollection.ClearTzm();
         }
         #endregion
         #region ##### interface implementation ISubMeasurementScopeTzm #####        

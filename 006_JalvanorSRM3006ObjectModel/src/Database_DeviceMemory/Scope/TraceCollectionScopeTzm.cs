@@ -3,17 +3,12 @@ using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope
 {
-    namespace Common
+    /// <summary>
+    /// Scope trace collection
+    /// </summary>
+    public class TraceCollectionScopeTzm :
+        TraceCollectionScopeBaseTzm<ITraceScopeTzm, ITraceScopeValueTzm>,
+        ITraceCollectionScopeTzm
     {
-        /// <summary>
-        /// Scope trace collection
-        /// </summary>
-        public class TraceCollectionScopeTzm :
-            TraceCollectionScopeBaseTzm<ITraceScopeTzm, ITraceScopeValueTzm>,
-            ITraceCollectionScopeTzm
-        {
-        }
-
-
     }
 }

@@ -5,7 +5,7 @@ using Jalvanor.SRM3006.ObjectModel.Utilities.Units.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Screenshots
 {
-    public class MeasurementNewScreenshotTzm : MeasurementNewTzm, IMeasurementNewScreenshotTzm
+    public class MeasurementNewScreenshotTzm : MeasurementNewTzm, IMeasurementNewScreenshotInternal, IMeasurementNewScreenshotTzm
     {
         #region Constructors
 

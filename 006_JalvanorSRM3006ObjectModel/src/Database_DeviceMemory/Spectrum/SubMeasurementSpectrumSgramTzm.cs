@@ -24,7 +24,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
         #region Constructors
         public SubMeasurementSpectrumSgramTzm(IndexInfoTzm info, string deviceSerial) : base(info, deviceSerial)
         {
-            _traceCollection = new TraceCollectionSpectrumTzm();
+            _traceCollection = new TraceCollectionSpectrumAlritra();
             // The spectrogram collections are held apart from the base trace collection;
             // ClearTraces and Dispose touch only the base one.
             _traceCollectionsSpectrumSgramTzm = new TraceCollectionsSpectrumSgramTzm();
@@ -35,7 +35,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
         #endregion Constructors
 
         #region Methods
-        #region ISubMeasurementSpectrumTzmSgram
+        #region ISubMeasurementSpectrumSgramTzm
         public SpectrogramDetector SpectrogramDetector
         {
             get
@@ -64,7 +64,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
             set
             { _traceCollectionsSpectrumSgramTzm = value; }
         }
-        #endregion ISubMeasurementSpectrumTzmSgram
+        #endregion ISubMeasurementSpectrumSgramTzm
         #region Base Class Methods
         protected override ISubMeasurementTzm CreateNew()
         {
@@ -74,7 +74,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
         }
         public override void ClearTraces()
         {
-            _traceCollection.Clear();
+            _traceCollection.ClearTzm();
         }
         #region ISubMeasurementTzm
         public override MeasurementTypeTzm OwnMeasurementType

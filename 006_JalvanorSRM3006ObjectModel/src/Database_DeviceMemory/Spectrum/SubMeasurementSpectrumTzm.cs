@@ -35,7 +35,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
         public SubMeasurementSpectrumTzm(IndexInfoTzm info, string deviceSerial)
             : base(info, deviceSerial)
         {
-            _traceCollection = new TraceCollectionSpectrumTzm();
+            _traceCollection = new TraceCollectionSpectrumAlritra();
             // The trace collection is given this object as its parent.
             _traceCollection.Parent = this;
             _method = new AveragingMethodTzm();
@@ -282,7 +282,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
 
         public override void ClearTraces()
         {
-            _traceCollection.Clear();
+            _traceCollection.ClearTzm();
         }
 
         /// <summary>

@@ -16,8 +16,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
     /// Class to manage collection of spectrum trace entrys.
     /// </summary>
     public class TraceCollectionSpectrumAlritra :
-            TraceCollectionSpectrumBase<ITraceSpectrumAlritra, ITraceSpectrumValueAlritra>,
-            ITraceCollectionSpectrumAlritra
+            TraceCollectionSpectrumBase<ITraceSpectrumTzm, ITraceSpectrumValueTzm>,
+            ITraceCollectionSpectrumTzm
     {
         /// <summary>
         /// Both values take part in Clone and Equals, so any new field must be added there as well.
@@ -101,7 +101,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
             return true;
         }
 
-        protected override ITraceCollectionAlritra<ITraceSpectrumAlritra, ITraceSpectrumValueAlritra> CreateNew()
+        protected override ITraceCollectionTzm<ITraceSpectrumTzm, ITraceSpectrumValueTzm> CreateNew()
         {
             return new TraceCollectionSpectrumAlritra();
         }
@@ -118,9 +118,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
                 return newClone;
 
             // clone all traces
-            foreach (ITraceSpectrumAlritra item in this.Traces)
+            foreach (ITraceSpectrumTzm item in this.Traces)
             {
-                ITraceSpectrumAlritra clone = item.Clone() as ITraceSpectrumAlritra;
+                ITraceSpectrumTzm clone = item.Clone() as ITraceSpectrumTzm;
                 // One trace that fails to clone makes the whole clone null.
                 if (clone == null)
                     return null;
@@ -140,12 +140,12 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
         /// </summary>
         /// <param name="other">The other reference object to compare to.</param>
         /// <returns></returns>
-        public override bool Equals(ITraceCollectionAlritra<ITraceSpectrumAlritra, ITraceSpectrumValueAlritra> other)
+        public override bool Equals(ITraceCollectionTzm<ITraceSpectrumTzm, ITraceSpectrumValueTzm> other)
         {
             // The base comparison runs first, and a collection of a different type is never equal.
             if (base.Equals(other) == false)
                 return false;
-            ITraceCollectionSpectrumAlritra otherSpectrumCollection = other as ITraceCollectionSpectrumAlritra;
+            ITraceCollectionSpectrumTzm otherSpectrumCollection = other as ITraceCollectionSpectrumTzm;
             if (otherSpectrumCollection == null)
                 return false;
 

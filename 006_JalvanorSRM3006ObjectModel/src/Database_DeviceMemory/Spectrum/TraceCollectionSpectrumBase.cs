@@ -17,14 +17,14 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
     /// <typeparam name="T">A entry of type <see cref="TraceSpectrumBase"/> .</typeparam>
     /// <typeparam name="U">A trace base value of type <see cref="TraceSpectrumValueBase"/> .</typeparam>
     public abstract class TraceCollectionSpectrumBase<T, U> :
-        TraceCollectionAlritra<T, U>
-        where T : ITraceBase<U>, ITraceSpectrumAlritra
-        where U : ITraceBaseValue, ITraceSpectrumValueAlritra
+        TraceCollectionTzm<T, U>
+        where T : ITraceBase<U>, ITraceSpectrumTzm
+        where U : ITraceBaseValue, ITraceSpectrumValueTzm
     {
         /// <summary>
         /// Each concrete spectrum collection must return a new empty instance of its own type,
         /// which the base class uses when cloning.
         /// </summary>
-        protected abstract override ITraceCollectionAlritra<T, U> CreateNew();
+        protected abstract override ITraceCollectionTzm<T, U> CreateNew();
     }
 }

@@ -11,16 +11,16 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
     /// Measurement is derived from child and parent.
     /// </summary>
     [Serializable]
-    public class SubMeasurementUmtsAlritra: SubMeasurementAlritra, ISubMeasurementUmtsAlritra, ISubMeasurementUmtsInternal
+    public class SubMeasurementUmtsAlritra: SubMeasurementTzm, ISubMeasurementUmtsTzm, ISubMeasurementUmtsInternal
     {
         #region private members of class
 
-        private ITraceCollectionUmtsAlritra _traceCollection = null;
+        private ITraceCollectionUmtsTzm _traceCollection = null;
         private double _frequencyCenter;
         private DisplayType _display;
-        private AveragingMethodAlritra _avgMethod;
+        private AveragingMethodTzm _avgMethod;
         private NoiseCapData _noiseCapData;
-        private YDataAlritra _yData;
+        private YDataTzm _yData;
         private PowerCorrection _powerCorrection;
 
         #endregion private members of class
@@ -31,14 +31,14 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
         /// Every part starts non-null, so getters and Equals can dereference them without checks;
         /// the trace collection gets this object as its parent.
         /// </summary>
-        public SubMeasurementUmtsAlritra(IndexInfoAlritra info, string deviceSerial) 
+        public SubMeasurementUmtsAlritra(IndexInfoTzm info, string deviceSerial) 
             : base(info, deviceSerial)
         {
-            _traceCollection = new TraceCollectionUmtsAlritra();
+            _traceCollection = new TraceCollectionUmtsTzm();
             _traceCollection.Parent = this;
-            _avgMethod = new AveragingMethodAlritra();
+            _avgMethod = new AveragingMethodTzm();
             _noiseCapData = new NoiseCapData();
-            _yData = new YDataAlritra();
+            _yData = new YDataTzm();
             _powerCorrection = new PowerCorrection();
         }
 
@@ -49,7 +49,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
         /// <summary>
         /// collection of least 1 TraceUmts
         /// </summary>
-        public ITraceCollectionUmtsAlritra TraceCollection
+        public ITraceCollectionUmtsTzm TraceCollection
         {
             get { return _traceCollection; }
         }
@@ -61,7 +61,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
         /// <summary>
         /// Averaging Method of SetupTableData
         /// </summary>
-        public AveragingMethodAlritra AveragingMethod
+        public AveragingMethodTzm AveragingMethod
         {
             get
             {
@@ -91,7 +91,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
         /// <summary>
         /// Y-data of SetupTableData
         /// </summary>
-        public YDataAlritra YData
+        public YDataTzm YData
         {
             get
             {
@@ -172,7 +172,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
 
         #endregion methodes of class
 
-        #region methodes of AveragingMethodAlritra
+        #region methodes of AveragingMethodTzm
 
         public AvgMethod AvgMethod
         {
@@ -212,7 +212,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
             return false;
         }
 
-        #endregion methodes of AveragingMethodAlritra
+        #endregion methodes of AveragingMethodTzm
 
         #region methodes of NoiseCapData
 
@@ -317,7 +317,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
         /// <summary>
         /// Used by the base to make an empty instance with the same index info and serial.
         /// </summary>
-        protected override ISubMeasurementAlritra CreateNew()
+        protected override ISubMeasurementTzm CreateNew()
         {
             return new SubMeasurementUmtsAlritra(this.Info, this.DeviceSerialNumber);
         }
@@ -327,7 +327,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
         /// </summary>
         public override void ClearTraces()
         {
-            _traceCollection.Clear();
+            _traceCollection.ClearTzm();
         }
 
         #endregion overrides
@@ -337,7 +337,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
         /// <summary>
         /// To Compare the submeasurement object on the memory :: Device selected by the user could be consist of unspecified submeasurement objects.
         /// </summary>
-        public bool Equals(IAveragingMethodAlritra other)
+        public bool Equals(IAveragingMethodTzm other)
         {
             return this._avgMethod.Equals(other);
         }
@@ -345,7 +345,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
         /// <summary>
         /// To Compare the submeasurement object on the memory :: Device selected by the user could be consist of unspecified submeasurement objects.
         /// </summary>
-        public bool Equals(IYDataAlritra other)
+        public bool Equals(IYDataTzm other)
         {
             return this._yData.Equals(other);
         }
@@ -354,7 +354,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
 
         #region implementation of ISubMeasurementUmtsInternal
 
-        ITraceCollectionUmtsAlritra ISubMeasurementUmtsInternal.TraceCollection
+        ITraceCollectionUmtsTzm ISubMeasurementUmtsInternal.TraceCollection
         {
             get
             {
@@ -374,7 +374,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
         /// Value equality: base fields, then every UMTS setting and the traces must match; a
         /// non-UMTS object is never equal.
         /// </summary>
-        public override bool Equals(ISubMeasurementAlritra other)
+        public override bool Equals(ISubMeasurementTzm other)
         {
             if (! (base.Equals(other)))
             {
@@ -427,11 +427,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
 
         #endregion Object Overrides
 
-        #region ISubMeasurementAlritra Member
+        #region ISubMeasurementTzm Member
 
-        public override MeasurementTypeAlritra OwnMeasurementType
+        public override MeasurementTypeTzm OwnMeasurementType
         {
-            get { return MeasurementTypeAlritra.UMTS; }
+            get { return MeasurementTypeTzm.UMTS; }
         }
 
         #endregion
@@ -456,11 +456,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
             clone.Display = Display;
             // The "as" casts give null if a part's Clone returns another type, leaving that part
             // null in the copy.
-            clone.AveragingMethod = AveragingMethod.Clone() as AveragingMethodAlritra;
+            clone.AveragingMethod = AveragingMethod.Clone() as AveragingMethodTzm;
             clone.NoiseCapData = NoiseCapData.Clone() as NoiseCapData;
-            clone.YData = YData.Clone() as YDataAlritra;
+            clone.YData = YData.Clone() as YDataTzm;
             clone.PowerCorrection = PowerCorrection.Clone() as PowerCorrection;
-            clone.TraceCollection = TraceCollection.Clone() as ITraceCollectionUmtsAlritra;
+            clone.TraceCollection = TraceCollection.Clone() as ITraceCollectionUmtsTzm;
             return clone;
         }
 

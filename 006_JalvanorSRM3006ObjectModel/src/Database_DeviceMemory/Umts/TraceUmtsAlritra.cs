@@ -5,7 +5,7 @@ using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
 {
-    public class TraceUmtsAlritra : TraceBase<ITraceUmtsValueAlritra>, ITraceUmtsAlritra
+    public class TraceUmtsAlritra : TraceBase<ITraceUmtsValueTzm>, ITraceUmtsTzm
     {
         private float _total;
         private IValue_NoiseFlag_Pair _analog;
@@ -29,7 +29,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
         /// Analog is cloned so the copy does not share the pair with this trace. A null Analog
         /// stays null, and a clone of another type also becomes null.
         /// </summary>
-        protected override ITraceBase<ITraceUmtsValueAlritra> CreateNew()
+        protected override ITraceBase<ITraceUmtsValueTzm> CreateNew()
         {
             return new TraceUmtsAlritra(this.Tracetype, this.Overdriven, this.Total, this.Analog != null ? this.Analog.Clone() as IValue_NoiseFlag_Pair : null);
         }

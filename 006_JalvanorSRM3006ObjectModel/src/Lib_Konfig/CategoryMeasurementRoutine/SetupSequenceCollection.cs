@@ -412,7 +412,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryMeasurementRoutine {
 				// Removal stops at the first exception, so earlier entries stay removed and the
 				// collection is left partly changed.
 				try {
-					RemoveAlritra(item);
+					RemoveTzm(item);
 				} catch (Exception ex) {
 					Logger.WriteException(ex);
 					LastError = "Exception while deleting setup sequence entries";

@@ -5,12 +5,12 @@ namespace Jalvanor.SRM3006.ObjectModel.Utilities.Comparer
 {
 	public static class MeasurementComparer
 	{
-		public static Int32 CompareByIndex(ISubMeasurementAlritra x, ISubMeasurementAlritra y)
+		public static Int32 CompareByIndex(ISubMeasurementTzm x, ISubMeasurementTzm y)
 		{
 			return CompareByIndex((IInfoBase)x, (IInfoBase)y);
 		}
 
-		public static Int32 CompareByIndex(IMeasurementNewAlritra x, IMeasurementNewAlritra y)
+		public static Int32 CompareByIndex(IMeasurementNewTzm x, IMeasurementNewTzm y)
 		{
 			return CompareByIndex((IInfoBase)x, (IInfoBase)y);
 		}

@@ -276,11 +276,6 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces
 
 		bool IsSubDataReadTzm { get; set; }
 
-		/// <summary>
-		/// Setter only; read state through IsSubDataReadTzm.
-		/// </summary>
-		bool IsSubDataRead { set; }
-
 		bool IsSubDataValid { get; set; }
 
 		/// <summary>

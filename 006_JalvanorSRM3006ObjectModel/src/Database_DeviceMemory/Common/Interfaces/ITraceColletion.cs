@@ -31,11 +31,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces
 		T GetTrace(TraceType traceType);
 
 		/// <summary>
-		/// Two clear methods are declared: ClearTzm and Clear.
+		/// Removes all traces.
 		/// </summary>
 		void ClearTzm();
-
-		void Clear();
 	}
 
 	/// <summary>

@@ -5,7 +5,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Lte.Interfaces
     /// <summary>
     /// Marker interface that lets LTE values be told apart in Equals.
     /// </summary>
-    public interface ITraceLteValueTzm : ITraceBaseValueTzm
+    public interface ITraceLteValueTzm : ITraceBaseValue
     {
         #region Fields
 

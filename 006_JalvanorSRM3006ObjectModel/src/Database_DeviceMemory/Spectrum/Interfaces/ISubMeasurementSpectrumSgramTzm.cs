@@ -3,7 +3,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum.Interfaces
     /// <summary>
     /// Interface of SpectrumSgram Measurement
     /// </summary>
-    public interface ISubMeasurementSpectrumSgramTzm :
+    public partial interface ISubMeasurementSpectrumSgramTzm :
         ISubMeasurementSpectrumTzm, ISetupSpectrumSgramTzm
     {
         /// <summary>

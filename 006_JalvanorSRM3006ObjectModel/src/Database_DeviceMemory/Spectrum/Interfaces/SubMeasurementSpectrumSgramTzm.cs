@@ -7,13 +7,12 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum.Interfaces
     /// Public face of the spectrogram sub-measurement; "new" hides the base TraceCollections with
     /// the spectrogram-specific collection type.
     /// </summary>
-    public interface ISubMeasurementSpectrumSgramTzm : ISubMeasurementSpectrumTzm
+    public partial interface ISubMeasurementSpectrumSgramTzm : ISubMeasurementSpectrumTzm
     {
         #region Fields
         SpectrogramDetector SpectrogramDetector { get; set; }
         uint SpectrogramTimeRes { get; set; }
         SpectrogramView SpectrogramView { get; set; }
-        new ITraceCollectionsSpectrumSgramTzm TraceCollections { get; set; } 
         #endregion Fields
     }
 

@@ -2049,7 +2049,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
                     return Failed(ovrIndex + i*maxIndex);
                 }
 
-                ITraceLevelRecorderTzm trace = new TraceLevelRecorderTzm(type, ovr);
+                ITraceLevelRecorderTzm trace = new TraceLevelRecorderAlritra(type, ovr);
                 if (!ValueConverterDeviceCommunication3006.GetNoiseFlag(Fields[noiseFlagIndex + i*maxIndex], out noiseFlag))
                 {
                     return Failed(noiseFlagIndex + i*maxIndex);
@@ -2796,7 +2796,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
                     return Failed(noOfValuesIndex);
                 }
 
-                ITraceUmtsTzm sValues = new TraceUmtsTzm(type, ovr, total, new Value_NoiseFlag_Pair(analog, analogNoiseFlag));
+                ITraceUmtsTzm sValues = new TraceUmtsAlritra(type, ovr, total, new Value_NoiseFlag_Pair(analog, analogNoiseFlag));
                 sValues.SetMaxCapacity(noOfValues);
 
                 for (int j = 0; j < noOfValues; j++)

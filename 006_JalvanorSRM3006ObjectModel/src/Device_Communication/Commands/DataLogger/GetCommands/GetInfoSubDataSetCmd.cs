@@ -254,11 +254,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
                     break;
 
                 case MeasurementTypeTzm.UMTS:
-                    lSubMeasurement = new Database_DeviceMemory.Umts.SubMeasurementUmtsTzm(lDic, lDevSerNo);
+                    lSubMeasurement = new Database_DeviceMemory.Umts.SubMeasurementUmtsAlritra(lDic, lDevSerNo);
                     break;
 
                 case MeasurementTypeTzm.Level:
-                    lSubMeasurement = new Database_DeviceMemory.LevelRecorder.SubMeasurementLevelRecorderTzm(lDic, lDevSerNo);
+                    lSubMeasurement = new Database_DeviceMemory.LevelRecorder.SubMeasurementLevelRecorderAlritra(lDic, lDevSerNo);
                     break;
 
                 case MeasurementTypeTzm.Lte:

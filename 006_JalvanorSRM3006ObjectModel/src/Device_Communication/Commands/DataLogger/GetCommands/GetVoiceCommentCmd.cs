@@ -15,9 +15,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
     const int BlockSizeIndex = 0;
     const int ImageDataIndex = 1;
     int _index;
-    IMeasurementNewAlritra _measurement;
+    IMeasurementNewTzm _measurement;
 
-    internal GetVoiceCommentCmd(IMeasurementNewAlritra measurement):
+    internal GetVoiceCommentCmd(IMeasurementNewTzm measurement):
       base(measurement)
     {
       if (measurement == null)

@@ -70,7 +70,7 @@ namespace Jalvanor.SRM3006.Windows.Forms.SRMInterchange
             return false;
         }
 
-        public static bool ClipboardDataAvailable(ISubMeasurementAlritra measurement)
+        public static bool ClipboardDataAvailable(ISubMeasurementTzm measurement)
         {
             return measurement != null;
         }
