@@ -70,7 +70,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
                 return false;
             }
 
-            foreach (var m in database.Measurements)
+            foreach (IMeasurementNewTzm m in database.Measurements)
             {
                 if (!WriteInfoSubMeasurements(m))
                 {
@@ -226,7 +226,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
 
             writer.WriteElementString(TagNumberMeasurements, database.Measurements.Count.ToString());
 
-            foreach (var m in database.Measurements)
+            foreach (IMeasurementNewTzm m in database.Measurements)
             {
                 WriteMeasurementInOverview(writer, m);
             }

@@ -83,7 +83,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
         public override void Remove(IMeasurementNewTzm item)
         {
             // Clears the traces of every sub measurement before the measurement itself is removed.
-            foreach (var submeas in item.SubMeasurementsTzm) //alle submeasurement müssen einzeln gelöscht werden.
+            foreach (ISubMeasurementTzm submeas in item.SubMeasurementsTzm) //alle submeasurement müssen einzeln gelöscht werden.
             {
                 submeas.ClearTraces();
             }

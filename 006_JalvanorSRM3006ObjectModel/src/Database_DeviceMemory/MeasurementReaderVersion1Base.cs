@@ -9,7 +9,6 @@ using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer.Intefaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
-using Jalvanor.SRM3006.ObjectModel.Utilities.Units.VelocityUnit;
 
 namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
 {

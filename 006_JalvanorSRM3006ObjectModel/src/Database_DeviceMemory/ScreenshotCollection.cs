@@ -5,13 +5,9 @@ using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Screenshots.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.Connections.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.DownloadStrategy;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.Devices;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig;
 using Jalvanor.SRM3006.ObjectModel.Utilities;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
-using Jalvanor.SRM3006.ObjectModel.Utilities.Units.TimeSpanUnitConverter;
 using System.Collections.Generic;
 
 namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory

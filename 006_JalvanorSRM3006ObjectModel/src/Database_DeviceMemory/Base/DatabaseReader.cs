@@ -1,4 +1,3 @@
-using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.ADB_File;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Interfaces;
 

@@ -1,4 +1,5 @@
 using System;
+using Jalvanor.SRM3006.ObjectModel.Common;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer.Intefaces;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Jalvanor.SRM3006.ObjectModel.Common;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer.Intefaces;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
-using Jalvanor.SRM3006.ObjectModel.Utilities.Units.VelocityUnit;
 
 namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer
 {

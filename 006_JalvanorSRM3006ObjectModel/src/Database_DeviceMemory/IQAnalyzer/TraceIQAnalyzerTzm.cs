@@ -4,8 +4,6 @@ using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.IQAnalyzer.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Utilities;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
-using Jalvanor.SRM3006.ObjectModel.Utilities.Units.UnitConversion;
-using Jalvanor.SRM3006.ObjectModel.Utilities.Units.Number;
 
 namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.IQAnalyzer
 {

@@ -5,8 +5,6 @@ using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer.Intefaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder.TraceCollection;
-using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.MemoryFilter;
 
 namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder
 {

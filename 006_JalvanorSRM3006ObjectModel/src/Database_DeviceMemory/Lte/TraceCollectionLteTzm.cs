@@ -55,7 +55,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Lte
 
 			//deep copy
             
-			foreach (var trace in this.Traces)
+			foreach (ITraceLteTzm trace in this.Traces)
 			{
 				var newTrace = trace.Clone() as ITraceLteTzm;
 				if (newTrace == null)

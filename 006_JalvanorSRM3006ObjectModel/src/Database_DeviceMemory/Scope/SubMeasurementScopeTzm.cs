@@ -4,7 +4,7 @@ using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer.Intefaces;
-using Jalvanor.Logging;
+using Alritra.Logging;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;     
 

@@ -35,9 +35,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces
 		/// <returns>The correct description for the trace.</returns>
 		public static TraceType GetResolvedTraceType(TraceType aTraceType,SignalType aSignalType)
         {
-            // Only LTE signal types are remapped; NonLTE and Unknown keep the trace type
+            // Only LTE signal types are remapped; Basic (not LTE) and Unknown keep the trace type
             // unchanged.
-            if ( (aSignalType != SignalType.NonLTE) && (aSignalType != SignalType.Unknown) )
+            if ( (aSignalType != SignalType.Basic) && (aSignalType != SignalType.Unknown) )
             {
                 switch (aTraceType)
                 {

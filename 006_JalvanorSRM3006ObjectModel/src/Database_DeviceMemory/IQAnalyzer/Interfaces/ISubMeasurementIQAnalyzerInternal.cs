@@ -1,5 +1,4 @@
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer;
-using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.IQAnalyzer.DataContainer;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer.Intefaces;

@@ -1,6 +1,5 @@
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer;
-using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Lte.DataContainer;
 
 namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Lte.Interfaces
 {
