@@ -7,7 +7,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces
 	/// <summary>
 	/// interface defines a trace base, a series of values only
 	/// </summary>
-	public interface ITraceBaseGeneric<Y, U> where U : ITraceBaseValue
+	public interface ITraceBaseGeneric<Y, U> where U : ITraceBaseValueGeneric<Y>
 	{
 		/// <summary>
 		/// Values of one trace, with U as the value type.
