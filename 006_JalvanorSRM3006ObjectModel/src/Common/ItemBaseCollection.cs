@@ -323,7 +323,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Common
         /// Full removal path: unhooks item events, clears the parent, then raises remove and change
         /// events.
         /// </summary>
-        internal void RemoveAlritra(T item)
+        internal void RemoveTzm(T item)
         {
             List.Remove(item);
             UnregisterEvents(item);

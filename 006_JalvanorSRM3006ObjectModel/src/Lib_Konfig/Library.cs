@@ -2,12 +2,10 @@ using System;
 
 using System.Xml.Serialization;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
-using Jalvanor.SRM3006.ObjectModel.Utilities.Units.AntennaFactorUnit.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CableAttenuationFactorUnit.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryCable;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous.Interfaces;
 
-using Jalvanor.SRM3006.ObjectModel.TraceMode;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig;
 
 namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig

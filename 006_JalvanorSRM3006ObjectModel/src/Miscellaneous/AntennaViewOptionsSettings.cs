@@ -1,6 +1,5 @@
 namespace Jalvanor.SRM3006.ObjectModel.Miscellaneous {
     using System;
-    using Jalvanor.SRM3006.ObjectModel.Persistency.ExportBase;
     using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
     using Jalvanor.SRM3006.ObjectModel.Utilities.Units.AntennaFactorConverter.Interfaces;
 

@@ -37,7 +37,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna
         /// </summary>
         void IAntennaCollectionInternal.RemoveItem(IAntenna item)
         {
-            RemoveAlritra(item);
+            RemoveTzm(item);
         }
         #endregion
     }

@@ -44,11 +44,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryExternalDevice
         #region implementation of IExternalDeviceCollectionInternal
 
         /// <summary>
-        /// Internal removal path, kept off the public interface, routed to RemoveAlritra.
+        /// Internal removal path, kept off the public interface, routed to RemoveTzm.
         /// </summary>
         void IExternalDeviceCollectionInternal.RemoveItem(IExternalDevice item)
         {
-            RemoveAlritra(item);
+            RemoveTzm(item);
         }
 
         #endregion implementation of IExternalDeviceCollectionInternal

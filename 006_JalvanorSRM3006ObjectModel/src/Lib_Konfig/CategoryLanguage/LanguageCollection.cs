@@ -24,7 +24,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryLanguage
 		}
 		void ILanguageCollectionInternal.RemoveItem(ILanguage item)
 		{
-			RemoveAlritra(item);
+			RemoveTzm(item);
 		}
 	}
 }

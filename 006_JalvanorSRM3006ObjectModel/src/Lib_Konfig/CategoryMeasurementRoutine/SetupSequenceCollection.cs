@@ -85,8 +85,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryMeasurementRoutine {
 					var temp = this[i - 1];
 					// Both removals use index i - 1 because the first removal shifts the item into
 					// that slot; the neighbour and the item are then reinserted in swapped order.
-					RemoveAt(i - 1);
-					RemoveAt(i - 1);
+					List.RemoveAt(i - 1);
+					List.RemoveAt(i - 1);
 					List.Insert(i - 1, item);
 					List.Insert(i, temp);
 					NotifyItemChanged(this, item);
@@ -110,8 +110,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryMeasurementRoutine {
 					}
 					var temp = this[i + 1];
 					// Removing index i twice takes out the item and then its successor, which has
-					// shifted into slot i. These calls go through List directly, unlike MoveUp,
-					// which uses RemoveAt on the collection.
+					// shifted into slot i. These calls go through List directly, as in MoveUp.
 					List.RemoveAt(i);
 					List.RemoveAt(i);
 					List.Insert(i, temp);
@@ -412,7 +411,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryMeasurementRoutine {
 				// Removal stops at the first exception, so earlier entries stay removed and the
 				// collection is left partly changed.
 				try {
-					RemoveAlritra(item);
+					RemoveTzm(item);
 				} catch (Exception ex) {
 					Logger.WriteException(ex);
 					LastError = "Exception while deleting setup sequence entries";

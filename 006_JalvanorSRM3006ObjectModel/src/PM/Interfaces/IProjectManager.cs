@@ -7,11 +7,9 @@ using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryCable.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryExternalDevice.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryServiceTable.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Utilities.Units.SILevelUnitConverter.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory;
-using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.MeasurementResults;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryLanguage.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryMeasurementRoutine.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryServiceTable;
@@ -20,7 +18,6 @@ using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryStandard.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Persistency;
-using Jalvanor.SRM3006.ObjectModel.RTConfiguration;
 
 namespace Jalvanor.SRM3006.ObjectModel.PM.Interfaces
 {

@@ -2,8 +2,6 @@ using Jalvanor.SRM3006.ObjectModel.Persistency.ImportLibraryBase.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.LevelUnitConverter.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Persistency.Headers;
-using Jalvanor.SRM3006.ObjectModel.StringUtils.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.Persistency.ImportLibraryBase
 {

@@ -1,5 +1,6 @@
 using System;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CableAttenuationFactorUnit.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Interfaces;
 using System.Collections.Generic;
