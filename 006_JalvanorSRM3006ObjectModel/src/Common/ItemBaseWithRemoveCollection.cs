@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.Common
@@ -64,6 +65,18 @@ namespace Jalvanor.SRM3006.ObjectModel.Common
 
             NotifyItemCollectionCleared(this);
             NotifyItemChanged(this, null);
+        }
+
+        #endregion
+
+        #region IEnumerable<T> Members
+
+        /// <summary>
+        /// Typed enumerator, so a foreach over the collection yields items of type T.
+        /// </summary>
+        public new IEnumerator<T> GetEnumerator()
+        {
+            return List.GetEnumerator();
         }
 
         #endregion

@@ -200,7 +200,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryMeasurementRoutine {
 
 			// A measure time of zero is not passed on for the measure-time condition; the user is
 			// asked for a value in a dialog instead, so this call may block on the UI thread.
-			if (condition == StoringConditions.MeasureTime) {
+			if (condition == StoringConditions.Time) {
 				if (measureTime == 0) {
 					MeasurementTimeErrorView form = new MeasurementTimeErrorView();
 					if (form.ShowDialog() == DialogResult.OK) {

@@ -262,9 +262,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryMeasurementRoutine
                         this._minNumberOfRuns, this._maxNumberOfRuns);
                 return false;
             }
-            // Only the SubMeasurementTime condition needs a positive measure time; other
+            // Only the Time condition needs a positive measure time; other
             // conditions accept zero or negative values.
-            if (condition == StoringConditions.SubMeasurementTime 
+            if (condition == StoringConditions.Time 
                 && measureTime <= 0)
             {
                 this.LastError = string.Format(
