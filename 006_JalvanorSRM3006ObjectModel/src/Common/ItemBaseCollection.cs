@@ -305,7 +305,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Common
 
         #region IEnumerable<T> Members
 
-        public IEnumerator GetEnumerator()
+        public IEnumerator<T> GetEnumerator()
         {
             return List.GetEnumerator();
         }

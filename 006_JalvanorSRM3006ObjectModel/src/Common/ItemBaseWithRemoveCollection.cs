@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.Common
@@ -65,18 +64,6 @@ namespace Jalvanor.SRM3006.ObjectModel.Common
 
             NotifyItemCollectionCleared(this);
             NotifyItemChanged(this, null);
-        }
-
-        #endregion
-
-        #region IEnumerable<T> Members
-
-        /// <summary>
-        /// Typed enumerator, so a foreach over the collection yields items of type T.
-        /// </summary>
-        public new IEnumerator<T> GetEnumerator()
-        {
-            return List.GetEnumerator();
         }
 
         #endregion

@@ -36,7 +36,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Common.Interfaces
         /// Gets the enumerator.
         /// </summary>
         /// <returns></returns>
-        System.Collections.IEnumerator GetEnumerator();
+        IEnumerator<T> GetEnumerator();
 
         /// <summary>
         ///     Returns the element with the given index.
