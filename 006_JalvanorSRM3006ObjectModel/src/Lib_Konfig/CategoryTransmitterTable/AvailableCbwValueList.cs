@@ -104,9 +104,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryTransmitterTable
 
 
         /// <summary>
-        /// Returns a new list holding the same entry objects as the shared table, in the same
-        /// order. The Convert results are discarded, so maxValue does not filter anything and the
-        /// entries keep their own units.
+        /// Returns a new list holding the entries of the shared table that are not above maxValue,
+        /// in the same order. Both sides are compared in hertz; the entries keep their own units.
         /// </summary>
         public static List<AvailableCbwValueEntry> GetAvailableCbwValueList(double maxValue,ICombinedSIUnit maxValueUnit)
         {
@@ -114,11 +113,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryTransmitterTable
             var valueList = new List<AvailableCbwValueEntry>();
             ICombinedSIUnit newUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Hertz);
 
-            SrmUnitConverter.Convert(maxValue, maxValueUnit, newUnit);
+            double maxHertz = SrmUnitConverter.Convert(maxValue, maxValueUnit, newUnit);
             foreach(var entry in ret)
             {
-                SrmUnitConverter.Convert(entry.CbwValue, entry.CbwUnit, newUnit);
-                valueList.Add(entry);
+                if (SrmUnitConverter.Convert(entry.CbwValue, entry.CbwUnit, newUnit) <= maxHertz)
+                    valueList.Add(entry);
             }
             return valueList;
         }
