@@ -369,6 +369,11 @@ namespace DevComponents.DotNetBar
                     }
                 }
                 _strip.ResumeLayout(true);
+                if (Dock == DockStyle.Top || Dock == DockStyle.Bottom)
+                {
+                    // A toolbar grows to show its items in full.
+                    Height = Math.Max(Height, _strip.PreferredSize.Height);
+                }
             }
             else
             {
@@ -406,15 +411,13 @@ namespace DevComponents.DotNetBar
                 {
                     firstVisible = dci;
                 }
-                RadioButton tab = new RadioButton();
-                tab.Appearance = Appearance.Button;
+                Label tab = new Label();
                 tab.AutoSize = true;
-                tab.FlatStyle = FlatStyle.Flat;
-                tab.Margin = new Padding(0, 0, 1, 0);
+                tab.BorderStyle = BorderStyle.FixedSingle;
+                tab.Padding = new Padding(4, 3, 4, 3);
+                tab.Margin = new Padding(0, 1, 1, 0);
                 tab.Text = dci.Text;
                 tab.Tag = dci;
-                tab.BackColor = SystemColors.Control;
-                tab.TabStop = false;
                 DockContainerItem target = dci;
                 tab.Click += delegate { SelectDockTab(target); };
                 _tabStrip.Controls.Add(tab);
@@ -454,11 +457,9 @@ namespace DevComponents.DotNetBar
             }
             foreach (Control tab in _tabStrip.Controls)
             {
-                RadioButton radio = tab as RadioButton;
-                if (radio != null)
-                {
-                    radio.Checked = radio.Tag == _selectedTab;
-                }
+                bool selected = tab.Tag == _selectedTab;
+                tab.BackColor = selected ? SystemColors.Window : SystemColors.Control;
+                tab.Font = new Font(Font, selected ? FontStyle.Bold : FontStyle.Regular);
             }
         }
 

@@ -430,6 +430,8 @@ namespace DevComponents.DotNetBar
             button.UseVisualStyleBackColor = false;
             button.BackColor = Color.Transparent;
             button.TabStop = false;
+            button.Padding = new Padding(0);
+            button.Margin = new Padding(1);
             button.Click += delegate { OnViewClick(); };
             button.MouseEnter += delegate { EventHandler h = MouseEnter; if (h != null) { h(this, EventArgs.Empty); } };
             button.MouseLeave += delegate { EventHandler h = MouseLeave; if (h != null) { h(this, EventArgs.Empty); } };
@@ -569,7 +571,7 @@ namespace DevComponents.DotNetBar
             {
                 return;
             }
-            label.Padding = new Padding(_paddingLeft, 2, _paddingRight, 2);
+            label.Padding = new Padding(_paddingLeft, 0, _paddingRight, 0);
             label.AccessibleRole = _accessibleRole;
             if (!_foreColor.IsEmpty)
             {
