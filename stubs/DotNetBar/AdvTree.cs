@@ -759,6 +759,9 @@ namespace DevComponents.AdvTree
         private readonly List<Node> _rows = new List<Node>();
 
         private Node _selectedNode;
+        private bool _dirty = true;
+        private int[] _columnWidths;
+        private int _columnWidthsFor;
         private Node _anchorNode;
         private bool _initializing;
         private bool _suspendPaint;
@@ -939,7 +942,11 @@ namespace DevComponents.AdvTree
         [Browsable(false)]
         public VScrollBar VScrollBar
         {
-            get { return _vScroll.Visible ? _vScroll : null; }
+            get
+            {
+                EnsureLayout();
+                return _vScroll.Visible ? _vScroll : null;
+            }
         }
 
         /// <summary>
@@ -949,9 +956,14 @@ namespace DevComponents.AdvTree
         [Browsable(false)]
         public Point AutoScrollPosition
         {
-            get { return new Point(-_hScroll.Value, -_vScroll.Value); }
+            get
+            {
+                EnsureLayout();
+                return new Point(-_hScroll.Value, -_vScroll.Value);
+            }
             set
             {
+                EnsureLayout();
                 SetScrollValue(_hScroll, Math.Abs(value.X));
                 SetScrollValue(_vScroll, Math.Abs(value.Y));
             }
@@ -1170,16 +1182,27 @@ namespace DevComponents.AdvTree
 
         #region Layout
 
-        /// <summary>Rebuilds the row list and scroll bars and repaints.</summary>
+        /// <summary>Marks rows, column widths and scroll bars for an update and repaints.</summary>
         internal void InvalidateContent()
         {
-            if (_initializing || _suspendPaint)
+            _dirty = true;
+            if (!_initializing && !_suspendPaint)
+            {
+                Invalidate();
+            }
+        }
+
+        /// <summary>Brings rows, column widths and scroll bars up to date when marked.</summary>
+        private void EnsureLayout()
+        {
+            if (!_dirty || _initializing || (!IsHandleCreated && Parent == null))
             {
                 return;
             }
+            _dirty = false;
+            _columnWidths = null;
             BuildRows();
             UpdateScrollBars();
-            Invalidate();
         }
 
         private int RowHeight
@@ -1230,6 +1253,16 @@ namespace DevComponents.AdvTree
         /// <summary>Pixel widths of the shown columns (one column when none is defined).</summary>
         private int[] GetColumnWidths(int available)
         {
+            if (_columnWidths == null || _columnWidthsFor != available)
+            {
+                _columnWidths = ComputeColumnWidths(available);
+                _columnWidthsFor = available;
+            }
+            return _columnWidths;
+        }
+
+        private int[] ComputeColumnWidths(int available)
+        {
             if (_columns.Count == 0)
             {
                 return new int[] { Math.Max(available, MeasureColumn(0)) };
@@ -1261,6 +1294,7 @@ namespace DevComponents.AdvTree
         private int MeasureColumn(int index)
         {
             int width = 0;
+            int expandArea = ExpandAreaWidth;
             using (Graphics g = CreateGraphics())
             {
                 if (index < _columns.Count)
@@ -1281,7 +1315,7 @@ namespace DevComponents.AdvTree
                     }
                     if (index == 0)
                     {
-                        w += node.Level * IndentWidth + ExpandAreaWidth;
+                        w += node.Level * IndentWidth + expandArea;
                     }
                     width = Math.Max(width, w);
                 }
@@ -1301,10 +1335,6 @@ namespace DevComponents.AdvTree
 
         private void UpdateScrollBars()
         {
-            if (!IsHandleCreated && Parent == null)
-            {
-                return;
-            }
             int contentHeight = HeaderHeight + _rows.Count * RowHeight;
             int width = ClientSize.Width;
             int height = ClientSize.Height;
@@ -1373,6 +1403,7 @@ namespace DevComponents.AdvTree
                     p.Expanded = true;
                 }
             }
+            EnsureLayout();
             int row = _rows.IndexOf(node);
             if (row < 0 || !_vScroll.Visible)
             {
@@ -1393,7 +1424,8 @@ namespace DevComponents.AdvTree
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
-            UpdateScrollBars();
+            _dirty = true;
+            EnsureLayout();
         }
 
         protected override void OnFontChanged(EventArgs e)
@@ -1419,6 +1451,7 @@ namespace DevComponents.AdvTree
             {
                 return;
             }
+            EnsureLayout();
             Graphics g = e.Graphics;
             Rectangle view = ViewArea;
             int[] widths = GetColumnWidths(view.Width);
@@ -1569,6 +1602,7 @@ namespace DevComponents.AdvTree
         /// <summary>The node in the row at a client point, or null.</summary>
         private Node GetNodeAt(int x, int y)
         {
+            EnsureLayout();
             int row = (y - HeaderHeight + _vScroll.Value) / RowHeight;
             if (y < HeaderHeight || row < 0 || row >= _rows.Count)
             {
@@ -1584,6 +1618,7 @@ namespace DevComponents.AdvTree
             {
                 Focus();
             }
+            EnsureLayout();
             Rectangle view = ViewArea;
             int[] widths = GetColumnWidths(view.Width);
             int x0 = -_hScroll.Value;
@@ -1719,6 +1754,7 @@ namespace DevComponents.AdvTree
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
+            EnsureLayout();
             if (e.Handled || _rows.Count == 0)
             {
                 return;
