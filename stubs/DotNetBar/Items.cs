@@ -216,11 +216,17 @@ namespace DevComponents.DotNetBar
             _view.Enabled = _enabled;
             Padding margin = _view.Margin;
             _view.Margin = new Padding(_beginGroup ? 10 : 2, margin.Top, margin.Right, margin.Bottom);
-            if (!(this is ComboBoxItem) && !(this is ItemContainer))
+            if (ShowsText)
             {
                 _view.Text = _text;
             }
             SetToolTip(_view, _tooltip);
+        }
+
+        /// <summary>Whether the view shows the item's Text.</summary>
+        internal virtual bool ShowsText
+        {
+            get { return true; }
         }
 
         /// <summary>Shows a tooltip for a view control.</summary>
@@ -642,6 +648,11 @@ namespace DevComponents.DotNetBar
             get { return _backgroundStyle; }
         }
 
+        internal override bool ShowsText
+        {
+            get { return false; }
+        }
+
         protected override Control CreateView()
         {
             FlowLayoutPanel panel = new FlowLayoutPanel();
@@ -777,6 +788,11 @@ namespace DevComponents.DotNetBar
             {
                 handler(this, EventArgs.Empty);
             }
+        }
+
+        internal override bool ShowsText
+        {
+            get { return false; }
         }
 
         protected override Control CreateView()
