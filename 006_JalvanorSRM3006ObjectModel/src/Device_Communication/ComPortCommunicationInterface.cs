@@ -153,7 +153,12 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication
 
         private static int ComparePortStrings(string a, string b)
         {
-            return int.Parse(a.Substring(3)) - int.Parse(b.Substring(3));
+            int numberA, numberB;
+            if (!int.TryParse(a.Substring(3), out numberA) || !int.TryParse(b.Substring(3), out numberB))
+            {
+                return string.CompareOrdinal(a, b);
+            }
+            return numberA - numberB;
         }
 
         /// <summary>

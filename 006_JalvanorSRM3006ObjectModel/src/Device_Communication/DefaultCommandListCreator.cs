@@ -7,8 +7,6 @@ using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Screenshots.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configuration;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.GetCommands;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Devices;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.FileManagement;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.GeneralFunctionsAndData.SetCommands;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.MeasurementRoutines;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Screenshots;
@@ -19,7 +17,6 @@ using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Setups.SetComma
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.SystemAndDeviceSettings;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Category_MeasurementRoutine;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryCable;

@@ -4,19 +4,11 @@ using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Screenshots.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DateAndTime;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Interactive;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configuration;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DeviceInformation;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Selftest;
-using Jalvanor.SRM3006.ObjectModel.Database;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Common.Interface;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Interactive.ScreenshotTransfer;
-using Jalvanor.SRM3006.ObjectModel.Utilities.Internationalization.Interfaces;
 
-using StringCollectionCommand = Jalvanor.SRM3006.ObjectModel.Utilities.Reflection.AttributeOrientedResources.Interfaces.IStringCollectionCommand;
 namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Interfaces
 {
     /// <summary>

@@ -171,11 +171,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem
             String deviceName = Model.Interfaces.CommonStrings.Bootloader;
 	        if (deviceString.Contains(deviceName))
 	        {
-	            Tzm.Logging.Logger.Write("Rx (truncated at first '\\0') = " + deviceString + " - Check Ok");
+	            Alritra.Logging.Logger.Write("Rx (truncated at first '\\0') = " + deviceString + " - Check Ok");
 	            return UpdateError.NoError;
 	        }
 
-	        Tzm.Logging.Logger.Write("Rx (truncated at first '\\0') = " + deviceString + " - Check Failed");
+	        Alritra.Logging.Logger.Write("Rx (truncated at first '\\0') = " + deviceString + " - Check Failed");
 	        return UpdateError.CommunicationError;
         }
         #endregion

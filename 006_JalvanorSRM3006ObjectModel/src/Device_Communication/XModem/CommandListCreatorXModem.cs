@@ -27,18 +27,16 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem
         }
 
         /// <summary>
-        /// Packet count rounds up: a capacity of 2500 bytes gives 2 full packets plus 1 more, so 3
+        /// Packet count rounds up: a length of 2500 bytes gives 2 full packets plus 1 more, so 3
         /// packets.
         /// </summary>
         public ICommandListXModem GetFirmwareList()
         {
             ICommandListXModem list = new CommandListXModem();
 
-            // Capacity, not Length, sets the packet count, so the buffer's allocated size decides
-            // how many packets are sent.
-            int packages = _memoryStream.Capacity/SizeOfByteArray;
+            int packages = (int)(_memoryStream.Length/SizeOfByteArray);
 
-            if (_memoryStream.Capacity%SizeOfByteArray != 0)
+            if (_memoryStream.Length%SizeOfByteArray != 0)
                 packages++;
 
             for (int j = 0; j < packages; j++)
@@ -80,9 +78,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem
             
             // Reads continue from the stream's current position, so a stream already read by
             // GetFirmwareList yields no further data here.
-            int packages = _memoryStream.Capacity/SizeOfByteArray;
+            int packages = (int)(_memoryStream.Length/SizeOfByteArray);
 
-            if (_memoryStream.Capacity%SizeOfByteArray != 0)
+            if (_memoryStream.Length%SizeOfByteArray != 0)
                 packages++;
 
             for (int j = 0; j < packages; j++)

@@ -402,6 +402,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem
         internal UpdateError StartExecutingEndSequenceBL(ICommandListXModem list)
         {
             this.RegisterForCommunicationEvents();
+            this._updateProtocol = new UpdateProtocol();
 
             // Reply bytes now build the text report and are no longer stored into Rx.
             this._updateData = false;
@@ -422,9 +423,6 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem
         internal UpdateError StartExecutingEndSequenceFW(ICommandListXModem list)
         {
             this.RegisterForCommunicationEvents();
-            // Only the firmware path creates a new protocol parser. The bootloader path reuses the
-            // previous one, which is null if no firmware sequence ran on this instance, and the
-            // receive handler would then throw.
             this._updateProtocol = new UpdateProtocol();
 
             this._updateData = false;

@@ -1,5 +1,4 @@
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Common.Log;
 
 namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem
 {

@@ -172,7 +172,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem
         {
             byte ack = 0x06;
             byte nak = 0x15;
-            byte cancel = 0x1A;
+            byte cancel = 0x18;
             int index = 0;
 
             // Only the first reply byte is examined.

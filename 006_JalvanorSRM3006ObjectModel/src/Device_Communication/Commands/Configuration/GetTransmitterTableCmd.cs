@@ -1,7 +1,6 @@
 using System;
 
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Common;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.Common;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryTransmitterTable;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryTransmitterTable.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Utilities;

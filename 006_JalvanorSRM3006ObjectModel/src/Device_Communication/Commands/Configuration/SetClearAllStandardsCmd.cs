@@ -1,5 +1,4 @@
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Common;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.Common;
 
 namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configuration
 {

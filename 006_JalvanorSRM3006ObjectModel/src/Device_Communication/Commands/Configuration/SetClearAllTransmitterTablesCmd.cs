@@ -13,7 +13,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configurati
 
         public SetClearAllTransmitterTablesCmd()
         {
-            this.Tx = "TRM_CLR_ALL" + Command.EndOfCommand;
+            this.Tx = "TRM_CLR_ALL" + EndOfCommand;
         }
 
         #endregion constructors

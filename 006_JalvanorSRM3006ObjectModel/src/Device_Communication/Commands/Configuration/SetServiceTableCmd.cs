@@ -4,7 +4,6 @@ using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
 using Jalvanor.SRM3006.ObjectModel.Utilities;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.SiPrefix;
 
 namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configuration
 {

@@ -1,7 +1,6 @@
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryRemoteControl.Interface;
 
 namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.GeneralFunctionsAndData
 {

@@ -20,7 +20,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.GeneralFunc
                 throw new ArgumentException();
             }
 
-            this.Tx = "SELFTEST_DETAIL?" + Command.EndOfCommand;
+            this.Tx = "SELFTEST_DETAIL?" + EndOfCommand;
         }
 
         #endregion constructor

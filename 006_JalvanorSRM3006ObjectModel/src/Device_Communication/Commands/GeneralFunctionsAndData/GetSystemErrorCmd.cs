@@ -1,4 +1,3 @@
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.DeviceParameter;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
 
 

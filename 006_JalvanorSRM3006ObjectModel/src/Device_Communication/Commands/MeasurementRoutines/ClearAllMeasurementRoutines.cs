@@ -13,7 +13,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Measurement
         public ClearAllMeasurementRoutines()
             : base((IItemBase)null)
         {
-            this.Tx = "MRT_CLR_ALL" + Command.EndOfCommand;
+            this.Tx = "MRT_CLR_ALL" + EndOfCommand;
         }
 
         public override bool validate()

@@ -2,8 +2,6 @@ using System;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryRemoteControl.Interface;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryScreenshot.Interfaces;
 using System.Threading;
 
 namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Screenshots

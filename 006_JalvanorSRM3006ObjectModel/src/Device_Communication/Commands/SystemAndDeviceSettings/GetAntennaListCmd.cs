@@ -22,7 +22,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.SystemAndDe
                 throw new ArgumentException();
             }
 
-            this.Tx = "ANT_LIST?" + Command.EndOfCommand;
+            this.Tx = "ANT_LIST?" + EndOfCommand;
         }
 
         #endregion constructor

@@ -1,5 +1,4 @@
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.SrmObjects;
 
 namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.SystemAndDeviceSettings
 {

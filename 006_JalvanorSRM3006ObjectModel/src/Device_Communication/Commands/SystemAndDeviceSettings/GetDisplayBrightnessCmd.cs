@@ -1,8 +1,4 @@
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.Enums;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.ConfigFormat.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.ConfigMeasTime.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.DisplayBrightness.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
 
 

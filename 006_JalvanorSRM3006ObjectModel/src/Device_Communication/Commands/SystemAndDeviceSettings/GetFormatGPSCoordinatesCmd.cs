@@ -1,6 +1,4 @@
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CoordinateFormat;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CoordinateFormat.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.SystemAndDeviceSettings

@@ -1,5 +1,4 @@
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.GuiLanguage.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.SystemAndDeviceSettings
 {

@@ -24,6 +24,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem.Interfaces
           CommunicationError,
           UpdateReportError,
           WrongTargetDevice,
+          GeneralError,
+          PortNotAvailable,
+          Idle,
           Cancel = -1
     }
 

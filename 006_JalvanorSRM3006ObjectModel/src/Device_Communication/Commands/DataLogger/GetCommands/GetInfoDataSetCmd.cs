@@ -4,7 +4,7 @@ using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
 using System;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Common;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemoryFactories;
-using Tzm.Logging;
+using Alritra.Logging;
 
 namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.GetCommands
 {

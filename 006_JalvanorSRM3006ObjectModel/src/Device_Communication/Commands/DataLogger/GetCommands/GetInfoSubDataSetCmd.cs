@@ -2,14 +2,9 @@ using System;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Common;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.Common;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.TCPDevice;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.USBDevice;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Utilities;
-using Jalvanor.SRM3006.ObjectModel.Utilities.DeviceCommunication;
 using Jalvanor.SRM3006.ObjectModel.Common;
 
 

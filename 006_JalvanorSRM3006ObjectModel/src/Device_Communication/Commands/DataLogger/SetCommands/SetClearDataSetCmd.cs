@@ -10,7 +10,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
         public SetClearDataSetCmd(int indexOfDataset)
         {
             // Dataset index is sent as decimal text after a space, e.g. index 4 gives "DL_CLR 4".
-            Tx = "DL_CLR" + " " + indexOfDataset.ToString() + Command.EndOfCommand;
+            Tx = "DL_CLR" + " " + indexOfDataset.ToString() + EndOfCommand;
         }
  
         /// <summary>

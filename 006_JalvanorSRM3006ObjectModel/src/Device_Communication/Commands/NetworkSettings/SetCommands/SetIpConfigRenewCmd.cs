@@ -1,5 +1,4 @@
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.NetworkSettings;
 
 namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.NetworkSettings.SetCommands
 {

@@ -1,12 +1,9 @@
 using System;
 using Jalvanor.SRM3006.ObjectModel.Common;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryMetaData;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategorySetup;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategorySetup.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.DataDefinition;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Lib_Base;
 using Alritra.Logging;
 
 namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Setups.GetCommands
