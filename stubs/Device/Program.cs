@@ -6,6 +6,7 @@
 // reference the PC program's assemblies.
 
 using System;
+using System.IO;
 using System.IO.Ports;
 using System.Text;
 
@@ -38,9 +39,26 @@ namespace MeterStandIn
             port.ReadBufferSize = 200000;
             port.WriteBufferSize = 200000;
 
+            Stream stream;
             try
             {
                 port.Open();
+                stream = port.BaseStream;
+            }
+            catch (IOException ex)
+            {
+                // Mono's SerialPort asks a pseudo-terminal for its modem lines, which newer Linux
+                // kernels refuse (ENOTTY); the raw pseudo-terminal is then used as a plain file.
+                Console.WriteLine("SerialPort.Open failed (" + ex.Message + "), using " + portName + " as a plain file");
+                try
+                {
+                    stream = new FileStream(portName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+                }
+                catch (Exception fileEx)
+                {
+                    Console.Error.WriteLine("Cannot open " + portName + ": " + fileEx.Message);
+                    return 2;
+                }
             }
             catch (Exception ex)
             {
@@ -50,7 +68,7 @@ namespace MeterStandIn
 
             Console.WriteLine("Meter stand-in listening on " + portName + " (" + BaudRate + " 8N1)");
 
-            Link link = new Link(port, verbose);
+            Link link = new Link(stream, verbose);
             Meter meter = new Meter(link);
             link.Run(meter);
             return 0;
@@ -70,7 +88,7 @@ namespace MeterStandIn
         private const byte Can = 0x18;
         private const int BlockLength = 1029;
 
-        private readonly SerialPort _port;
+        private readonly Stream _port;
         private readonly bool _verbose;
         private readonly StringBuilder _text = new StringBuilder();
         private readonly Encoding _encoding = Encoding.GetEncoding(1252);
@@ -79,7 +97,7 @@ namespace MeterStandIn
         private byte[] _block;
         private int _blockFill;
 
-        public Link(SerialPort port, bool verbose)
+        public Link(Stream port, bool verbose)
         {
             _port = port;
             _verbose = verbose;
@@ -100,6 +118,11 @@ namespace MeterStandIn
                 }
                 catch (TimeoutException)
                 {
+                    continue;
+                }
+                if (count == 0)
+                {
+                    System.Threading.Thread.Sleep(10);
                     continue;
                 }
                 for (int i = 0; i < count; i++)
@@ -199,6 +222,7 @@ namespace MeterStandIn
         private void WriteBytes(byte[] data)
         {
             _port.Write(data, 0, data.Length);
+            _port.Flush();
         }
 
         private void Log(string message)

@@ -35,6 +35,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication
                     GC.SuppressFinalize(BaseStream);
                     _isDisposed = false;
                     Logger.Write("Status: Port: " + PortName + " opened");
+                    StartMonoReceiveThread();
                     _exceptionTypeLast = ExceptionType.None;
                 }
             }
@@ -80,6 +81,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication
                 // Errors from the base Close are logged and swallowed, so callers cannot tell from
                 // the call that closing failed.
                 base.Close();
+                StopMonoReceiveThread();
             }
             catch (Exception e)
             {
@@ -129,6 +131,106 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication
                 Logger.WriteGeneral("Error during communication" + " (Close/Dispose failes). Exeption: " + exception.Message);
             }
         }
+        #endregion
+
+        #region - Mono -
+
+        /// <summary>
+        /// Mono's SerialPort raises no DataReceived event and refuses to set
+        /// ReceivedBytesThreshold. Under Mono a receive thread looks at the port while it is open
+        /// and raises DataReceived itself; elsewhere the members of the base class are used.
+        /// </summary>
+        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
+
+        private SerialDataReceivedEventHandler _monoDataReceived;
+
+        private Thread _monoReceiveThread;
+
+        /// <summary>
+        /// Data received; the event args are null when raised by the Mono receive thread.
+        /// </summary>
+        public new event SerialDataReceivedEventHandler DataReceived
+        {
+            add
+            {
+                if (IsMono)
+                {
+                    _monoDataReceived += value;
+                }
+                else
+                {
+                    base.DataReceived += value;
+                }
+            }
+            remove
+            {
+                if (IsMono)
+                {
+                    _monoDataReceived -= value;
+                }
+                else
+                {
+                    base.DataReceived -= value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Mono throws on any value; its fixed threshold is one byte, the value used here.
+        /// </summary>
+        public new int ReceivedBytesThreshold
+        {
+            get { return base.ReceivedBytesThreshold; }
+            set
+            {
+                if (!IsMono)
+                {
+                    base.ReceivedBytesThreshold = value;
+                }
+            }
+        }
+
+        private void StartMonoReceiveThread()
+        {
+            if (!IsMono || _monoReceiveThread != null)
+            {
+                return;
+            }
+            _monoReceiveThread = new Thread(MonoReceive);
+            _monoReceiveThread.IsBackground = true;
+            _monoReceiveThread.Start();
+        }
+
+        private void StopMonoReceiveThread()
+        {
+            Thread thread = _monoReceiveThread;
+            _monoReceiveThread = null;
+            if (thread != null && thread != Thread.CurrentThread)
+            {
+                thread.Join(500);
+            }
+        }
+
+        private void MonoReceive()
+        {
+            while (_monoReceiveThread == Thread.CurrentThread && IsOpen)
+            {
+                try
+                {
+                    if (BytesToRead > 0 && _monoDataReceived != null)
+                    {
+                        _monoDataReceived(this, null);
+                        continue;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Logger.WriteException(ex);
+                }
+                Thread.Sleep(1);
+            }
+        }
+
         #endregion
     }
 }
