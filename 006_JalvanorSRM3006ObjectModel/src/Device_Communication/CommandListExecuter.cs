@@ -100,6 +100,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication
             // file.
             Configuration cfg = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
             string dataPath = Path.GetDirectoryName(cfg.FilePath);
+            // The folder exists only once the user settings have been saved.
+            Directory.CreateDirectory(dataPath);
             //data path needed for rcv.txt file
             rcvFileName = dataPath + "\\rcv.txt";
         }

@@ -136,8 +136,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication
         #region - Mono -
 
         /// <summary>
-        /// Mono's SerialPort raises no DataReceived event and refuses to set
-        /// ReceivedBytesThreshold. Under Mono a receive thread looks at the port while it is open
+        /// Mono's SerialPort raises no DataReceived event, refuses to set ReceivedBytesThreshold
+        /// and blocks in ReadExisting on an empty buffer. Under Mono a receive thread looks at the port while it is open
         /// and raises DataReceived itself; elsewhere the members of the base class are used.
         /// </summary>
         private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
@@ -188,6 +188,19 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication
                     base.ReceivedBytesThreshold = value;
                 }
             }
+        }
+
+        /// <summary>
+        /// Mono's ReadExisting waits for data when nothing has been received; then there is
+        /// nothing to read.
+        /// </summary>
+        public new string ReadExisting()
+        {
+            if (IsMono && BytesToRead == 0)
+            {
+                return string.Empty;
+            }
+            return base.ReadExisting();
         }
 
         private void StartMonoReceiveThread()
