@@ -357,7 +357,15 @@ namespace MeterStandIn
                         return Reply(m.Type, "MAN", Date(stored), Time(stored));
                     }
                 case "DL_DATA?":
-                    return Error(NoDataAvailable);
+                    {
+                        StoredMeasurement m = Find(_measurements, fields);
+                        int sub = fields.Length > 1 ? int.Parse(fields[1].Trim(), Invariant) : 0;
+                        if (m == null || sub < 1 || sub > m.SubCount)
+                        {
+                            return Error(NoDataAvailable);
+                        }
+                        return Reply(SpectrumDataSet(m, sub));
+                    }
                 case "DL_VOICE?":
                     {
                         StoredMeasurement m = Find(_measurements, fields);
@@ -406,6 +414,82 @@ namespace MeterStandIn
                 default:
                     return Error(UnknownRemoteCommand);
             }
+        }
+
+        /// <summary>
+        /// Fields of a spectrum data set: general part (id, type, storing, GPS, voice, comment,
+        /// device, cable and antenna info), common setup (range, unit, axis, names), spectrum
+        /// setup (span, RBW, VBW, averaging, y axis), trace common part, then per trace its type,
+        /// overdriven flag, number of values and the values in dBm.
+        /// </summary>
+        private string[] SpectrumDataSet(StoredMeasurement m, int sub)
+        {
+            const int values = 101;
+            const double fMin = 100e6;
+            const double fMax = 1100e6;
+            DateTime stored = m.Stored.AddSeconds(sub - 1);
+            List<string> f = new List<string>();
+            f.Add(m.Index.ToString(Invariant));
+            f.Add(m.Type);
+            f.Add("MAN");
+            f.Add(Date(stored));
+            f.Add(Time(stored));
+            f.Add("NO");
+            f.Add("NO");
+            f.Add("GPS");
+            f.Add("2D");
+            f.Add("0");
+            f.Add("0.0");
+            f.Add("0.0");
+            f.Add("0.0");
+            f.Add(m.Voice ? "YES" : "NO");
+            f.Add(Quote(m.Comment));
+            f.Add(Quote(SerialNumber));
+            f.Add(Date(_calibrationDate));
+            f.Add(Quote(FirmwareVersion));
+            f.Add(Quote("0042"));
+            f.Add(Date(_calibrationDate));
+            f.Add(Quote("0042"));
+            f.Add(Date(_calibrationDate));
+            f.Add("-20");
+            f.Add("DBM");
+            f.Add("A");
+            f.Add("0.0");
+            f.Add("RSS");
+            f.Add(Quote(string.Empty));
+            f.Add(Quote(string.Empty));
+            f.Add(Quote("Auto cable"));
+            f.Add(Quote("Auto probe"));
+            f.Add(fMin.ToString("R", Invariant));
+            f.Add(fMax.ToString("R", Invariant));
+            f.Add("1000000");
+            f.Add("ON");
+            f.Add("1000000");
+            f.Add("NUMBER");
+            f.Add("60");
+            f.Add("4");
+            f.Add("-20");
+            f.Add("60");
+            f.Add("12");
+            f.Add("150");
+            f.Add("4");
+            f.Add("4");
+            f.Add(((fMax - fMin) / (values - 1)).ToString("R", Invariant));
+            f.Add("2");
+            string[] traceTypes = { "ACT", "AVG" };
+            for (int t = 0; t < traceTypes.Length; t++)
+            {
+                f.Add(traceTypes[t]);
+                f.Add("NO");
+                f.Add(values.ToString(Invariant));
+                double peak = 20 + (m.Index * 17 + sub * 23) % 60;
+                for (int i = 0; i < values; i++)
+                {
+                    double level = -95 + 55 * Math.Exp(-Math.Pow((i - peak) / 3.0, 2)) + 3 * Math.Sin(i * 1.3 + t) - 2 * t;
+                    f.Add(level.ToString("0.00", Invariant));
+                }
+            }
+            return f.ToArray();
         }
 
         #region Helpers
