@@ -324,10 +324,15 @@ namespace MeterStandIn
                     return Remove(_cables, _cableOrder, Unquote(args));
                 case "SRV_CLR":
                     return Remove(_serviceTables, _serviceTableOrder, Unquote(args));
+                // Categories the PC program does not transfer: taken and forgotten.
                 case "STN_CLR_ALL":
                 case "TRM_CLR_ALL":
                 case "SU_CLR_ALL":
                 case "MRT_CLR_ALL":
+                case "STN_DS":
+                case "TRM_DS_INI":
+                case "SU_DS":
+                case "MRT_DS":
                     return Reply();
 
                 // Data logger
@@ -379,6 +384,16 @@ namespace MeterStandIn
                 case "DL_CLR_ALL":
                     _measurements.Clear();
                     return Reply();
+                case "DL_CLR":
+                    {
+                        StoredMeasurement m = Find(_measurements, fields);
+                        if (m == null)
+                        {
+                            return Error(NoDataAvailable);
+                        }
+                        _measurements.Remove(m);
+                        return Reply();
+                    }
 
                 // Screenshots
                 case "SCR_NUMBER?":

@@ -4,6 +4,12 @@
 // comma-separated fields ending in ';' with the error code last) and receives firmware blocks by
 // XModem 1K with CRC-16. Written from the formats of the PC program's command classes; it does not
 // reference the PC program's assemblies.
+//
+// Run (as root, so that the PC end gets a name Mono's SerialPort.GetPortNames lists):
+//   socat -d -d pty,raw,echo=0,link=/dev/ttyUSB9 pty,raw,echo=0,link=/tmp/ttyMeter &
+//   mono MeterStandIn.exe /tmp/ttyMeter [-v]
+// The PC program then uses /dev/ttyUSB9 (auto scan or COM port setting); under Mono it needs the
+// modem-line shim ptymodem.c beside this file (LD_PRELOAD) to open a pseudo-terminal.
 
 using System;
 using System.IO;
