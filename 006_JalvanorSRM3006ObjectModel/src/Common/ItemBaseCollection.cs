@@ -305,7 +305,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Common
 
         #region IEnumerable<T> Members
 
-        public IEnumerator GetEnumerator()
+        public IEnumerator<T> GetEnumerator()
         {
             return List.GetEnumerator();
         }
@@ -323,7 +323,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Common
         /// Full removal path: unhooks item events, clears the parent, then raises remove and change
         /// events.
         /// </summary>
-        internal void RemoveAlritra(T item)
+        internal void RemoveTzm(T item)
         {
             List.Remove(item);
             UnregisterEvents(item);
