@@ -1,7 +1,6 @@
 using System;
 
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Model.Interfaces.MeasurementFrameSpecialized;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.Model

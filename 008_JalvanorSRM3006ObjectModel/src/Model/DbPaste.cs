@@ -3,7 +3,7 @@ using System;
 
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
 
-using Jalvanor.SRM3006.ObjectModel.ModelExtensions.AttachedInfo.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.ModelExtensions.Interfaces;
 
 
 

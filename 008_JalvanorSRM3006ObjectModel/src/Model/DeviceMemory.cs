@@ -1,6 +1,5 @@
 using System;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Model.Resources;
 
 namespace Jalvanor.SRM3006.ObjectModel.Model
 {

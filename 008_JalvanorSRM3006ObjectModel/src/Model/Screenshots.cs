@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Model.Resources;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.Model

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Jalvanor.SRM3006.ObjectModel.Debug;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.Model

@@ -1,5 +1,4 @@
 using System;
-using Jalvanor.SRM3006.ObjectModel.Debug;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.Model

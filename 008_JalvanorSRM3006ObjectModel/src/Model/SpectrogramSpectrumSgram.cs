@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Jalvanor.SRM3006.ObjectModel.Common.FormatConverter;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Model.Resources;
 
 namespace Jalvanor.SRM3006.ObjectModel.Model
 {

@@ -2,7 +2,6 @@ using System;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Model.Resources;
 
 namespace Jalvanor.SRM3006.ObjectModel.Model
 {

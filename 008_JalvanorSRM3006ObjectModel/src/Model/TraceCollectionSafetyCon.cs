@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
 
-using Jalvanor.SRM3006.ObjectModel.ModelExtensions.TraceCornerIcons.Interfaces;
 
 
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;

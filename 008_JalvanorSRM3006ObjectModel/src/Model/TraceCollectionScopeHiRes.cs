@@ -1,6 +1,5 @@
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Factories;
 
 namespace Jalvanor.SRM3006.ObjectModel.Model
 {

@@ -3,11 +3,9 @@ using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Lte;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Safety;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope;
-using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.ScopeSgram;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Model.Resources;
 
 namespace Jalvanor.SRM3006.ObjectModel.Model
 {

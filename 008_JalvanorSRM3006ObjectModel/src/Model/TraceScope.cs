@@ -2,7 +2,7 @@ using System;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope.Interfaces;
-using Jalvanor.SELNONO.ObjectModel.Common.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.Model
 {

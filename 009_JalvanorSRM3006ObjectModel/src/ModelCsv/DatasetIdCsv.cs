@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Jalvanor.SRM3006.ObjectModel.ModelCsv.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Services.Utility;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
 
 

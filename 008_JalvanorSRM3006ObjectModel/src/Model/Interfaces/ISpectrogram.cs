@@ -13,6 +13,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
         TraceTypes TraceType { get; }
     }
 
+    public interface ISpectrogramParamsScopeSgram : ISpectrogramParams
+    {
+    }
+
     public interface ISpectrogramParamsSpectrumSgram : ISpectrogramParams
     {
         /// <summary>

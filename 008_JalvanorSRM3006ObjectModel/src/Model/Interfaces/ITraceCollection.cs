@@ -71,10 +71,18 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
 		long NumberSpatialAverages { get; }
 	}
 
+	public interface ITraceCollectionParamsLte : ITraceCollectionParams
+	{
+	}
+
 	public interface ITraceCollectionParamsScope : ITraceCollectionParams
 	{
 		int MaxNumberOfValues		{ get; }
 		TriggerState Triggerstate	{ get; }
+	}
+
+	public interface ITraceCollectionParamsScopeHiRes : ITraceCollectionParamsScope
+	{
 	}
 
 	public interface ITraceCollectionParamsSpectrum : ITraceCollectionParams
@@ -127,6 +135,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
 		IList<bool> OverdrivenTraceValues { get; }
 	}
 
+	public interface ITraceCollectionScopeHiRes : ITraceCollectionScopeBase<ITraceScopeHiRes>
+	{
+	}
+
 	public interface ITraceCollectionSpectrum : ITraceCollection
 	{
 		new ITraceSpectrum GetTrace(TraceTypes aTraceType);
@@ -142,5 +154,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
 		new ITraceUmts GetTrace(TraceTypes aTraceType);
 		IList<bool> IsSelected { get; }
 		new ITraceCollectionParamsUmts TraceCollectionParamsUmts { get; }
+	}
+
+	public interface ITraceCollectionParamsUmts : ITraceCollectionParams
+	{
 	}
 }

@@ -2,7 +2,6 @@ using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Lte.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Safety.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Version2.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
 {

@@ -1,6 +1,6 @@
 using System;
 using Jalvanor.SRM3006.ObjectModel.ModelAdornments.Interfaces;
-using Jalvanor.SELNONO.ObjectModel.Common.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.ModelAdornments.Evaluation
 {

@@ -1,8 +1,8 @@
 using System;
 using Jalvanor.SRM3006.ObjectModel.ModelAdornments.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
-using Jalvanor.SELNONO.ObjectModel;
-using Jalvanor.SELNONO.ObjectModel.Common.Interfaces;
+using Jalvanor.SRM3006.ObjectModel;
+using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.ModelAdornments.Evaluation
 {

@@ -2,7 +2,6 @@ using System;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Model.Persistency.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Model.Storers.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Jalvanor.SRM3006.ObjectModel.ModelAccess.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Services.Utility;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Services.ModelCsv;
 
@@ -48,17 +47,17 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
                     return false;
                 }
 
-                umtsModeSpecificParamRows.Append("Fcent [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(umts.SetupLevelRecorder.Fcent, _provider) + TextUtility.CrLf);
-                umtsModeSpecificParamRows.Append("RBW [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(umts.SetupLevelRecorder.Rbw, _provider) + TextUtility.CrLf);
-                umtsModeSpecificParamRows.Append("VBW" + _sep + CsvDbImportExportValueConverter.GetVbwModeString(umts.SetupLevelRecorder.VbwMode) + TextUtility.CrLf);
-                umtsModeSpecificParamRows.Append("VBW [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(umts.SetupLevelRecorder.Vbw, _provider) + TextUtility.CrLf);
-                umtsModeSpecificParamRows.Append("RMSavgTime [s]" + _sep + CsvDbImportExportValueConverter.WriteValue(umts.SetupLevelRecorder.RmsAvgTime, _provider) + TextUtility.CrLf);
+                umtsModeSpecificParamRows.Append("Fcent [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(umts.SetupLevelRecorder.Fcent, _provider) + CsvDbImportExportValueConverter.NewLine);
+                umtsModeSpecificParamRows.Append("RBW [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(umts.SetupLevelRecorder.Rbw, _provider) + CsvDbImportExportValueConverter.NewLine);
+                umtsModeSpecificParamRows.Append("VBW" + _sep + CsvDbImportExportValueConverter.GetVbwModeString(umts.SetupLevelRecorder.VbwMode) + CsvDbImportExportValueConverter.NewLine);
+                umtsModeSpecificParamRows.Append("VBW [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(umts.SetupLevelRecorder.Vbw, _provider) + CsvDbImportExportValueConverter.NewLine);
+                umtsModeSpecificParamRows.Append("RMSavgTime [s]" + _sep + CsvDbImportExportValueConverter.WriteValue(umts.SetupLevelRecorder.RmsAvgTime, _provider) + CsvDbImportExportValueConverter.NewLine);
                 // This ratio is appended with the default string conversion rather than
                 // WriteValue, so it does not go through the format provider.
-                umtsModeSpecificParamRows.Append("kNoiseCapFactor [dB]" + _sep + umts.SetupLevelRecorder.NoiseSuppression.NoiseSuppressionRatio + TextUtility.CrLf);
-                umtsModeSpecificParamRows.Append("Noise Cap" + _sep + CsvDbImportExportValueConverter.GetNoiseCapString(umts.SetupLevelRecorder.NoiseSuppression.NoiseSuppressionOn) + TextUtility.CrLf);
-                umtsModeSpecificParamRows.Append("Yref " + CsvDbImportExportValueConverter.AddUnitString(umts.SetupLevelRecorder.MeasurementUnit) + _sep + CsvDbImportExportValueConverter.WriteValue(umts.SetupLevelRecorder.YData.YRef, _provider) + TextUtility.CrLf);
-                umtsModeSpecificParamRows.Append("YRange [dB]" + _sep + CsvDbImportExportValueConverter.WriteValue(umts.SetupLevelRecorder.YData.YRange, _provider) + TextUtility.CrLf);
+                umtsModeSpecificParamRows.Append("kNoiseCapFactor [dB]" + _sep + umts.SetupLevelRecorder.NoiseSuppression.NoiseSuppressionRatio + CsvDbImportExportValueConverter.NewLine);
+                umtsModeSpecificParamRows.Append("Noise Cap" + _sep + CsvDbImportExportValueConverter.GetNoiseCapString(umts.SetupLevelRecorder.NoiseSuppression.NoiseSuppressionOn) + CsvDbImportExportValueConverter.NewLine);
+                umtsModeSpecificParamRows.Append("Yref " + CsvDbImportExportValueConverter.AddUnitString(umts.SetupLevelRecorder.MeasurementUnit) + _sep + CsvDbImportExportValueConverter.WriteValue(umts.SetupLevelRecorder.YData.YRef, _provider) + CsvDbImportExportValueConverter.NewLine);
+                umtsModeSpecificParamRows.Append("YRange [dB]" + _sep + CsvDbImportExportValueConverter.WriteValue(umts.SetupLevelRecorder.YData.YRange, _provider) + CsvDbImportExportValueConverter.NewLine);
 
                 output = umtsModeSpecificParamRows.ToString();
                 return true;
@@ -88,12 +87,12 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
                     return false;
                 }
 
-                traceCommonParamRows.Append("Sweep Counter" + _sep + umts.TraceCollection.TraceCollectionParams.SweepCounter + TextUtility.CrLf);
-                traceCommonParamRows.Append("Avg Progress [%]" + _sep + umts.TraceCollection.TraceCollectionParams.AverageProgress + TextUtility.CrLf);
-                traceCommonParamRows.Append("No Savg" + _sep + umts.TraceCollectionLevelRecorder.TraceCollectionParamsLevelRecorder.NumberSpatialAverages + TextUtility.CrLf);
+                traceCommonParamRows.Append("Sweep Counter" + _sep + umts.TraceCollection.TraceCollectionParams.SweepCounter + CsvDbImportExportValueConverter.NewLine);
+                traceCommonParamRows.Append("Avg Progress [%]" + _sep + umts.TraceCollection.TraceCollectionParams.AverageProgress + CsvDbImportExportValueConverter.NewLine);
+                traceCommonParamRows.Append("No Savg" + _sep + umts.TraceCollectionLevelRecorder.TraceCollectionParamsLevelRecorder.NumberSpatialAverages + CsvDbImportExportValueConverter.NewLine);
                 // This count is the number of traces, and it sets how many column pairs the
                 // trace-specific table has.
-                traceCommonParamRows.Append("Number Used Result Types" + _sep + umts.TraceCollectionLevelRecorder.Count + TextUtility.CrLf);
+                traceCommonParamRows.Append("Number Used Result Types" + _sep + umts.TraceCollectionLevelRecorder.Count + CsvDbImportExportValueConverter.NewLine);
 
                 output = traceCommonParamRows.ToString();
                 return true;
@@ -135,16 +134,16 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
 
                 int numberTraces = traceCollection.Count;
 
-                tabTraces.Append(this.GetTraceTypeLine(traceCollection, numberTraces) + TextUtility.CrLf);
-                tabTraces.Append(this.GetTraceOverdrivenLine(traceCollection, numberTraces) + TextUtility.CrLf);
-                tabTraces.Append(this.GetTabHeaderLine(umts, numberTraces) + TextUtility.CrLf);
+                tabTraces.Append(this.GetTraceTypeLine(traceCollection, numberTraces) + CsvDbImportExportValueConverter.NewLine);
+                tabTraces.Append(this.GetTraceOverdrivenLine(traceCollection, numberTraces) + CsvDbImportExportValueConverter.NewLine);
+                tabTraces.Append(this.GetTabHeaderLine(umts, numberTraces) + CsvDbImportExportValueConverter.NewLine);
 
                 // Traces may differ in length. The table runs to the longest trace, and shorter
                 // traces are padded with empty cells.
                 int maxNumberTraceValues = this.GetMaxNumberTraceValues(traceCollection);
                 for (int valIndex = 0; valIndex < maxNumberTraceValues; valIndex++)
                 {
-                    tabTraces.Append(this.GetTabTraceValueLine(umts, numberTraces, valIndex) + TextUtility.CrLf);
+                    tabTraces.Append(this.GetTabTraceValueLine(umts, numberTraces, valIndex) + CsvDbImportExportValueConverter.NewLine);
                 }
 
                 output = tabTraces.ToString();

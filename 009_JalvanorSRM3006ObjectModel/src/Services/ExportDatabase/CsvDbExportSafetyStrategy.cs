@@ -1,13 +1,10 @@
 using System;
 using System.Text;
-using Jalvanor.SRM3006.ObjectModel.Extensions;
 using Jalvanor.SRM3006.ObjectModel.Model;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.ModelAccess.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.ModelCsv;
-using Jalvanor.SRM3006.ObjectModel.ModelCsv.Enumerations;
 using Jalvanor.SRM3006.ObjectModel.ModelCsv.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Safety;
 using Jalvanor.SRM3006.ObjectModel.Services.ModelCsv;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
 

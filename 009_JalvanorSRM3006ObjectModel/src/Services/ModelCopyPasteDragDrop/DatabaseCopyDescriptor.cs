@@ -3,7 +3,6 @@ using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Model;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Model.Persistency.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Services.Exceptions;
 using Jalvanor.SRM3006.ObjectModel.Services.Interfaces;
 
 
