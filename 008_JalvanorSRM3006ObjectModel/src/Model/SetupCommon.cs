@@ -2,6 +2,8 @@ using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer.Intefaces;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
 using System;
+using SRMUnit = Jalvanor.SRM3006.ObjectModel.Model.Interfaces.SRMUnit;
+using WorldUnit = Jalvanor.SRM3006.ObjectModel.Model.Interfaces.WorldUnit;
 
 namespace Jalvanor.SRM3006.ObjectModel.Model
 {

@@ -115,6 +115,30 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
     {
     }
     #endregion
+    #region properties
+    /// <summary>
+    /// No overdriven flag is taken, so this is always false.
+    /// </summary>
+    public bool Overdriven
+    {
+      get { return false; }
+    }
+    /// <summary>
+    /// The constructor takes no times, so SDeltaTime, ADeltaTime and OffsetTime are always 0.
+    /// </summary>
+    public uint SDeltaTime
+    {
+      get { return 0; }
+    }
+    public uint ADeltaTime
+    {
+      get { return 0; }
+    }
+    public uint OffsetTime
+    {
+      get { return 0; }
+    }
+    #endregion
   }
   #endregion
 

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using Jalvanor.SRM3006.ObjectModel.ModelAccess.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Model;
-using Jalvanor.SRM3006.ObjectModel.Model.Access;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.ModelAccess.ModelViewAccess;
 
 
 namespace Jalvanor.SRM3006.ObjectModel.ModelAccess

@@ -1,6 +1,5 @@
 using Jalvanor.SRM3006.ObjectModel.ModelAccess.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Model;
-using Jalvanor.SRM3006.ObjectModel.Model.Access;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
 using System.Drawing;
 

@@ -6,7 +6,7 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.AttachedInfo
     /// <summary>
     /// Wraps a note model and raises Changed when the note text really changes.
     /// </summary>
-    public class AttachedNote : Jalvanor.SRM3006.ObjectModel.ModelExtensions.Interfaces.IAttachedNote, IAttachedNoteModel
+    public class AttachedNote : Jalvanor.SRM3006.ObjectModel.ModelAccess.Interfaces.IAttachedNote, IAttachedNoteModel
     {
         #region Member Variables
 

@@ -1,8 +1,6 @@
-using Jalvanor.SRM3006.ObjectModel.ModelExtensions.ViewOptions;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.ModelAccess.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.ModelAccess.ViewOptions;
-using Jalvanor.SRM3006.ObjectModel.ModelAccess.ViewOptions.ModeOption;
 using Jalvanor.SRM3006.ObjectModel.ModelAdornments.ViewOptions;
 using Jalvanor.SRM3006.ObjectModel.ModelAdornments.Interfaces;
 

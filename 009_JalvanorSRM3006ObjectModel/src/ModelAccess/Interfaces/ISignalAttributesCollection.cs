@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.ModelAdornments.Interfaces;
+
+namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.Interfaces
+{
+    /// <summary>
+    /// Display attributes per signal type.
+    /// </summary>
+    public interface ISignalAttributesCollection : IDictionary<SignalTypes, ITraceAttributesModel>
+    {
+    }
+}
