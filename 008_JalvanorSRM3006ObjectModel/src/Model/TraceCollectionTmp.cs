@@ -97,17 +97,17 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
                                   true;
                         break;
                     case TraceTypes.MxA:
-                        result = (null == this._traceCollectionTzm.GetTrace(TraceType.MxA))?
+                        result = (null == this._traceCollectionTzm.GetTrace(TraceType.Max_Avg))?
                                   false :
                                   true;
                         break;
                     case TraceTypes.MaxPeak:
-                        result = ( null == this._traceCollectionTzm.GetTrace(TraceType.PeakMax))?
+                        result = ( null == this._traceCollectionTzm.GetTrace(TraceType.Max_Peak))?
                                   false :
                                   true;
                         break;
                     case TraceTypes.MaxRMS:
-                        result = ( null == this._traceCollectionTzm.GetTrace(TraceType.RmsMax))?
+                        result = ( null == this._traceCollectionTzm.GetTrace(TraceType.Max_RMS))?
                                   false :
                                   true;
                         break;
@@ -117,7 +117,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
                                   true;
                         break;
                     case TraceTypes.MnA:
-                        result = ( null == this._traceCollectionTzm.GetTrace(TraceType.MnA))?
+                        result = ( null == this._traceCollectionTzm.GetTrace(TraceType.Min_Avg))?
                                   false :
                                   true;
                         break;
@@ -127,17 +127,17 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
                                   true;
                         break;
                     case TraceTypes.RMS:
-                        result = ( null == this._traceCollectionTzm.GetTrace(TraceType.Rms))?
+                        result = ( null == this._traceCollectionTzm.GetTrace(TraceType.RMS))?
                                   false :
                                   true;
                         break;
                     case TraceTypes.SpA:
-                        result = ( null == this._traceCollectionTzm.GetTrace(TraceType.SpA))?
+                        result = ( null == this._traceCollectionTzm.GetTrace(TraceType.SAvg))?
                                   false :
                                   true;
                         break;
                     case TraceTypes.Std:
-                        result = ( null == this._traceCollectionTzm.GetTrace(TraceType.Std))?
+                        result = ( null == this._traceCollectionTzm.GetTrace(TraceType.STD))?
                                   false :
                                   true;
                         break;

@@ -47,9 +47,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
 				{
 					switch (lTraceCollection.TraceType)
 					{
-						case Database_DeviceMemory.Common.Interfaces.TraceType.SpectrogramMax:
-						case Database_DeviceMemory.Common.Interfaces.TraceType.SpectrogramMin:
-						case Database_DeviceMemory.Common.Interfaces.TraceType.SpectrogramAverage:
+						case Database_DeviceMemory.Common.Interfaces.TraceType.Max:
+						case Database_DeviceMemory.Common.Interfaces.TraceType.Min:
+						case Database_DeviceMemory.Common.Interfaces.TraceType.Avg:
 						// All trace types, listed or not, take the same path, so every incoming
 						// collection is wrapped.
 						default:

@@ -36,50 +36,50 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
             get
             {
                 var trace = default(T);
-                var traceType = TraceType.ActGeneric;
+                var traceType = TraceType.Act;
                 Clear();
                 try
                 {
                     switch (_traceType)
                     {
                         case TraceTypes.Act:
-                            traceType = TraceType.ActGeneric;
+                            traceType = TraceType.Act;
                             break;
                         case TraceTypes.Avg:
-                            traceType = TraceType.AvgGeneric;
+                            traceType = TraceType.Avg;
                             break;
                         case TraceTypes.Max:
-                            traceType = TraceType.MaxGeneric;
+                            traceType = TraceType.Max;
                             break;
                         case TraceTypes.MxA:
-                            traceType = TraceType.MxAGeneric;
+                            traceType = TraceType.Max_Avg;
                             break;
                         case TraceTypes.MaxPeak:
-                            traceType = TraceType.MaxPeakGeneric;
+                            traceType = TraceType.Max_Peak;
                             break;
                         case TraceTypes.MaxRMS:
-                            traceType = TraceType.MaxRMSGeneric;
+                            traceType = TraceType.Max_RMS;
                             break;
                         case TraceTypes.Min:
-                            traceType = TraceType.MinGeneric;
+                            traceType = TraceType.Min;
                             break;
                         case TraceTypes.MnA:
-                            traceType = TraceType.MnAGeneric;
+                            traceType = TraceType.Min_Avg;
                             break;
                         case TraceTypes.Peak:
-                            traceType = TraceType.PeakGeneric;
+                            traceType = TraceType.Peak;
                             break;
                         case TraceTypes.RMS:
-                            traceType = TraceType.RMSGeneric;
+                            traceType = TraceType.RMS;
                             break;
                         case TraceTypes.SpA:
-                            traceType = TraceType.SpAGeneric;
+                            traceType = TraceType.SAvg;
                             break;
                         case TraceTypes.Std:
-                            traceType = TraceType.StdGeneric;
+                            traceType = TraceType.STD;
                             break;
                         default:
-                            traceType = TraceType.ActGeneric;
+                            traceType = TraceType.Act;
                             break;
                     }
                 }
@@ -97,7 +97,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
             set
             {
                 var trace = default(T);
-                var traceType = TraceType.ActGeneric;
+                var traceType = TraceType.Act;
                 // Each trace type looks up its own trace, but traceType stays ActGeneric in every
                 // branch and is only passed on to SetTraceValue.
                 Clear();
@@ -106,57 +106,57 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
                     switch (_traceType)
                     {
                         case TraceTypes.Act:
-                            traceType = TraceType.ActGeneric;
+                            traceType = TraceType.Act;
                             // RowIndexValid throws for out-of-range rows, so the default(T) branch
                             // is never taken.
-                            trace = RowIndexValid(TraceType.ActGeneric, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.ActGeneric) : default(T);
+                            trace = RowIndexValid(TraceType.Act, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.Act) : default(T);
                             break;
                         case TraceTypes.Avg:
-                            traceType = TraceType.ActGeneric;
-                            trace = RowIndexValid(TraceType.AvgGeneric, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.AvgGeneric) : default(T);
+                            traceType = TraceType.Act;
+                            trace = RowIndexValid(TraceType.Avg, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.Avg) : default(T);
                             break;
                         case TraceTypes.Max:
-                            traceType = TraceType.ActGeneric;
-                            trace = RowIndexValid(TraceType.MaxGeneric, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.MaxGeneric) : default(T);
+                            traceType = TraceType.Act;
+                            trace = RowIndexValid(TraceType.Max, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.Max) : default(T);
                             break;
                         case TraceTypes.MxA:
-                            traceType = TraceType.ActGeneric;
-                            trace = RowIndexValid(TraceType.MxAGeneric, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.MxAGeneric) : default(T);
+                            traceType = TraceType.Act;
+                            trace = RowIndexValid(TraceType.Max_Avg, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.Max_Avg) : default(T);
                             break;
                         case TraceTypes.MaxPeak:
-                            traceType = TraceType.ActGeneric;
-                            trace = RowIndexValid(TraceType.MaxPeakGeneric, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.MaxPeakGeneric) : default(T);
+                            traceType = TraceType.Act;
+                            trace = RowIndexValid(TraceType.Max_Peak, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.Max_Peak) : default(T);
                             break;
                         case TraceTypes.MaxRMS:
-                            traceType = TraceType.ActGeneric;
-                            trace = RowIndexValid(TraceType.MaxRMSGeneric, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.MaxRMSGeneric) : default(T);
+                            traceType = TraceType.Act;
+                            trace = RowIndexValid(TraceType.Max_RMS, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.Max_RMS) : default(T);
                             break;
                         case TraceTypes.Min:
-                            traceType = TraceType.ActGeneric;
-                            trace = RowIndexValid(TraceType.MinGeneric, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.MinGeneric) : default(T);
+                            traceType = TraceType.Act;
+                            trace = RowIndexValid(TraceType.Min, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.Min) : default(T);
                             break;
                         case TraceTypes.MnA:
-                            traceType = TraceType.ActGeneric;
-                            trace = RowIndexValid(TraceType.MnAGeneric, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.MnAGeneric) : default(T);
+                            traceType = TraceType.Act;
+                            trace = RowIndexValid(TraceType.Min_Avg, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.Min_Avg) : default(T);
                             break;
                         case TraceTypes.Peak:
-                            traceType = TraceType.ActGeneric;
-                            trace = RowIndexValid(TraceType.PeakGeneric, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.PeakGeneric) : default(T);
+                            traceType = TraceType.Act;
+                            trace = RowIndexValid(TraceType.Peak, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.Peak) : default(T);
                             break;
                         case TraceTypes.RMS:
-                            traceType = TraceType.ActGeneric;
-                            trace = RowIndexValid(TraceType.RMSGeneric, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.RMSGeneric) : default(T);
+                            traceType = TraceType.Act;
+                            trace = RowIndexValid(TraceType.RMS, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.RMS) : default(T);
                             break;
                         case TraceTypes.SpA:
-                            traceType = TraceType.ActGeneric;
-                            trace = RowIndexValid(TraceType.SpAGeneric, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.SpAGeneric) : default(T);
+                            traceType = TraceType.Act;
+                            trace = RowIndexValid(TraceType.SAvg, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.SAvg) : default(T);
                             break;
                         case TraceTypes.Std:
-                            traceType = TraceType.ActGeneric;
-                            trace = RowIndexValid(TraceType.StdGeneric, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.StdGeneric) : default(T);
+                            traceType = TraceType.Act;
+                            trace = RowIndexValid(TraceType.STD, aRowIndex) ? _traceCollectionTzm.GetTrace(TraceType.STD) : default(T);
                             break;
                         default:
-                            traceType = TraceType.ActGeneric;
+                            traceType = TraceType.Act;
                             // For an unlisted type trace stays default(T), so the access to
                             // TraceValues below fails for reference types.
                             break;
@@ -182,47 +182,47 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
         {
             get
             {
-                var traceType = TraceType.ActGeneric;
+                var traceType = TraceType.Act;
                 switch (_traceType)
                 {
                     case TraceTypes.Act:
-                        traceType = TraceType.ActGeneric;
+                        traceType = TraceType.Act;
                         break;
                     case TraceTypes.Avg:
-                        traceType = TraceType.AvgGeneric;
+                        traceType = TraceType.Avg;
                         break;
                     case TraceTypes.Max:
-                        traceType = TraceType.MaxGeneric;
+                        traceType = TraceType.Max;
                         break;
                     case TraceTypes.MxA:
-                        traceType = TraceType.MxAGeneric;
+                        traceType = TraceType.Max_Avg;
                         break;
                     case TraceTypes.MaxPeak:
-                        traceType = TraceType.MaxPeakGeneric;
+                        traceType = TraceType.Max_Peak;
                         break;
                     case TraceTypes.MaxRMS:
-                        traceType = TraceType.MaxRMSGeneric;
+                        traceType = TraceType.Max_RMS;
                         break;
                     case TraceTypes.Min:
-                        traceType = TraceType.MinGeneric;
+                        traceType = TraceType.Min;
                         break;
                     case TraceTypes.MnA:
-                        traceType = TraceType.MnAGeneric;
+                        traceType = TraceType.Min_Avg;
                         break;
                     case TraceTypes.Peak:
-                        traceType = TraceType.PeakGeneric;
+                        traceType = TraceType.Peak;
                         break;
                     case TraceTypes.RMS:
-                        traceType = TraceType.RMSGeneric;
+                        traceType = TraceType.RMS;
                         break;
                     case TraceTypes.SpA:
-                        traceType = TraceType.SpAGeneric;
+                        traceType = TraceType.SAvg;
                         break;
                     case TraceTypes.Std:
-                        traceType = TraceType.StdGeneric;
+                        traceType = TraceType.STD;
                         break;
                     default:
-                        traceType = TraceType.ActGeneric;
+                        traceType = TraceType.Act;
                         break;
                 }
                 return _traceCollectionTzm.GetTrace(traceType).TraceValues.Count;

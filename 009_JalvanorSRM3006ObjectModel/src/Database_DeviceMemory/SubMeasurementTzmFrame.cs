@@ -14,7 +14,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
         /// This records the type given at construction, because Type can later change when data
         /// blocks are merged.
         /// </summary>
-        private MeasurementTypeTzm _ownType = MeasurementTypeTzm.Zero;
+        private MeasurementTypeTzm _ownType = MeasurementTypeTzm.None;
         private IMeasurementFrame _measurementFrame = null;
  
         public SubMeasurementTzmFrame(IndexInfoTzm aInfo, string aDeviceSerial, MeasurementTypeTzm aType, IMeasurementFrame aMeasurementFrame)

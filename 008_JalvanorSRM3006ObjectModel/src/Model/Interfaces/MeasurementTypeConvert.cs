@@ -31,13 +31,13 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
             tMeasurementTypeTzm = MeasurementTypeTzm.Safety;
             break;
           case MeasurementType.SafetyCon:
-            tMeasurementTypeTzm = MeasurementTypeTzm.SafetyCon;
+            tMeasurementTypeTzm = MeasurementTypeTzm.Safety_Condensed;
             break;
           case MeasurementType.LevelRecorder:
-            tMeasurementTypeTzm = MeasurementTypeTzm.LevelRecorder;
+            tMeasurementTypeTzm = MeasurementTypeTzm.Level;
             break;
           case MeasurementType.Umts:
-            tMeasurementTypeTzm = MeasurementTypeTzm.Umts;
+            tMeasurementTypeTzm = MeasurementTypeTzm.UMTS;
             break;
           case MeasurementType.Lte:
             tMeasurementTypeTzm = MeasurementTypeTzm.Lte;
@@ -52,7 +52,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
             tMeasurementTypeTzm = MeasurementTypeTzm.Direction;
             break;
           case MeasurementType.DirectionExternal:
-            tMeasurementTypeTzm = MeasurementTypeTzm.DirectionExternal;
+            tMeasurementTypeTzm = MeasurementTypeTzm.Direction_External;
             break;
           case MeasurementType.IQAnalyzer:
             tMeasurementTypeTzm = MeasurementTypeTzm.IQAnalyzer;
@@ -61,7 +61,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
             tMeasurementTypeTzm = MeasurementTypeTzm.Mixed;
             break;
           case MeasurementType.Unknown:
-            tMeasurementTypeTzm = MeasurementTypeTzm.Unknown;
+            tMeasurementTypeTzm = MeasurementTypeTzm.None;
             break;
         }
       }
@@ -91,13 +91,13 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
           case MeasurementTypeTzm.Safety:
             tMeasurementType = MeasurementType.Safety;
             break;
-          case MeasurementTypeTzm.SafetyCon:
+          case MeasurementTypeTzm.Safety_Condensed:
             tMeasurementType = MeasurementType.SafetyCon;
             break;
-          case MeasurementTypeTzm.LevelRecorder:
+          case MeasurementTypeTzm.Level:
             tMeasurementType = MeasurementType.LevelRecorder;
             break;
-          case MeasurementTypeTzm.Umts:
+          case MeasurementTypeTzm.UMTS:
             tMeasurementType = MeasurementType.Umts;
             break;
           case MeasurementTypeTzm.Lte:
@@ -112,7 +112,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
           case MeasurementTypeTzm.Direction:
             tMeasurementType = MeasurementType.Direction;
             break;
-          case MeasurementTypeTzm.DirectionExternal:
+          case MeasurementTypeTzm.Direction_External:
             tMeasurementType = MeasurementType.DirectionExternal;
             break;
           case MeasurementTypeTzm.IQAnalyzer:
@@ -121,7 +121,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
           case MeasurementTypeTzm.Mixed:
             tMeasurementType = MeasurementType.Mixed;
             break;
-          case MeasurementTypeTzm.Unknown:
+          case MeasurementTypeTzm.None:
             tMeasurementType = MeasurementType.Unknown;
             break;
         }

@@ -151,39 +151,39 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
                         ret = SignalTypes.Basic;
                         break;
 
-                    case SignalType.LTE_Pss:
+                    case SignalType.Pss:
                         ret = SignalTypes.Pss;
                         break;
 
-                    case SignalType.LTE_Sss:
+                    case SignalType.Sss:
                         ret = SignalTypes.Sss;
                         break;
                         
-                    case SignalType.LTE_Rs_Avg:
+                    case SignalType.RsAvg:
                         ret = SignalTypes.RsAvg;
                         break;
 
-                    case SignalType.LTE_Rs_Sum:
+                    case SignalType.RsSum:
                         ret = SignalTypes.RsSum;
                         break;
 
-                    case SignalType.LTE_Rs_Max:
+                    case SignalType.RsMax:
                         ret = SignalTypes.RsMax;
                         break;
 
-                    case SignalType.LTE_Rs0:
+                    case SignalType.Rs0:
                         ret = SignalTypes.Rs0;
                         break;
 
-                    case SignalType.LTE_Rs1:
+                    case SignalType.Rs1:
                         ret = SignalTypes.Rs1;
                         break;
 
-                    case SignalType.LTE_Rs2:
+                    case SignalType.Rs2:
                         ret = SignalTypes.Rs2;
                         break;
 
-                    case SignalType.LTE_Rs3:
+                    case SignalType.Rs3:
                         ret = SignalTypes.Rs3;
                         break;
                 }

@@ -19,13 +19,13 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
         {
             switch (aAntennaPolariziation)
             {
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.AntennaPolarization.AntennaPolarization_Hor:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.AntennaPolarization.HORIZONTAL:
                     return AntennaPolarization.HORIZONTAL;
                 // None is an accepted stored value and maps to NONE rather than to the throw
                 // below. Only values outside these three members fail.
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.AntennaPolarization.None:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.AntennaPolarization.NONE:
                     return AntennaPolarization.NONE;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.AntennaPolarization.AntennaPolarization_Ver:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.AntennaPolarization.VERTICAL:
                     return AntennaPolarization.VERTICAL;
                 default:
                     // Every converter that throws uses a bare System.Exception with no message. A
@@ -43,9 +43,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
         {
             switch (aAvgMethodTzm)
             {
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.AvgMethod.AVG_Number:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.AvgMethod.Number:
                     return AvgMethod.Number;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.AvgMethod.AVG_Time:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.AvgMethod.Time:
                     return AvgMethod.Time;
                 default:
                     throw new Exception();
@@ -62,7 +62,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
             {
                 case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.Axis.RSS:
                     return AxisDirection.RSS;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.Axis.SINGLE:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.Axis.Single:
                     return AxisDirection.Single;
                 case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.Axis.X:
                     return AxisDirection.X;
@@ -82,9 +82,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
         {
             switch (aCellSync)
             {
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.CellSync.CellSync_No:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.CellSync.NO_SYNC:
                     return CellSync.NO_SYNC;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.CellSync.CellSync_Yes:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.CellSync.SYNC:
                     return CellSync.SYNC;
                 default:
                     throw new Exception();
@@ -98,9 +98,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
         {
             switch (aCpLength)
             {
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.CpLength.CpLength_Extended:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.CpLength.EXTENDED:
                     return CpLength.EXTENDED;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.CpLength.CpLength_Normal:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.CpLength.NORMAL:
                     return CpLength.NORMAL;
                 default:
                     throw new Exception();
@@ -177,9 +177,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
         {
             switch (aGPSFixDataTzm)
             {
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.GPSFixData.GPS_2D:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.GPSFixData._2D:
                     return GPSFixData._2D;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.GPSFixData.GPS_3D:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.GPSFixData._3D:
                     return GPSFixData._3D;
                 default:
                     throw new Exception();
@@ -211,9 +211,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
         {
             switch (aGPSQualityTzm)
             {
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.GPSQuality.GPS_DGPS:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.GPSQuality.DGPS:
                     return GPSQuality.DGPS;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.GPSQuality.GPS_GPS:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.GPSQuality.GPS:
                     return GPSQuality.GPS;
                 default:
                     throw new Exception();
@@ -226,7 +226,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
             {
                 case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.IQAnalyzerView.IQ_DATA:
                     return IQAnalyzerView.IQ_DATA;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.IQAnalyzerView.PERSISTENCE_SPECTROGRAM:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.IQAnalyzerView.PERSISTENCE_SPEC:
                     // The device's PERSISTENCE_SPECTROGRAM becomes the model's PERSISTENCE_SPEC.
                     // This is the only view whose name changes.
                     return IQAnalyzerView.PERSISTENCE_SPEC;
@@ -299,9 +299,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
         {
             switch (aPersistenceRangeMode)
             {
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.PersistenceRangeMode.PERSISTENCE_RANGE_MODE_AUTO:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.PersistenceRangeMode.AUTO:
                     return PersistenceRangeMode.AUTO;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.PersistenceRangeMode.PERSISTENCE_RANGE_MODE_MANUAL:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.PersistenceRangeMode.MANUAL:
                     return PersistenceRangeMode.MANUAL;
                 default:
                     throw new Exception();
@@ -316,11 +316,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
         {
             switch (aRbwModesTzm)
             {
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.RbwModes.AUTO:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.RbwModes.Auto:
                     return RbwMode.Auto;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.RbwModes.INDIVIDUAL:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.RbwModes.Individual:
                     return RbwMode.Individual;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.RbwModes.MANUAL:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.RbwModes.Manual:
                     return RbwMode.Manual;
                 default:
                     throw new Exception();
@@ -353,7 +353,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
         {
             switch (aStoringModeTzm)
             {
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.StoringMode.AutoSave:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.StoringMode.Auto_Save:
                     // AutoSave maps to Auto_Save. The model spelling differs, so matching on names
                     // alone would miss this case.
                     return StoringMode.Auto_Save;
@@ -365,16 +365,16 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
                     return StoringMode.Localization;
                 case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.StoringMode.Man:
                     return StoringMode.Man;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.StoringMode.MeasRoutine:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.StoringMode.Meas_Routine:
                     return StoringMode.Meas_Routine;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.StoringMode.MeasRoutine_Num:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.StoringMode.Mr_Num:
                     // The model names differ from the device names for the measurement-routine
                     // modes: MeasRoutine_Num becomes Mr_Num and MeasRoutine_Time becomes Mr_Time.
                     // Match on the member, not on the spelling.
                     return StoringMode.Mr_Num;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.StoringMode.MeasRoutine_Time:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.StoringMode.Mr_Time:
                     return StoringMode.Mr_Time;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.StoringMode.MR_User:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.StoringMode.Mr_User:
                     return StoringMode.Mr_User;
                 case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.StoringMode.Time:
                     return StoringMode.Time;
@@ -485,9 +485,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
         {
             switch (aTriggerEdgeTzm)
             {
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TriggerEdge.Negativ:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TriggerEdge.NEGATIV:
                     return TriggerEdge.NEGATIV;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TriggerEdge.Positiv:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TriggerEdge.POSITIV:
                     return TriggerEdge.POSITIV;
                 // Unlike most converters here, an unrecognised edge does not throw. Any value
                 // other than the two listed edges, including one added to the device enum later,
@@ -502,15 +502,15 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
         {
             switch (aTriggerModeTzm)
             {
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TriggerMode.FreeRun:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TriggerMode.FREE_RUN:
                     return TriggerMode.FREE_RUN;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TriggerMode.Multi:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TriggerMode.MULTI:
                     return TriggerMode.MULTI;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TriggerMode.Single:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TriggerMode.SINGLE:
                     return TriggerMode.SINGLE;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TriggerMode.Time:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TriggerMode.TIME:
                     return TriggerMode.TIME;
-                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TriggerMode.User:
+                case Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TriggerMode.USER:
                     return TriggerMode.USER;
                 // As with the trigger edge, an unrecognised trigger mode falls back to NONE
                 // instead of throwing. A new device mode added without a case here is silently

@@ -105,7 +105,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
         /// </summary>
         public static TraceTypes GetResolvedTraceType( TraceTypes aTraceType, SignalTypes aSignalType )
         {
-            if( ( aSignalType != SignalTypes.None ) && ( aSignalType != SignalTypes.Unknown ) )
+            if( ( aSignalType != SignalTypes.Basic ) && ( aSignalType != SignalTypes.Unknown ) )
             {
                 // The arithmetic needs each block, Pss through Rs3, to be contiguous in TraceTypes
                 // and in the same order as SignalTypes, with the first real signal valued 1. For

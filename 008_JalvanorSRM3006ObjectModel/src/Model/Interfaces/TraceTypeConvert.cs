@@ -41,7 +41,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
                         break;
 
                     case TraceTypes.MxA:
-                        ret = TraceType.MxA;
+                        ret = TraceType.Max_Avg;
                         break;
 
                     case TraceTypes.Avg:
@@ -49,7 +49,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
                         break;
 
                     case TraceTypes.MnA:
-                        ret = TraceType.MnA;
+                        ret = TraceType.Min_Avg;
                         break;
 
                     case TraceTypes.Min:
@@ -57,21 +57,21 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
                         break;
 
                     case TraceTypes.Std:
-                        ret = TraceType.Std;
+                        ret = TraceType.STD;
                         break;
 
                     // The peak and RMS maxima use different names on each side, and the order of
                     // the words is swapped. GetTraceTypes reverses this pair exactly.
                     case TraceTypes.MaxPeak:
-                        ret = TraceType.PK_MAX;
+                        ret = TraceType.Max_Peak;
                         break;
 
                     case TraceTypes.MaxRMS:
-                        ret = TraceType.RMS_MAX;
+                        ret = TraceType.Max_RMS;
                         break;
 
                     case TraceTypes.Peak:
-                        ret = TraceType.PK;
+                        ret = TraceType.Peak;
                         break;
 
                     case TraceTypes.RMS:
@@ -79,7 +79,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
                         break;
 
                     case TraceTypes.SpA:
-                        ret = TraceType.SpA;
+                        ret = TraceType.SAvg;
                         break;
 
                     case TraceTypes.I:
@@ -94,7 +94,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
                     // and Minus_Peak maps to PeakMinus, so the sign goes with the matching member
                     // and not by the order of the words.
                     case TraceTypes.Detector_Plus_Peak:
-                        ret = TraceType.Detector_PeakPlus;
+                        ret = TraceType.Detector_Plus_Peak;
                         break;
 
                     case TraceTypes.Detector_RMS:
@@ -102,7 +102,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
                         break;
 
                     case TraceTypes.Detector_Minus_Peak:
-                        ret = TraceType.Detector_PeakMinus;
+                        ret = TraceType.Detector_Minus_Peak;
                         break;
 
                     case TraceTypes.Ref:
@@ -114,11 +114,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
                     // Min, MnA, MxA). Each cell maps to LteRSRP_<group>_<statistic>. With 8 × 6 =
                     // 48 cases, every cell of the grid is covered exactly once.
                     case TraceTypes.PssAct:
-                        ret = TraceType.LteRSRP_Pss_Act;
+                        ret = TraceType.PssAct;
                         break;
 
                     case TraceTypes.SssAct:
-                        ret = TraceType.LteRSRP_Sss_Act;
+                        ret = TraceType.SssAct;
                         break;
 
                     // In the application name the group comes first and the statistic second. So
@@ -126,208 +126,208 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
                     // statistic Avg. They are not averages of maxima in the sense the names might
                     // suggest on a quick read.
                     case TraceTypes.RsAvgAct:
-                        ret = TraceType.LteRSRP_Rs_Avg_Act;
+                        ret = TraceType.RsAvgAct;
                         break;
 
                     case TraceTypes.RsSumAct:
-                        ret = TraceType.LteRSRP_Rs_Sum_Act;
+                        ret = TraceType.RsSumAct;
                         break;
 
                     case TraceTypes.RsMaxAct:
-                        ret = TraceType.LteRSRP_Rs_Max_Act;
+                        ret = TraceType.RsMaxAct;
                         break;
 
                     case TraceTypes.Rs0Act:
-                        ret = TraceType.LteRSRP_Rs0_Act;
+                        ret = TraceType.Rs0Act;
                         break;
 
                     case TraceTypes.Rs1Act:
-                        ret = TraceType.LteRSRP_Rs1_Act;
+                        ret = TraceType.Rs1Act;
                         break;
 
                     case TraceTypes.Rs2Act:
-                        ret = TraceType.LteRSRP_Rs2_Act;
+                        ret = TraceType.Rs2Act;
                         break;
 
                     case TraceTypes.Rs3Act:
-                        ret = TraceType.LteRSRP_Rs3_Act;
+                        ret = TraceType.Rs3Act;
                         break;
 
                     case TraceTypes.PssAvg:
-                        ret = TraceType.LteRSRP_Pss_Avg;
+                        ret = TraceType.PssAvg;
                         break;
 
                     case TraceTypes.SssAvg:
-                        ret = TraceType.LteRSRP_Sss_Avg;
+                        ret = TraceType.SssAvg;
                         break;
 
                     case TraceTypes.RsAvgAvg:
-                        ret = TraceType.LteRSRP_Rs_Avg_Avg;
+                        ret = TraceType.RsAvgAvg;
                         break;
 
                     case TraceTypes.RsSumAvg:
-                        ret = TraceType.LteRSRP_Rs_Sum_Avg;
+                        ret = TraceType.RsSumAvg;
                         break;
 
                     case TraceTypes.RsMaxAvg:
-                        ret = TraceType.LteRSRP_Rs_Max_Avg;
+                        ret = TraceType.RsMaxAvg;
                         break;
 
                     case TraceTypes.Rs0Avg:
-                        ret = TraceType.LteRSRP_Rs0_Avg;
+                        ret = TraceType.Rs0Avg;
                         break;
 
                     case TraceTypes.Rs1Avg:
-                        ret = TraceType.LteRSRP_Rs1_Avg;
+                        ret = TraceType.Rs1Avg;
                         break;
 
                     case TraceTypes.Rs2Avg:
-                        ret = TraceType.LteRSRP_Rs2_Avg;
+                        ret = TraceType.Rs2Avg;
                         break;
 
                     case TraceTypes.Rs3Avg:
-                        ret = TraceType.LteRSRP_Rs3_Avg;
+                        ret = TraceType.Rs3Avg;
                         break;
 
                     case TraceTypes.PssMax:
-                        ret = TraceType.LteRSRP_Pss_Max;
+                        ret = TraceType.PssMax;
                         break;
 
                     case TraceTypes.SssMax:
-                        ret = TraceType.LteRSRP_Sss_Max;
+                        ret = TraceType.SssMax;
                         break;
 
                     case TraceTypes.RsAvgMax:
-                        ret = TraceType.LteRSRP_Rs_Avg_Max;
+                        ret = TraceType.RsAvgMax;
                         break;
 
                     case TraceTypes.RsSumMax:
-                        ret = TraceType.LteRSRP_Rs_Sum_Max;
+                        ret = TraceType.RsSumMax;
                         break;
 
                     case TraceTypes.RsMaxMax:
-                        ret = TraceType.LteRSRP_Rs_Max_Max;
+                        ret = TraceType.RsMaxMax;
                         break;
 
                     case TraceTypes.Rs0Max:
-                        ret = TraceType.LteRSRP_Rs0_Max;
+                        ret = TraceType.Rs0Max;
                         break;
                     case TraceTypes.Rs1Max:
-                        ret = TraceType.LteRSRP_Rs1_Max;
+                        ret = TraceType.Rs1Max;
                         break;
                     case TraceTypes.Rs2Max:
-                        ret = TraceType.LteRSRP_Rs2_Max;
+                        ret = TraceType.Rs2Max;
                         break;
                     case TraceTypes.Rs3Max:
-                        ret = TraceType.LteRSRP_Rs3_Max;
+                        ret = TraceType.Rs3Max;
                         break;
 
                     case TraceTypes.PssMin:
-                        ret = TraceType.LteRSRP_Pss_Min;
+                        ret = TraceType.PssMin;
                         break;
 
                     case TraceTypes.SssMin:
-                        ret = TraceType.LteRSRP_Sss_Min;
+                        ret = TraceType.SssMin;
                         break;
 
                     case TraceTypes.RsAvgMin:
-                        ret = TraceType.LteRSRP_Rs_Avg_Min;
+                        ret = TraceType.RsAvgMin;
                         break;
 
                     case TraceTypes.RsSumMin:
-                        ret = TraceType.LteRSRP_Rs_Sum_Min;
+                        ret = TraceType.RsSumMin;
                         break;
 
                     case TraceTypes.RsMaxMin:
-                        ret = TraceType.LteRSRP_Rs_Max_Min;
+                        ret = TraceType.RsMaxMin;
                         break;
 
                     case TraceTypes.Rs0Min:
-                        ret = TraceType.LteRSRP_Rs0_Min;
+                        ret = TraceType.Rs0Min;
                         break;
 
                     case TraceTypes.Rs1Min:
-                        ret = TraceType.LteRSRP_Rs1_Min;
+                        ret = TraceType.Rs1Min;
                         break;
 
                     case TraceTypes.Rs2Min:
-                        ret = TraceType.LteRSRP_Rs2_Min;
+                        ret = TraceType.Rs2Min;
                         break;
 
                     case TraceTypes.Rs3Min:
-                        ret = TraceType.LteRSRP_Rs3_Min;
+                        ret = TraceType.Rs3Min;
                         break;
 
                     case TraceTypes.PssMnA:
-                        ret = TraceType.LteRSRP_Pss_MnA;
+                        ret = TraceType.PssMnA;
                         break;
 
                     case TraceTypes.SssMnA:
-                        ret = TraceType.LteRSRP_Sss_MnA;
+                        ret = TraceType.SssMnA;
                         break;
 
                     case TraceTypes.RsAvgMnA:
-                        ret = TraceType.LteRSRP_Rs_Avg_MnA;
+                        ret = TraceType.RsAvgMnA;
                         break;
 
                     case TraceTypes.RsSumMnA:
-                        ret = TraceType.LteRSRP_Rs_Sum_MnA;
+                        ret = TraceType.RsSumMnA;
                         break;
 
                     case TraceTypes.RsMaxMnA:
-                        ret = TraceType.LteRSRP_Rs_Max_MnA;
+                        ret = TraceType.RsMaxMnA;
                         break;
 
                     case TraceTypes.Rs0MnA:
-                        ret = TraceType.LteRSRP_Rs0_MnA;
+                        ret = TraceType.Rs0MnA;
                         break;
 
                     case TraceTypes.Rs1MnA:
-                        ret = TraceType.LteRSRP_Rs1_MnA;
+                        ret = TraceType.Rs1MnA;
                         break;
 
                     case TraceTypes.Rs2MnA:
-                        ret = TraceType.LteRSRP_Rs2_MnA;
+                        ret = TraceType.Rs2MnA;
                         break;
 
                     case TraceTypes.Rs3MnA:
-                        ret = TraceType.LteRSRP_Rs3_MnA;
+                        ret = TraceType.Rs3MnA;
                         break;
 
                     case TraceTypes.PssMxA:
-                        ret = TraceType.LteRSRP_Pss_MxA;
+                        ret = TraceType.PssMxA;
                         break;
 
                     case TraceTypes.SssMxA:
-                        ret = TraceType.LteRSRP_Sss_MxA;
+                        ret = TraceType.SssMxA;
                         break;
 
                     case TraceTypes.RsAvgMxA:
-                        ret = TraceType.LteRSRP_Rs_Avg_MxA;
+                        ret = TraceType.RsAvgMxA;
                         break;
 
                     case TraceTypes.RsSumMxA:
-                        ret = TraceType.LteRSRP_Rs_Sum_MxA;
+                        ret = TraceType.RsSumMxA;
                         break;
 
                     case TraceTypes.RsMaxMxA:
-                        ret = TraceType.LteRSRP_Rs_Max_MxA;
+                        ret = TraceType.RsMaxMxA;
                         break;
 
                     case TraceTypes.Rs0MxA:
-                        ret = TraceType.LteRSRP_Rs0_MxA;
+                        ret = TraceType.Rs0MxA;
                         break;
 
                     case TraceTypes.Rs1MxA:
-                        ret = TraceType.LteRSRP_Rs1_MxA;
+                        ret = TraceType.Rs1MxA;
                         break;
 
                     case TraceTypes.Rs2MxA:
-                        ret = TraceType.LteRSRP_Rs2_MxA;
+                        ret = TraceType.Rs2MxA;
                         break;
 
                     case TraceTypes.Rs3MxA:
-                        ret = TraceType.LteRSRP_Rs3_MxA;
+                        ret = TraceType.Rs3MxA;
                         break;
                     // StdLte is a separate member from Std and maps only to its own counterpart.
                     // It is not an alias of Std, and GetSignalType classes it as Basic.
@@ -369,11 +369,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
 
                     // The detector and peak/RMS renames mirror the forward switch. PeakMinus maps
                     // back to Detector_Minus_Peak, PK_MAX to MaxPeak, and RMS_MAX to MaxRMS.
-                    case TraceType.Detector_PeakMinus:
+                    case TraceType.Detector_Minus_Peak:
                         ret = TraceTypes.Detector_Minus_Peak;
                         break;
 
-                    case TraceType.Detector_PeakPlus:
+                    case TraceType.Detector_Plus_Peak:
                         ret = TraceTypes.Detector_Plus_Peak;
                         break;
 
@@ -385,15 +385,15 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
                         ret = TraceTypes.Max;
                         break;
 
-                    case TraceType.MxA:
+                    case TraceType.Max_Avg:
                         ret = TraceTypes.MxA;
                         break;
 
-                    case TraceType.PK_MAX:
+                    case TraceType.Max_Peak:
                         ret = TraceTypes.MaxPeak;
                         break;
 
-                    case TraceType.RMS_MAX:
+                    case TraceType.Max_RMS:
                         ret = TraceTypes.MaxRMS;
                         break;
 
@@ -401,11 +401,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
                         ret = TraceTypes.Min;
                         break;
 
-                    case TraceType.MnA:
+                    case TraceType.Min_Avg:
                         ret = TraceTypes.MnA;
                         break;
 
-                    case TraceType.PK:
+                    case TraceType.Peak:
                         ret = TraceTypes.Peak;
                         break;
 
@@ -417,11 +417,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
                         ret = TraceTypes.RMS;
                         break;
 
-                    case TraceType.SpA:
+                    case TraceType.SAvg:
                         ret = TraceTypes.SpA;
                         break;
 
-                    case TraceType.Std:
+                    case TraceType.STD:
                         ret = TraceTypes.Std;
                         break;
 
@@ -435,219 +435,219 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
 
                     // Reverse of the 48-case LTE grid. Each LteRSRP_<group>_<statistic> maps back
                     // to <group><statistic>, so LteRSRP_Rs_Sum_MnA becomes RsSumMnA.
-                    case TraceType.LteRSRP_Pss_Act:
+                    case TraceType.PssAct:
                         ret = TraceTypes.PssAct;
                         break;
 
-                    case TraceType.LteRSRP_Sss_Act:
+                    case TraceType.SssAct:
                         ret = TraceTypes.SssAct;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Avg_Act:
+                    case TraceType.RsAvgAct:
                         ret = TraceTypes.RsAvgAct;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Sum_Act:
+                    case TraceType.RsSumAct:
                         ret = TraceTypes.RsSumAct;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Max_Act:
+                    case TraceType.RsMaxAct:
                         ret = TraceTypes.RsMaxAct;
                         break;
 
-                    case TraceType.LteRSRP_Rs0_Act:
+                    case TraceType.Rs0Act:
                         ret = TraceTypes.Rs0Act;
                         break;
 
-                    case TraceType.LteRSRP_Rs1_Act:
+                    case TraceType.Rs1Act:
                         ret = TraceTypes.Rs1Act;
                         break;
 
-                    case TraceType.LteRSRP_Rs2_Act:
+                    case TraceType.Rs2Act:
                         ret = TraceTypes.Rs2Act;
                         break;
 
-                    case TraceType.LteRSRP_Rs3_Act:
+                    case TraceType.Rs3Act:
                         ret = TraceTypes.Rs3Act;
                         break;
 
-                    case TraceType.LteRSRP_Pss_Avg:
+                    case TraceType.PssAvg:
                         ret = TraceTypes.PssAvg;
                         break;
 
-                    case TraceType.LteRSRP_Sss_Avg:
+                    case TraceType.SssAvg:
                         ret = TraceTypes.SssAvg;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Avg_Avg:
+                    case TraceType.RsAvgAvg:
                         ret = TraceTypes.RsAvgAvg;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Sum_Avg:
+                    case TraceType.RsSumAvg:
                         ret = TraceTypes.RsSumAvg;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Max_Avg:
+                    case TraceType.RsMaxAvg:
                         ret = TraceTypes.RsMaxAvg;
                         break;
 
-                    case TraceType.LteRSRP_Rs0_Avg:
+                    case TraceType.Rs0Avg:
                         ret = TraceTypes.Rs0Avg;
                         break;
 
-                    case TraceType.LteRSRP_Rs1_Avg:
+                    case TraceType.Rs1Avg:
                         ret = TraceTypes.Rs1Avg;
                         break;
 
-                    case TraceType.LteRSRP_Rs2_Avg:
+                    case TraceType.Rs2Avg:
                         ret = TraceTypes.Rs2Avg;
                         break;
 
-                    case TraceType.LteRSRP_Rs3_Avg:
+                    case TraceType.Rs3Avg:
                         ret = TraceTypes.Rs3Avg;
                         break;
 
-                    case TraceType.LteRSRP_Pss_Max:
+                    case TraceType.PssMax:
                         ret = TraceTypes.PssMax;
                         break;
 
-                    case TraceType.LteRSRP_Sss_Max:
+                    case TraceType.SssMax:
                         ret = TraceTypes.SssMax;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Avg_Max:
+                    case TraceType.RsAvgMax:
                         ret = TraceTypes.RsAvgMax;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Sum_Max:
+                    case TraceType.RsSumMax:
                         ret = TraceTypes.RsSumMax;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Max_Max:
+                    case TraceType.RsMaxMax:
                         ret = TraceTypes.RsMaxMax;
                         break;
 
-                    case TraceType.LteRSRP_Rs0_Max:
+                    case TraceType.Rs0Max:
                         ret = TraceTypes.Rs0Max;
                         break;
 
-                    case TraceType.LteRSRP_Rs1_Max:
+                    case TraceType.Rs1Max:
                         ret = TraceTypes.Rs1Max;
                         break;
 
-                    case TraceType.LteRSRP_Rs2_Max:
+                    case TraceType.Rs2Max:
                         ret = TraceTypes.Rs2Max;
                         break;
 
-                    case TraceType.LteRSRP_Rs3_Max:
+                    case TraceType.Rs3Max:
                         ret = TraceTypes.Rs3Max;
                         break;
 
-                    case TraceType.LteRSRP_Pss_Min:
+                    case TraceType.PssMin:
                         ret = TraceTypes.PssMin;
                         break;
 
-                    case TraceType.LteRSRP_Sss_Min:
+                    case TraceType.SssMin:
                         ret = TraceTypes.SssMin;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Avg_Min:
+                    case TraceType.RsAvgMin:
                         ret = TraceTypes.RsAvgMin;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Sum_Min:
+                    case TraceType.RsSumMin:
                         ret = TraceTypes.RsSumMin;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Max_Min:
+                    case TraceType.RsMaxMin:
                         ret = TraceTypes.RsMaxMin;
                         break;
 
-                    case TraceType.LteRSRP_Rs0_Min:
+                    case TraceType.Rs0Min:
                         ret = TraceTypes.Rs0Min;
                         break;
 
-                    case TraceType.LteRSRP_Rs1_Min:
+                    case TraceType.Rs1Min:
                         ret = TraceTypes.Rs1Min;
                         break;
 
-                    case TraceType.LteRSRP_Rs2_Min:
+                    case TraceType.Rs2Min:
                         ret = TraceTypes.Rs2Min;
                         break;
 
-                    case TraceType.LteRSRP_Rs3_Min:
+                    case TraceType.Rs3Min:
                         ret = TraceTypes.Rs3Min;
                         break;
 
-                    case TraceType.LteRSRP_Pss_MnA:
+                    case TraceType.PssMnA:
                         ret = TraceTypes.PssMnA;
                         break;
 
-                    case TraceType.LteRSRP_Sss_MnA:
+                    case TraceType.SssMnA:
                         ret = TraceTypes.SssMnA;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Avg_MnA:
+                    case TraceType.RsAvgMnA:
                         ret = TraceTypes.RsAvgMnA;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Sum_MnA:
+                    case TraceType.RsSumMnA:
                         ret = TraceTypes.RsSumMnA;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Max_MnA:
+                    case TraceType.RsMaxMnA:
                         ret = TraceTypes.RsMaxMnA;
                         break;
 
-                    case TraceType.LteRSRP_Rs0_MnA:
+                    case TraceType.Rs0MnA:
                         ret = TraceTypes.Rs0MnA;
                         break;
 
-                    case TraceType.LteRSRP_Rs1_MnA:
+                    case TraceType.Rs1MnA:
                         ret = TraceTypes.Rs1MnA;
                         break;
 
-                    case TraceType.LteRSRP_Rs2_MnA:
+                    case TraceType.Rs2MnA:
                         ret = TraceTypes.Rs2MnA;
                         break;
 
-                    case TraceType.LteRSRP_Rs3_MnA:
+                    case TraceType.Rs3MnA:
                         ret = TraceTypes.Rs3MnA;
                         break;
 
-                    case TraceType.LteRSRP_Pss_MxA:
+                    case TraceType.PssMxA:
                         ret = TraceTypes.PssMxA;
                         break;
 
-                    case TraceType.LteRSRP_Sss_MxA:
+                    case TraceType.SssMxA:
                         ret = TraceTypes.SssMxA;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Avg_MxA:
+                    case TraceType.RsAvgMxA:
                         ret = TraceTypes.RsAvgMxA;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Sum_MxA:
+                    case TraceType.RsSumMxA:
                         ret = TraceTypes.RsSumMxA;
                         break;
 
-                    case TraceType.LteRSRP_Rs_Max_MxA:
+                    case TraceType.RsMaxMxA:
                         ret = TraceTypes.RsMaxMxA;
                         break;
 
-                    case TraceType.LteRSRP_Rs0_MxA:
+                    case TraceType.Rs0MxA:
                         ret = TraceTypes.Rs0MxA;
                         break;
 
-                    case TraceType.LteRSRP_Rs1_MxA:
+                    case TraceType.Rs1MxA:
                         ret = TraceTypes.Rs1MxA;
                         break;
 
-                    case TraceType.LteRSRP_Rs2_MxA:
+                    case TraceType.Rs2MxA:
                         ret = TraceTypes.Rs2MxA;
                         break;
 
-                    case TraceType.LteRSRP_Rs3_MxA:
+                    case TraceType.Rs3MxA:
                         ret = TraceTypes.Rs3MxA;
                         break;
                     // StdLte returns to StdLte, not to Std, so the two standard curves stay

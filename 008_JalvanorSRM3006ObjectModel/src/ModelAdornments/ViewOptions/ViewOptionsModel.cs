@@ -88,7 +88,7 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAdornments.ViewOptions
                     {
                         SignalTypes _signalType = _traceType.GetSignalType();
 
-                        _isVisible = ( _signalType == SignalTypes.None ? true : ( ( (ISubMeasurementLte)aSubMeasurement ).SignalsSelected.IndexOf( _signalType ) >= 0 ? true : false ) );
+                        _isVisible = ( _signalType == SignalTypes.Basic ? true : ( ( (ISubMeasurementLte)aSubMeasurement ).SignalsSelected.IndexOf( _signalType ) >= 0 ? true : false ) );
                     }
 
                     ITraceAttributesModel _traceAttributesModel = new TraceAttributesModel( _traceBase.TraceParams.TraceType );

@@ -63,7 +63,7 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.ViewOptions
 
                 // UNDEFINED and INVALID signals get no entry, so their traces are governed by
                 // result type alone.
-                if ((signal != SignalTypes.UNDEFINED) && (signal != SignalTypes.INVALID))
+                if ((signal != SignalTypes.Unknown) && (signal != SignalTypes.Basic))
                 {
                     if (_signalAttributes.ContainsKey(signal))
                     {

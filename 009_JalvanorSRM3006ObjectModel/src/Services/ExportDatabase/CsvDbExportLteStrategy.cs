@@ -1635,7 +1635,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
             {
                 SignalTypes signal = SignalTypeAccess.GetSignalType(coll[cnt].TraceParams.TraceType);
                 // A trace with no signal type gets an empty cell.
-                if (signal == SignalTypes.None)
+                if (signal == SignalTypes.Basic)
                 {
                     output += _sep;
                     continue;

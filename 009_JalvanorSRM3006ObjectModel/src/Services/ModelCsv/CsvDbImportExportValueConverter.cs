@@ -1435,15 +1435,15 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             switch (triggerMode)
             {
-                case TriggerMode.FreeRun:
+                case TriggerMode.FREE_RUN:
                     return "FREE_RUN";
-                case TriggerMode.Multi:
+                case TriggerMode.MULTI:
                     return "MULTI";
-                case TriggerMode.Single:
+                case TriggerMode.SINGLE:
                     return "SINGLE";
-                case TriggerMode.Time:
+                case TriggerMode.TIME:
                     return "TIME";
-                case TriggerMode.User:
+                case TriggerMode.USER:
                     return "USER";
                 default:
                     throw new NotImplementedException("TriggerMode not implemented");
@@ -1458,23 +1458,23 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             if (value == "FREE_RUN")
             {
-                return TriggerMode.FreeRun;
+                return TriggerMode.FREE_RUN;
             }
             if (value == "MULTI")
             {
-                return TriggerMode.Multi;
+                return TriggerMode.MULTI;
             }
             if (value == "SINGLE")
             {
-                return TriggerMode.Single;
+                return TriggerMode.SINGLE;
             }
             if (value == "TIME")
             {
-                return TriggerMode.Time;
+                return TriggerMode.TIME;
             }
             if (value == "USER")
             {
-                return TriggerMode.User;
+                return TriggerMode.USER;
             }
 
             throw new NotImplementedException("TriggerMode not implemented");
@@ -1484,9 +1484,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             switch (triggerEdge)
             {
-                case TriggerEdge.Negativ:
+                case TriggerEdge.NEGATIV:
                     return "NEGATIV";
-                case TriggerEdge.Positiv:
+                case TriggerEdge.POSITIV:
                     return "POSITIV";
                 default:
                     throw new ArgumentException("TriggerEdge couldn't be interpreted");
@@ -1501,11 +1501,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             if (triggerEdge == "NEGATIV")
             {
-                return TriggerEdge.Negativ;
+                return TriggerEdge.NEGATIV;
             }
             if (triggerEdge == "POSITIV")
             {
-                return TriggerEdge.Positiv;
+                return TriggerEdge.POSITIV;
             }
 
             throw new ArgumentException("TriggerEdge couldn't be interpreted");

@@ -1402,7 +1402,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
           if (lResultType == TraceTypes.Selected)
           {
             lResultType = TraceTypes.Raw;
-            lSignalType = SignalTypes.NoSignal;
+            lSignalType = SignalTypes.Basic;
             lSignalAvailable = true;
           }
           else
