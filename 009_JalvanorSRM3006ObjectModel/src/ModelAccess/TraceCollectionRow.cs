@@ -433,7 +433,7 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess
                     return _avgValue;
                 case TraceTypes.Max:
                     return _maxValue;
-                case TraceTypes.MaxAvg:
+                case TraceTypes.MxA:
                     return _maxAvgValue;
                 case TraceTypes.MaxPeak:
                     return _maxPeakValue;
@@ -472,7 +472,7 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess
                 case TraceTypes.Max:
                     _maxValue = aValue;
                     break;
-                case TraceTypes.MaxAvg:
+                case TraceTypes.MxA:
                     _maxAvgValue = aValue;
                     break;
                 case TraceTypes.MaxPeak:

@@ -257,23 +257,23 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             switch (mode)
             {
-                case StoringMode.AutoSave:
+                case StoringMode.Auto_Save:
                     return "AUTO_SAVE";
-                case StoringMode.CondAll:
+                case StoringMode.C_All:
                     return "COND_ALL";
-                case StoringMode.CondFirst:
+                case StoringMode.C_First:
                     return "COND_FIRST";
                 case StoringMode.Localization:
                     return "LOCALIZATION";
                 case StoringMode.Man:
                     return "MAN";
-                case StoringMode.MeasRoutine:
+                case StoringMode.Meas_Routine:
                     return "MEAS_ROUTINE";
-                case StoringMode.MRnum:
+                case StoringMode.Mr_Num:
                     return "MR_NUM";
-                case StoringMode.MRTime:
+                case StoringMode.Mr_Time:
                     return "MR_TIME";
-                case StoringMode.MRUser:
+                case StoringMode.Mr_User:
                     return "MR_USER";
                 case StoringMode.Time:
                     return "TIME";
@@ -290,15 +290,15 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             if (mode == "AUTO_SAVE")
             {
-                return StoringMode.AutoSave;
+                return StoringMode.Auto_Save;
             }
             if (mode == "COND_ALL")
             {
-                return StoringMode.CondAll;
+                return StoringMode.C_All;
             }
             if (mode == "COND_FIRST")
             {
-                return StoringMode.CondFirst;
+                return StoringMode.C_First;
             }
             if (mode == "LOCALIZATION")
             {
@@ -310,19 +310,19 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
             }
             if (mode == "MEAS_ROUTINE")
             {
-                return StoringMode.MeasRoutine;
+                return StoringMode.Meas_Routine;
             }
             if (mode == "MR_NUM")
             {
-                return StoringMode.MRnum;
+                return StoringMode.Mr_Num;
             }
             if (mode == "MR_TIME")
             {
-                return StoringMode.MRTime;
+                return StoringMode.Mr_Time;
             }
             if (mode == "MR_USER")
             {
-                return StoringMode.MRUser;
+                return StoringMode.Mr_User;
             }
             if (mode == "TIME")
             {
@@ -343,9 +343,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
             {
                 case MeasurementType.Safety:
                     return "SAFETY";
-                case MeasurementType.SafetyCondensed:
+                case MeasurementType.SafetyCon:
                     return "SAFETY_CONDENSED";
-                case MeasurementType.Level:
+                case MeasurementType.LevelRecorder:
                     return "LEVEL";
                 case MeasurementType.Mixed:
                     return "MIXED";
@@ -355,17 +355,17 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                     return "SPECTRUM";
                 case MeasurementType.Umts:
                     return "UMTS";
-                case MeasurementType.Directional:
+                case MeasurementType.Direction:
                     return "DIRECTION";
-                case MeasurementType.DirectionalExternal:
+                case MeasurementType.DirectionExternal:
                     return "DIRECTION_EXTERNAL";
                 case MeasurementType.Lte:
                     return "LTE";
-                case MeasurementType.SpecSpectrogram:
+                case MeasurementType.SpectrumSgram:
                     return "SPECTRUM_SPECTROGRAM";
-                case MeasurementType.ScopeSpectrogram:
+                case MeasurementType.ScopeSgram:
                     return "SCOPE_SPECTROGRAM";
-                case MeasurementType.IqAnalyzer:
+                case MeasurementType.IQAnalyzer:
                     return "IQ_ANALYZER";
                 default:
                     throw new ArgumentException("MeasurementType not implemented");
@@ -381,7 +381,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             if (type == "LEVEL")
             {
-                return MeasurementType.Level;
+                return MeasurementType.LevelRecorder;
             }
             if (type == "MIXED")
             {
@@ -405,7 +405,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
             }
             if (type == "SAFETY_CONDENSED")
             {
-                return MeasurementType.SafetyCondensed;
+                return MeasurementType.SafetyCon;
             }
             if (type == "LTE")
             {
@@ -614,9 +614,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             switch (quality)
             {
-                case GPSQuality.Dgps:
+                case GPSQuality.DGPS:
                     return "DGPS";
-                case GPSQuality.Gps:
+                case GPSQuality.GPS:
                     return "GPS";
                 default:
                     throw new ArgumentException("GpsQuality couldn't be interpreted");
@@ -631,11 +631,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             if (quality == "DGPS")
             {
-                return GPSQuality.Dgps;
+                return GPSQuality.DGPS;
             }
             if (quality == "GPS")
             {
-                return GPSQuality.Gps;
+                return GPSQuality.GPS;
             }
 
             throw new ArgumentException("GpsQuality couldn't be interpreted");
@@ -645,9 +645,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             switch (fix)
             {
-                case GPSFixData.TwoD:
+                case GPSFixData._2D:
                     return "2D";
-                case GPSFixData.ThreeD:
+                case GPSFixData._3D:
                     return "3D";
                 default:
                     throw new ArgumentException("GpsFix couldn't be interpreted");
@@ -661,11 +661,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             if (fix == "2D")
             {
-                return GPSFixData.TwoD;
+                return GPSFixData._2D;
             }
             if (fix == "3D")
             {
-                return GPSFixData.ThreeD;
+                return GPSFixData._3D;
             }
 
             throw new ArgumentException("GpsFix couldn't be interpreted");
@@ -715,43 +715,43 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
 
             switch (unit)
             {                
-                case SRMUnit.Dbm:
+                case SRMUnit.dBm:
                     return "dBm";
-                case SRMUnit.Dbv:
+                case SRMUnit.dBV:
                     return "dBV";
-                case SRMUnit.DbmV:
+                case SRMUnit.dBmV:
                     return "dBmV";
-                case SRMUnit.DbuV:
+                case SRMUnit.dBuV:
                     return "dBuV";
-                case SRMUnit.DbvPerM:
+                case SRMUnit.dbV_Per_m:
                     return "dBV/m";
-                case SRMUnit.DbmvPerM:
+                case SRMUnit.dBmV_Per_m:
                     return "dBmV/m";
-                case SRMUnit.DbuvPerM:
+                case SRMUnit.dBuV_Per_m:
                     return "dBuV/m";
-                case SRMUnit.DbaPerM:
+                case SRMUnit.dBA_per_m:
                     return "dBA/m";
-                case SRMUnit.VperM:
+                case SRMUnit.V_Per_m:
                     return "V/m";
-                case SRMUnit.AperM:
+                case SRMUnit.A_Per_m:
                     return "A/m";
-                case SRMUnit.WattPerM2:
+                case SRMUnit.W_Per_Squarem:
                     return "W/m^2";
-                case SRMUnit.WattPerCm2:
+                case SRMUnit.W_par_Squarecm:
                     return "W/cm^2";
-                case SRMUnit.Procent:
+                case SRMUnit.Percent:
                     return "%";
-                case SRMUnit.Ampere:
+                case SRMUnit.A:
                     return "A";
-                case SRMUnit.Dba:
+                case SRMUnit.dBA:
                     return "dBA";
-                case SRMUnit.CurrentDensityA:
+                case SRMUnit.A_IQ:
                     return "A";
-                case SRMUnit.CurrentDensityApm:
+                case SRMUnit.A_Per_m_IQ:
                     return "A/m";
-                case SRMUnit.Volt:
+                case SRMUnit.V:
                     return "V";
-                case SRMUnit.ElectricFieldStrengthVpm:
+                case SRMUnit.V_Per_m_IQ:
                     return "V/m";
                 default:
                     throw new NotImplementedException("unit not implemented");
@@ -771,35 +771,35 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
             switch (unitString)
             {
                 case "dBm":
-                    return SRMUnit.Dbm;
+                    return SRMUnit.dBm;
                 case "dBV":
-                    return SRMUnit.Dbv;
+                    return SRMUnit.dBV;
                 case "dBmV":
-                    return SRMUnit.DbmV;
+                    return SRMUnit.dBmV;
                 case "dBuV":
-                    return SRMUnit.DbuV;
+                    return SRMUnit.dBuV;
                 case "dBV/m":
-                    return SRMUnit.DbvPerM;
+                    return SRMUnit.dbV_Per_m;
                 case "dBmV/m":
-                    return SRMUnit.DbmvPerM;
+                    return SRMUnit.dBmV_Per_m;
                 case "dBuV/m":
-                    return SRMUnit.DbuvPerM;
+                    return SRMUnit.dBuV_Per_m;
                 case "dBA/m":
-                    return SRMUnit.DbaPerM;
+                    return SRMUnit.dBA_per_m;
                 case "V/m":
-                    return SRMUnit.VperM;
+                    return SRMUnit.V_Per_m;
                 case "A/m":
-                    return SRMUnit.AperM;
+                    return SRMUnit.A_Per_m;
                 case "W/m^2":
-                    return SRMUnit.WattPerM2;
+                    return SRMUnit.W_Per_Squarem;
                 case "W/cm^2":
-                    return SRMUnit.WattPerCm2;
+                    return SRMUnit.W_par_Squarecm;
                 case "%":
-                    return SRMUnit.Procent;
+                    return SRMUnit.Percent;
                 case "A":
-                    return SRMUnit.Ampere;
+                    return SRMUnit.A;
                 case "dBA":
-                    return SRMUnit.Dba;
+                    return SRMUnit.dBA;
                 default:
                     throw new NotImplementedException("unit string not implemented");
             }
@@ -815,17 +815,17 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
             {
                 case WorldUnit.A:
                     return "A";
-                case WorldUnit.AIq:
+                case WorldUnit.A_IQ:
                     return "A_IQ";
                 case WorldUnit.B:
                     return "B";
-                case WorldUnit.BIq:
+                case WorldUnit.B_IQ:
                     return "B_IQ";
                 case WorldUnit.C:
                     return "C";
                 case WorldUnit.D:
                     return "D";
-                case WorldUnit.DIq:
+                case WorldUnit.D_IQ:
                     return "D_IQ";
                 default:
                     throw new NotImplementedException("World UNit not implemented");
@@ -844,7 +844,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
             }
             if (worldunit == "A_IQ")
             {
-                return WorldUnit.AIq;
+                return WorldUnit.A_IQ;
             }
             if (worldunit == "B")
             {
@@ -852,7 +852,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
             }
             if (worldunit == "B_IQ")
             {
-                return WorldUnit.BIq;
+                return WorldUnit.B_IQ;
             }
             if (worldunit == "C")
             {
@@ -864,7 +864,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
             }
             if (worldunit == "D_IQ")
             {
-                return WorldUnit.DIq;
+                return WorldUnit.D_IQ;
             }
 
             throw new NotImplementedException("World unit not implemented");
@@ -883,7 +883,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                     return "Y";
                 case AxisDirection.Z:
                     return "Z";
-                case AxisDirection.Rss:
+                case AxisDirection.RSS:
                     return "RSS";
                 case AxisDirection.Single:
                     return "Single";
@@ -908,7 +908,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
             }
             if (aAxisDirectionString == "RSS")
             {
-                return AxisDirection.Rss;
+                return AxisDirection.RSS;
             }
             if (aAxisDirectionString == "Single")
             {
@@ -925,7 +925,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             switch (vbwmode)
             {
-                case VbwMode.Auto:
+                case VbwMode.On:
                     return "On";
                 case VbwMode.Off:
                     return "Off";
@@ -942,7 +942,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             if (vbwmode == "On")
             {
-                return VbwMode.Auto;
+                return VbwMode.On;
             }
             if (vbwmode == "Off")
             {
@@ -995,22 +995,22 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                     return "AVG";
                 case TraceTypes.Max:
                     return "MAX";
-                case TraceTypes.MaxAvg:
+                case TraceTypes.MxA:
                     return "MAX_AVG";
                 case TraceTypes.Min:
                     return "MIN";
-                case TraceTypes.MinAvg:
+                case TraceTypes.MnA:
                     return "MIN_AVG";
-                case TraceTypes.Savg:
+                case TraceTypes.SpA:
                     return "SAVG";
                 case TraceTypes.Std:
                     return "STD";
-                case TraceTypes.Rms:
-                case TraceTypes.IqRms:
+                case TraceTypes.RMS:
+                case TraceTypes.Detector_RMS:
                     return "RMS";
                 case TraceTypes.Peak:
                     return "PEAK";
-                case TraceTypes.MaxRms:
+                case TraceTypes.MaxRMS:
                     return "MAX_RMS";
                 case TraceTypes.MaxPeak:
                     return "MAX_PEAK";
@@ -1018,9 +1018,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                     return "I";
                 case TraceTypes.Q:
                     return "Q";
-                case TraceTypes.MinusPeak:
+                case TraceTypes.Detector_Minus_Peak:
                     return "MINUS_PEAK";
-                case TraceTypes.PlusPeak:
+                case TraceTypes.Detector_Plus_Peak:
                     return "PLUS_PEAK";
                 case TraceTypes.Ref:
                     return "REF";
@@ -1033,9 +1033,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                     return "PSSMAX";
                 case TraceTypes.PssMin:
                     return "PSSMIN";
-                case TraceTypes.PssMinAvg:
+                case TraceTypes.PssMnA:
                     return "PSSMNA";
-                case TraceTypes.PssMaxAvg:
+                case TraceTypes.PssMxA:
                     return "PSSMXA";
                 case TraceTypes.Rs0Act:
                     return "RS0ACT";
@@ -1045,9 +1045,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                     return "Rs0MAX";
                 case TraceTypes.Rs0Min:
                     return "Rs0MIN";
-                case TraceTypes.Rs0MinAvg:
+                case TraceTypes.Rs0MnA:
                     return "Rs0MNA";
-                case TraceTypes.Rs0MaxAvg:
+                case TraceTypes.Rs0MxA:
                     return "Rs0MXA";
                 case TraceTypes.Rs1Act:
                     return "RS1ACT";
@@ -1057,9 +1057,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                     return "RS1MAX";
                 case TraceTypes.Rs1Min:
                     return "RS1MIN";
-                case TraceTypes.Rs1MinAvg:
+                case TraceTypes.Rs1MnA:
                     return "RS1MNA";
-                case TraceTypes.Rs1MaxAvg:
+                case TraceTypes.Rs1MxA:
                     return "RS1MXA";
                 case TraceTypes.Rs2Act:
                     return "RS2ACT";
@@ -1069,9 +1069,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                     return "RS2MAX";
                 case TraceTypes.Rs2Min:
                     return "RS2MIN";
-                case TraceTypes.Rs2MinAvg:
+                case TraceTypes.Rs2MnA:
                     return "RS2MNA";
-                case TraceTypes.Rs2MaxAvg:
+                case TraceTypes.Rs2MxA:
                     return "RS2MXA";
                 case TraceTypes.Rs3Act:
                     return "RS3ACT";
@@ -1081,9 +1081,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                     return "RS3MAX";
                 case TraceTypes.Rs3Min:
                     return "RS3MIN";
-                case TraceTypes.Rs3MinAvg:
+                case TraceTypes.Rs3MnA:
                     return "RS3MNA";
-                case TraceTypes.Rs3MaxAvg:
+                case TraceTypes.Rs3MxA:
                     return "RS3MXA";
                 case TraceTypes.RsAvgAct:
                     return "RSAVGACT";
@@ -1093,9 +1093,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                     return "RSAVGMAX";
                 case TraceTypes.RsAvgMin:
                     return "RSAVGMIN";
-                case TraceTypes.RsAvgMinAvg:
+                case TraceTypes.RsAvgMnA:
                     return "RSAVGMNA";
-                case TraceTypes.RsAvgMaxAvg:
+                case TraceTypes.RsAvgMxA:
                     return "RSAVGMXA";
                 case TraceTypes.RsMaxAct:
                     return "RSMAXACT";
@@ -1105,9 +1105,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                     return "RSMAXMAX";
                 case TraceTypes.RsMaxMin:
                     return "RSMAXMIN";
-                case TraceTypes.RsMaxMinAvg:
+                case TraceTypes.RsMaxMnA:
                     return "RSMAXMNA";
-                case TraceTypes.RsMaxMaxAvg:
+                case TraceTypes.RsMaxMxA:
                     return "RSMAXMXA";
                 case TraceTypes.RsSumAct:
                     return "RSSUMACT";
@@ -1117,9 +1117,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                     return "RSSUMMAX";
                 case TraceTypes.RsSumMin:
                     return "RSSUMMIN";
-                case TraceTypes.RsSumMinAvg:
+                case TraceTypes.RsSumMnA:
                     return "RSSUMMNA";
-                case TraceTypes.RsSumMaxAvg:
+                case TraceTypes.RsSumMxA:
                     return "RSSUMMXA";
                 case TraceTypes.SssAct:
                     return "SSSACT";
@@ -1129,9 +1129,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                     return "SSSMAX";
                 case TraceTypes.SssMin:
                     return "SSSMIN";
-                case TraceTypes.SssMinAvg:
+                case TraceTypes.SssMnA:
                     return "SSSMNA";
-                case TraceTypes.SssMaxAvg:
+                case TraceTypes.SssMxA:
                     return "SSSMXA";
                 default:
                     throw new NotImplementedException("TraceType not implemented");
@@ -1158,7 +1158,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
             }
             if (value == "MAX_AVG")
             {
-                return TraceTypes.MaxAvg;
+                return TraceTypes.MxA;
             }
             if (value == "MIN")
             {
@@ -1166,11 +1166,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
             }
             if (value == "MIN_AVG")
             {
-                return TraceTypes.MinAvg;
+                return TraceTypes.MnA;
             }
             if (value == "SAVG")
             {
-                return TraceTypes.Savg;
+                return TraceTypes.SpA;
             }
             if (value == "STD")
             {
@@ -1178,7 +1178,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
             }
             if (value == "RMS")
             {
-                return TraceTypes.Rms;
+                return TraceTypes.RMS;
             }
             if (value == "PEAK")
             {
@@ -1186,7 +1186,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
             }
             if (value == "MAX_RMS")
             {
-                return TraceTypes.MaxRms;
+                return TraceTypes.MaxRMS;
             }
             if (value == "MAX_PEAK")
             {
@@ -1320,11 +1320,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             switch (display)
             {
-                case ScanMode.Continuous:
+                case ScanMode.CONTINUOUS:
                     return "CONTINUOUS";
-                case ScanMode.Discrete:
+                case ScanMode.DISCRETE:
                     return "DISCRETE";
-                case ScanMode.DiscreteMax:
+                case ScanMode.DISCRETE_MAX:
                     return "DISCRETE_MAX";
                 default:
                     throw new NotImplementedException("DisplayCondition not implemented");
@@ -1620,11 +1620,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             if (_astring == "SYNC")
             {
-                return CellSync.Sync;
+                return CellSync.SYNC;
             }
             if (_astring == "NO_SYNC")
             {
-                return CellSync.NoSync;
+                return CellSync.NO_SYNC;
             }
 
             throw new NotImplementedException("CellSyncCondition not implemented");
@@ -1637,11 +1637,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             if (_astring == "NORMAL")
             {
-                return CpLength.Normal;
+                return CpLength.NORMAL;
             }
             if (_astring == "EXTENDED")
             {
-                return CpLength.Extended;
+                return CpLength.EXTENDED;
             }
 
             throw new NotImplementedException("CpLengthCondition not implemented");
@@ -1693,23 +1693,23 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                 case "RS SumMAX":
                     return TraceTypes.RsSumMax;
                 case "PSSMAX_AVG":
-                    return TraceTypes.PssMaxAvg;
+                    return TraceTypes.PssMxA;
                 case "SSSMAX_AVG":
-                    return TraceTypes.SssMaxAvg;
+                    return TraceTypes.SssMxA;
                 case "RS AvgMAX_AVG":
-                    return TraceTypes.RsAvgMaxAvg;
+                    return TraceTypes.RsAvgMxA;
                 case "RS MaxMAX_AVG":
-                    return TraceTypes.RsMaxMaxAvg;
+                    return TraceTypes.RsMaxMxA;
                 case "RS 0MAX_AVG":
-                    return TraceTypes.Rs0MaxAvg;
+                    return TraceTypes.Rs0MxA;
                 case "RS 1MAX_AVG":
-                    return TraceTypes.Rs1MaxAvg;
+                    return TraceTypes.Rs1MxA;
                 case "RS 2MAX_AVG":
-                    return TraceTypes.Rs2MaxAvg;
+                    return TraceTypes.Rs2MxA;
                 case "RS 3MAX_AVG":
-                    return TraceTypes.Rs3MaxAvg;
+                    return TraceTypes.Rs3MxA;
                 case "RS SumMAX_AVG":
-                    return TraceTypes.RsSumMaxAvg;
+                    return TraceTypes.RsSumMxA;
                 case "PSSAVG":
                     return TraceTypes.PssAvg;
                 case "SSSAVG":
@@ -1729,23 +1729,23 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                 case "RS SumAVG":
                     return TraceTypes.RsSumAvg;
                 case "PSSMIN_AVG":
-                    return TraceTypes.PssMinAvg;
+                    return TraceTypes.PssMnA;
                 case "SSSMIN_AVG":
-                    return TraceTypes.SssMinAvg;
+                    return TraceTypes.SssMnA;
                 case "RS AvgMIN_AVG":
-                    return TraceTypes.RsAvgMinAvg;
+                    return TraceTypes.RsAvgMnA;
                 case "RS MaxMIN_AVG":
-                    return TraceTypes.RsMaxMinAvg;
+                    return TraceTypes.RsMaxMnA;
                 case "RS 0MIN_AVG":
-                    return TraceTypes.Rs0MinAvg;
+                    return TraceTypes.Rs0MnA;
                 case "RS 1MIN_AVG":
-                    return TraceTypes.Rs1MinAvg;
+                    return TraceTypes.Rs1MnA;
                 case "RS 2MIN_AVG":
-                    return TraceTypes.Rs2MinAvg;
+                    return TraceTypes.Rs2MnA;
                 case "RS 3MIN_AVG":
-                    return TraceTypes.Rs3MinAvg;
+                    return TraceTypes.Rs3MnA;
                 case "RS SumMIN_AVG":
-                    return TraceTypes.RsSumMinAvg;
+                    return TraceTypes.RsSumMnA;
                 case "PSSMIN":
                     return TraceTypes.PssMin;
                 case "SSSMIN":
@@ -1767,7 +1767,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                 // A bare "STD" here means the signal standard-deviation trace, unlike in
                 // GetTraceOutOfString, where it reads as TraceTypes.Std.
                 case "STD":
-                    return TraceTypes.SignalStd;
+                    return TraceTypes.StdLte;
                 // Unmatched text falls back to PssAct silently instead of throwing.
                 default:
                     return TraceTypes.PssAct;
@@ -1782,11 +1782,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             switch (aSpectrogramDetector)
             {
-                case SpectrogramDetector.MinusPeak:
+                case SpectrogramDetector.DETECTOR_MINUS_PEAK:
                     return "MINUS_PEAK";
-                case SpectrogramDetector.PlusPeak:
+                case SpectrogramDetector.DETECTOR_PLUS_PEAK:
                     return "PLUS_PEAK";
-                case SpectrogramDetector.Rms:
+                case SpectrogramDetector.DETECTOR_RMS:
                     return "RMS";
                 default:
                     return string.Empty;
@@ -1800,11 +1800,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             switch (aSpectrogramView)
             {
-                case SpectrogramView.Additional:
+                case SpectrogramView.ADDITIONAL:
                     return "ADDITIONAL";
-                case SpectrogramView.SpectrogramOnly:
+                case SpectrogramView.SPECTROGRAM_ONLY:
                     return "SPECTROGRAM_ONLY";
-                case SpectrogramView.SpectrumOnly:
+                case SpectrogramView.SPECTRUM_ONLY:
                     return "SPECTRUM_ONLY";
                 default:
                     return string.Empty;
@@ -1819,19 +1819,19 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         {
             switch (aTriggerState)
             {
-                case TriggerState.Armed:
+                case TriggerState.ARMED:
                     return "ARMED";
-                case TriggerState.No:
+                case TriggerState.NO:
                     return "NO";
-                case TriggerState.Stopped:
+                case TriggerState.STOPPED:
                     return "STOPPED";
-                case TriggerState.Triggered:
+                case TriggerState.TRIGGERED:
                     return "TRIGGERED";
-                case TriggerState.WaitArming:
+                case TriggerState.WAIT_ARMING:
                     return "WAIT_ARMING";
-                case TriggerState.WaitHoldoff:
+                case TriggerState.WAIT_HOLDOFF:
                     return "WAIT_HOLDOFF";
-                case TriggerState.WaitNextTrigger:
+                case TriggerState.WAIT_NEXT_TRIGGER:
                     return "WAIT_NEXT_TRIGGER";
                 default:
                     return string.Empty;
@@ -1855,21 +1855,21 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
             switch (aTriggerState)
             {
                 case "ARMED":
-                    return TriggerState.Armed;
+                    return TriggerState.ARMED;
                 case "NO":
-                    return TriggerState.No;
+                    return TriggerState.NO;
                 case "STOPPED":
-                    return TriggerState.Stopped;
+                    return TriggerState.STOPPED;
                 case "TRIGGERED":
-                    return TriggerState.Triggered;
+                    return TriggerState.TRIGGERED;
                 case "WAIT_ARMING":
-                    return TriggerState.WaitArming;
+                    return TriggerState.WAIT_ARMING;
                 case "WAIT_HOLDOFF":
-                    return TriggerState.WaitHoldoff;
+                    return TriggerState.WAIT_HOLDOFF;
                 case "WAIT_NEXT_TRIGGER":
-                    return TriggerState.WaitNextTrigger;
+                    return TriggerState.WAIT_NEXT_TRIGGER;
                 default:
-                    return TriggerState.No;
+                    return TriggerState.NO;
             }
         }
 
