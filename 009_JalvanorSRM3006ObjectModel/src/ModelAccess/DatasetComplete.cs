@@ -79,13 +79,13 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess
             {
                 switch (_measurementFrame.MeasurementFrameDataType)
                 {
-                    case MeasurementFrameDataType.AMERICOMMEASUREMENT:
+                    case MeasurementFrameDataType.Data:
                         if (_datasetAdorned.Database.SubMeasurements.ContainsKey(_measurementFrame.MeasurementFrameInfo.DatasetHeaderLong.DatasetHeader))
                         {
                             return _datasetAdorned.Database.SubMeasurements[_measurementFrame.MeasurementFrameInfo.DatasetHeaderLong.DatasetHeader];
                         }
                         return null;
-                    case MeasurementFrameDataType.AMERICOMSCREENSHOT:
+                    case MeasurementFrameDataType.Screenshot:
                         if(_datasetAdorned.Database.Screenshots.ContainsKey(_measurementFrame.MeasurementFrameInfo.DatasetHeaderLong.DatasetHeader))
                         {
                             // The cast to IDictionary selects the indexer typed by IDatasetHeader.

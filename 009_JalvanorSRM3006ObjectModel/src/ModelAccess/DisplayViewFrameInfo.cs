@@ -81,31 +81,31 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess
                     case SRMUnit.dBm:
                     case SRMUnit.dBV:
                     case SRMUnit.dBuV:
-                    case SRMUnit.dBpT:
-                    case SRMUnit.dBmkV_per_m:
-                    case SRMUnit.dBmA_per_m:
-                    case SRMUnit.dBmuA:
-                    case SRMUnit.dBV_per_m:
-                    case SRMUnit.dB:
+                    case SRMUnit.dBmV:
+                    case SRMUnit.dBuV_Per_m:
+                    case SRMUnit.dBA_per_m:
+                    case SRMUnit.dBA:
+                    case SRMUnit.dbV_Per_m:
+                    case SRMUnit.dBmV_Per_m:
                         {
                             return false;
                         }
-                    case SRMUnit.deg:
+                    case SRMUnit.Percent:
                         {
                             return false;
                         }
-                    case SRMUnit.dBpW_per_m2:
-                    case SRMUnit.dBuV_per_m2:
-                    case SRMUnit.dBuA_per_m2:
-                    case SRMUnit.dBnT_2:
-                    case SRMUnit.dBmW_per_m2:
-                    case SRMUnit.dBW_per_m2:
-                    case SRMUnit.dBkV_per_m_2:
+                    case SRMUnit.A_Per_m_IQ:
+                    case SRMUnit.V_Per_m:
+                    case SRMUnit.A_Per_m:
+                    case SRMUnit.V:
+                    case SRMUnit.A:
+                    case SRMUnit.V_IQ:
+                    case SRMUnit.V_Per_m_IQ:
                         {
                             return true;
                         }
-                    case SRMUnit.W_per_m2:
-                    case SRMUnit.A_per_m2:
+                    case SRMUnit.W_Per_Squarem:
+                    case SRMUnit.W_par_Squarecm:
                         {
                             return true;
                         }
@@ -180,8 +180,8 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess
                 {
                     return _subMeasurement.SetupCommon.MeasurementUnit;
                 }
-                // With no sub-measurement the unit falls back to dBpW_per_m2.
-                return SRMUnit.dBpW_per_m2;
+                // With no sub-measurement the unit falls back to dBm.
+                return SRMUnit.dBm;
             }
         }
 
@@ -345,35 +345,35 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess
                     case SRMUnit.dBm:
                     case SRMUnit.dBV:
                     case SRMUnit.dBuV:
-                    case SRMUnit.dBpT:
-                    case SRMUnit.dBmkV_per_m:
-                    case SRMUnit.dBmA_per_m:
-                    case SRMUnit.dBmuA:
-                    case SRMUnit.dBV_per_m:
-                    case SRMUnit.dB:
+                    case SRMUnit.dBmV:
+                    case SRMUnit.dBuV_Per_m:
+                    case SRMUnit.dBA_per_m:
+                    case SRMUnit.dBA:
+                    case SRMUnit.dbV_Per_m:
+                    case SRMUnit.dBmV_Per_m:
                         {
                             return YscaleRef - YscaleRange;
                         }
-                    case SRMUnit.deg:
+                    case SRMUnit.Percent:
                         {
                             // deg divides by 10^(range/10.0); a ref of 90 with a range of 10 gives
                             // 9.
                             return YscaleRef / (float)Math.Pow(10, YscaleRange / 10.0);
                         }
-                    case SRMUnit.dBpW_per_m2:
-                    case SRMUnit.dBuV_per_m2:
-                    case SRMUnit.dBuA_per_m2:
-                    case SRMUnit.dBnT_2:
-                    case SRMUnit.dBmW_per_m2:
-                    case SRMUnit.dBW_per_m2:
-                    case SRMUnit.dBkV_per_m_2:
+                    case SRMUnit.A_Per_m_IQ:
+                    case SRMUnit.V_Per_m:
+                    case SRMUnit.A_Per_m:
+                    case SRMUnit.V:
+                    case SRMUnit.A:
+                    case SRMUnit.V_IQ:
+                    case SRMUnit.V_Per_m_IQ:
                         {
                             // YscaleRange is a float, so range/20 is float division: a ref of 100
                             // with a range of 40 gives 100 / 10^2 = 1.
                             return YscaleRef / (float)Math.Pow(10, YscaleRange / 20);
                         }
-                    case SRMUnit.W_per_m2:
-                    case SRMUnit.A_per_m2:
+                    case SRMUnit.W_Per_Squarem:
+                    case SRMUnit.W_par_Squarecm:
                         {
                             // A ref of 1 with a range of 30 gives 1 / 10^3 = 0.001.
                             return YscaleRef / (float)Math.Pow(10, YscaleRange / 10);

@@ -398,10 +398,10 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess
                 // CreateNew is returned instead of indexing a missing trace. It is a new object on
                 // every call and is not stored, so writes to it are lost. The cast holds only
                 // because CreateNew in this class returns a TraceValueScope.
-                if ( !((ITraceCollectionScope)_traceCollection).IsTraceAvailable(TraceTypes.DetectorMinusPeak) )
+                if ( !((ITraceCollectionScope)_traceCollection).IsTraceAvailable(TraceTypes.Detector_Minus_Peak) )
                     return (ITraceValueScope) this.CreateNew();
                 else
-                    return (ITraceValueScope) ((IList<ITraceValue>)_traceCollection.GetTrace(TraceTypes.DetectorMinusPeak))[_rowIndex];
+                    return (ITraceValueScope) ((IList<ITraceValue>)_traceCollection.GetTrace(TraceTypes.Detector_Minus_Peak))[_rowIndex];
             }
         }
         // ITraceCollectionRowBaseScope.Detector_Plus_Peak
@@ -412,10 +412,10 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess
                 // Same rule as Detector_Minus_Peak. A missing trace gives a new empty placeholder,
                 // otherwise the element at this row. The row index must be below the trace length,
                 // or the list indexer throws.
-                if (!((ITraceCollectionScope)_traceCollection).IsTraceAvailable(TraceTypes.DetectorPlusPeak))
+                if (!((ITraceCollectionScope)_traceCollection).IsTraceAvailable(TraceTypes.Detector_Plus_Peak))
                     return (ITraceValueScope) this.CreateNew();
                 else
-                    return (ITraceValueScope) ((IList<ITraceValue>)_traceCollection.GetTrace(TraceTypes.DetectorPlusPeak))[_rowIndex];
+                    return (ITraceValueScope) ((IList<ITraceValue>)_traceCollection.GetTrace(TraceTypes.Detector_Plus_Peak))[_rowIndex];
             }
         }
         // ITraceCollectionRowBaseScope.Detector_RMS
@@ -425,10 +425,10 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess
             {
                 // Same rule for the RMS detector trace: an empty placeholder when the trace is
                 // absent, otherwise this row's element.
-                if (!((ITraceCollectionScope)_traceCollection).IsTraceAvailable(TraceTypes.DetectorRMS))
+                if (!((ITraceCollectionScope)_traceCollection).IsTraceAvailable(TraceTypes.Detector_RMS))
                     return (ITraceValueScope) this.CreateNew();
                 else
-                    return (ITraceValueScope) ((IList<ITraceValue>)_traceCollection.GetTrace(TraceTypes.DetectorRMS))[_rowIndex];
+                    return (ITraceValueScope) ((IList<ITraceValue>)_traceCollection.GetTrace(TraceTypes.Detector_RMS))[_rowIndex];
             }
         }
         // ITraceCollectionRowBaseScope.I
@@ -597,10 +597,10 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess
             {
                 // Same rule as in the scope variant. An absent trace gives a new, unstored
                 // placeholder, otherwise the element at this row.
-                if (!((ITraceCollectionScopeHiRes)_traceCollection).IsTraceAvailable(TraceTypes.DetectorMinusPeak))
+                if (!((ITraceCollectionScopeHiRes)_traceCollection).IsTraceAvailable(TraceTypes.Detector_Minus_Peak))
                     return (ITraceValueScope) this.CreateNew();
                 else
-                    return (ITraceValueScope) ((IList<ITraceValue>)_traceCollection.GetTrace(TraceTypes.DetectorMinusPeak))[_rowIndex];
+                    return (ITraceValueScope) ((IList<ITraceValue>)_traceCollection.GetTrace(TraceTypes.Detector_Minus_Peak))[_rowIndex];
             }
         }
         // ITraceCollectionRowBaseScopeHiRes.Detector_Plus_Peak
@@ -608,10 +608,10 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess
         {
             get
             {
-                if (!((ITraceCollectionScopeHiRes)_traceCollection).IsTraceAvailable(TraceTypes.DetectorPlusPeak))
+                if (!((ITraceCollectionScopeHiRes)_traceCollection).IsTraceAvailable(TraceTypes.Detector_Plus_Peak))
                     return (ITraceValueScope) this.CreateNew();
                 else
-                    return (ITraceValueScope) ((IList<ITraceValue>)_traceCollection.GetTrace(TraceTypes.DetectorPlusPeak))[_rowIndex];
+                    return (ITraceValueScope) ((IList<ITraceValue>)_traceCollection.GetTrace(TraceTypes.Detector_Plus_Peak))[_rowIndex];
             }
         }
         // ITraceCollectionRowBaseScopeHiRes.Detector_RMS
@@ -619,10 +619,10 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess
         {
             get
             {
-                if (!((ITraceCollectionScopeHiRes)_traceCollection).IsTraceAvailable(TraceTypes.DetectorRMS))
+                if (!((ITraceCollectionScopeHiRes)_traceCollection).IsTraceAvailable(TraceTypes.Detector_RMS))
                     return (ITraceValueScope) this.CreateNew();
                 else
-                    return (ITraceValueScope) ((IList<ITraceValue>)_traceCollection.GetTrace(TraceTypes.DetectorRMS))[_rowIndex];
+                    return (ITraceValueScope) ((IList<ITraceValue>)_traceCollection.GetTrace(TraceTypes.Detector_RMS))[_rowIndex];
             }
         }
         // ITraceCollectionRowBaseScopeHiRes.I

@@ -12,6 +12,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
         Database,       // database
         DbImport,       // IMPORT database
         DbPaste,        // PASTE database
-        None            // no database (empty model)
+        None,           // no database (empty model)
+        FromFile        // database opened from a file
     }
 }

@@ -14,7 +14,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
     Data = 0,
     Screenshot = 1,
     Unknown = 2,
-    DemodRec = 3
+    DemodRec = 3,
+    Location = 4
   }
 
   public enum MeasurementResolution
@@ -38,7 +39,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
     Lte = 10, // SRM3006
     SpectrumSgram = 11, // SRM3006
     ScopeSgram = 12, // SRM3006
-    IQAnalyzer = 13 // SRM3006
+    IQAnalyzer = 13, // SRM3006
+    FirmwareUpdate = 14 // no dataset file is written
   }
 
   /// <summary>

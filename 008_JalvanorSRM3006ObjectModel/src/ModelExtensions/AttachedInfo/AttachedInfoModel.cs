@@ -42,7 +42,7 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelExtensions.AttachedInfo
         {
             _note.SetValues(string.Empty);
 
-            if (aGpsFlag == GPSFlag.Acquired)
+            if (aGpsFlag == GPSFlag.No)
             {
                 _location.SetValues(string.Empty, string.Empty,
                     double.NaN, double.NaN,

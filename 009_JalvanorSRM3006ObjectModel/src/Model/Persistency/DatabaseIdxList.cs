@@ -39,16 +39,16 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
 				IDatabaseIdxRow idxRow = this[index];
 				// sort for data types
 				// to group measurement data first
-				if ((aDatabaseIdxRow.MeasurementFrameDataTypeAsEnum == MeasurementFrameDataType.MEASUREMENT)
-				 && (idxRow.MeasurementFrameDataTypeAsEnum != MeasurementFrameDataType.MEASUREMENT))
+				if ((aDatabaseIdxRow.MeasurementFrameDataTypeAsEnum == MeasurementFrameDataType.Data)
+				 && (idxRow.MeasurementFrameDataTypeAsEnum != MeasurementFrameDataType.Data))
 				{
 					_insertOrAdd(aDatabaseIdxRow, index);
 					return;
 				}
 
 				// to group location data before all other types
-				if ((aDatabaseIdxRow.MeasurementFrameDataTypeAsEnum == MeasurementFrameDataType.LOCATION)
-				 && (idxRow.MeasurementFrameDataTypeAsEnum != MeasurementFrameDataType.LOCATION))
+				if ((aDatabaseIdxRow.MeasurementFrameDataTypeAsEnum == MeasurementFrameDataType.Location)
+				 && (idxRow.MeasurementFrameDataTypeAsEnum != MeasurementFrameDataType.Location))
 				{
 					_insertOrAdd(aDatabaseIdxRow, index);
 					return;

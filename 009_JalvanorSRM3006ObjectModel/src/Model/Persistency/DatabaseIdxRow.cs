@@ -42,14 +42,14 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
             // Lower-case "false" matches what the typed setter and the frame constructor write for
             // this flag.
             _storedAsPartOfMeasurementSet = "false";
-            _measurementFrameDataType = Model.Interfaces.MeasurementFrameDataType.unknown.ToString();
+            _measurementFrameDataType = Model.Interfaces.MeasurementFrameDataType.Unknown.ToString();
             _isMeasurementFrameOk = false;
             _datasetId = (new DatasetId(0, 0)).ToString();
             _devName = "";
             _devSerialNumber = "";
             _devCalibrationDate = "";
             _devFirmwareVersion = "";
-            _measurementType = Model.Interfaces.MeasurementType.unknown.ToString();
+            _measurementType = Model.Interfaces.MeasurementType.Unknown.ToString();
             _numberOfSubindices = "";
             _storingDateTime = "";
             _storingMode = "";
@@ -103,12 +103,12 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
             }
             else
             {
-                _measurementType = Model.Interfaces.MeasurementType.unknown.ToString();
+                _measurementType = Model.Interfaces.MeasurementType.Unknown.ToString();
             }
             // Only scalar data reads the subindex count from the table, and only for the head row
             // (sub-index 0), so "Subindices" is required just in that case. Other data types count
             // 1 for the head row. Any row with a sub-index other than 0 counts 0.
-            if (_measurementFrameDataType.Equals(Model.Interfaces.MeasurementFrameDataType.scalarData.ToString()))
+            if (_measurementFrameDataType.Equals(Model.Interfaces.MeasurementFrameDataType.Data.ToString()))
             {
                 if (subIndex == 0)
                 {
@@ -135,7 +135,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
             // here as automatic.
             if (!aDataList.ContainsKey("Store Mode"))
             {
-                aDataList["Store Mode"] = CsvDbImportExportValueConverter.GetStoringModeString(Model.Interfaces.StoringMode.automatic);
+                aDataList["Store Mode"] = CsvDbImportExportValueConverter.GetStoringModeString(Model.Interfaces.StoringMode.Auto_Save);
             }
             _storingMode = CsvDbImportExportValueConverter.GetStoringModeOutString(aDataList["Store Mode"]).ToString();
             DateTime cStoringDateTime=new DateTime();
@@ -146,7 +146,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
             _comment = aDataList["Comment"];
             // "Voice Comment Available" is read only for scalar data, so other data types need not
             // supply it and always get "False".
-            if (_measurementFrameDataType.Equals(Model.Interfaces.MeasurementFrameDataType.scalarData.ToString()))
+            if (_measurementFrameDataType.Equals(Model.Interfaces.MeasurementFrameDataType.Data.ToString()))
             {
                 _voiceCommentAvailable = (CsvDbImportExportValueConverter.GetYesNoOutOfString(aDataList["Voice Comment Available"])).ToString();
             }

@@ -231,7 +231,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
 
             try
             {
-                if( ! getDatabaseIdx(aDatasetOutputProcess, aDatabaseIdxRowDst, aDatasetCompleteDst.DatasetAdorned.Database.DatabaseType, ref fsDatabaseIdxSrc, ref databaseIdxSrc, DatabaseType.Unspecified, ref fsDatabaseIdxDst, ref databaseIdxDst) )
+                if( ! getDatabaseIdx(aDatasetOutputProcess, aDatabaseIdxRowDst, aDatasetCompleteDst.DatasetAdorned.Database.DatabaseType, ref fsDatabaseIdxSrc, ref databaseIdxSrc, DatabaseType.None, ref fsDatabaseIdxDst, ref databaseIdxDst) )
                 {
                     return null;
                 }
@@ -899,14 +899,14 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
                 {
                     switch (aMeasurementFrameDst.MeasurementFrameDataType)
                     {
-                        case MeasurementFrameDataType.Unspecified:
+                        case MeasurementFrameDataType.Data:
                             aBinarySerializer.Serialize(fsDatabase, aMeasurementFrameDst);
                             aBinarySerializer.Serialize(fsDatabase, aDatasetCompleteSrc.DatasetAdorned.EvaluationSetModel);
                             aBinarySerializer.Serialize(fsDatabase, aDatasetCompleteSrc.DatasetAdorned.ViewOptionsModel);
                             aBinarySerializer.Serialize(fsDatabase, aDatasetCompleteSrc.Dataset);
                             aBinarySerializer.Serialize(fsDatabase, aDatasetCompleteSrc.AttachedInfoModel);
                             break;
-                        case MeasurementFrameDataType.ScreenshotAsRtf:
+                        case MeasurementFrameDataType.Screenshot:
                             aBinarySerializer.Serialize(fsDatabase, aMeasurementFrameDst);
                             aBinarySerializer.Serialize(fsDatabase, aDatasetCompleteSrc.Dataset);
                             break;
@@ -923,7 +923,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
         private DialogResult deleteFromDatabase(IDatasetHeaderLong aDatasetHeaderLongSrc, IMeasurementSet aMeasurementSetSrc, IDatabaseBase aDatabaseBaseSrc, FileStream aFsDatabaseIdxSrc, IDatabaseIdx aDatabaseIdxSrc, ref IDatasetComplete aDatasetCompleteCurrent, IDatasetComplete aDatasetCompleteActive, FileStream aFsDatabaseIdxDst, IDatabaseIdx aDatabaseIdxDst)
         {
             IDatabaseIdxRow databaseIdxRowCurrent = null;
-            DatabaseType databaseTypeCurrent = DatabaseType.Unspecified;
+            DatabaseType databaseTypeCurrent = DatabaseType.None;
             if(aDatasetCompleteActive != null && aDatasetCompleteActive.MeasurementFrame != null && aDatasetCompleteActive.DatasetAdorned.Database != null)
             {
                 databaseIdxRowCurrent = new DatabaseIdxRow(aDatasetCompleteActive.MeasurementFrame);
@@ -1819,25 +1819,25 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
                         {
                             switch (measurementDataTypeInSelectedFile)
                             {
-                                case MeasurementFrameDataType.Unspecified:
+                                case MeasurementFrameDataType.Data:
                                     if (_persistencyManagerRequestEventHandler != null)
                                     {
                                         _persistencyManagerRequestEventHandler(aDatabaseIdxRowSrc, "RequestForSubMeasurementRead"); //device memory to HD
                                     }
                                     break;
-                                case MeasurementFrameDataType.DemodRecordingAsCsv:
+                                case MeasurementFrameDataType.DemodRec:
                                     if (_persistencyManagerRequestEventHandler != null)
                                     {
                                         _persistencyManagerRequestEventHandler(aDatabaseIdxRowSrc, "RequestForDemodRecRead");
                                     }
                                     break;
-                                case MeasurementFrameDataType.ScreenshotAsRtf:
+                                case MeasurementFrameDataType.Screenshot:
                                     if (_persistencyManagerRequestEventHandler != null)
                                     {
                                         _persistencyManagerRequestEventHandler(aDatabaseIdxRowSrc, "RequestForScreenshotRead");
                                     }
                                     break;
-                                case MeasurementFrameDataType.FirmwareUpdateFile: 
+                                case MeasurementFrameDataType.Unknown: 
                                     return;
                                 default:
                                     return;
@@ -1873,7 +1873,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
                         aDatasetCompleteCurrent = getDatasetComplete(_dbImport, measurementFrame, aDatasetCompleteActive);
                     }
                     break;
-                case DatabaseType.Unspecified:
+                case DatabaseType.None:
                     break;
             }
         }
@@ -1929,7 +1929,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
             {
                 switch (aMeasurementSetDst[datasetHeaderLongDst].MeasurementFrameDataType)
                 {
-                    case MeasurementFrameDataType.Unspecified:
+                    case MeasurementFrameDataType.Data:
 
                         aDatasetCompleteDst.MeasurementFrame = (IMeasurementFrame)binaryFormatter.Deserialize(fsDatabase);
                         aDatasetCompleteDst.MeasurementFrame.IsMeasurementFrameOk = true;
@@ -1955,7 +1955,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
                             #region insert Others-Value if missing
                             switch (((IDataset)(ISubMeasurement)subMeasurementOrScreenshot).DatasetHeader.MeasurementType)
                             {
-                                case MeasurementType.SafetyField:
+                                case MeasurementType.Safety:
                                     if( ! ((ISubMeasurementSafety)subMeasurementOrScreenshot).TraceCollectionSafety.IsOthersValueValid)
                                     {
                                         int startAndStopPosition = 0;
@@ -1983,7 +1983,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
                                         }
                                     }
                                     break;
-                                case MeasurementType.TrafficSafty:
+                                case MeasurementType.SafetyCon:
                                     if (!((ISubMeasurementSafetyCon)subMeasurementOrScreenshot).TraceCollectionSafetyCon.IsOthersValueValid)
                                     {
                                         int startAndStopPosition = 0;
@@ -2021,7 +2021,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
                             }
                         }
                         break;
-                    case MeasurementFrameDataType.ScreenshotAsRtf:
+                    case MeasurementFrameDataType.Screenshot:
                         aDatasetCompleteDst.MeasurementFrame = (IMeasurementFrame)binaryFormatter.Deserialize(fsDatabase);
                         aDatasetCompleteDst.MeasurementFrame.IsMeasurementFrameOk = true;
                         aDatasetCompleteDst.DatasetAdorned.EvaluationSetModel = null;
@@ -2101,7 +2101,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
                             voiceComment = _voiceComment;
                         }
                         break;
-                    case DatabaseType.Unspecified:
+                    case DatabaseType.None:
                         break;
                 }
                 return voiceComment;
@@ -2151,7 +2151,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
             IViewOptionsModel viewOptionsModel = null;
             IAttachedInfoModel attachedInfoModel = null;
 
-            if (aMeasurementFrame.MeasurementFrameDataType == MeasurementFrameDataType.Unspecified)
+            if (aMeasurementFrame.MeasurementFrameDataType == MeasurementFrameDataType.Data)
             {
                 IDatasetHeader datasetHeader = aMeasurementFrame.MeasurementFrameInfo.DatasetHeaderLong.DatasetHeader;
                 if (aDatabase.SubMeasurements.ContainsKey(datasetHeader) && aDatabase.SubMeasurements[datasetHeader].IsDatasetDataValid)
@@ -2188,10 +2188,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
                 {
                     switch (aMeasurementFrame.MeasurementFrameDataType)
                     {
-                        case MeasurementFrameDataType.Unspecified:
+                        case MeasurementFrameDataType.Data:
                             dataset = aDatabase.SubMeasurements[datasetHeader];
                             break;
-                        case MeasurementFrameDataType.ScreenshotAsRtf:
+                        case MeasurementFrameDataType.Screenshot:
                             dataset = aDatabase.Screenshots[datasetHeader];
                             break;
                         default:
@@ -2230,13 +2230,13 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
                 case DatabaseType.Database:
                     switch (measurementDataTypeInSelectedFile)
                     {
-                        case MeasurementFrameDataType.Unspecified:
+                        case MeasurementFrameDataType.Data:
                             measurementSet = aMeasurementSetDatabaseData;
                             break;
-                        case MeasurementFrameDataType.DemodRecordingAsCsv:
+                        case MeasurementFrameDataType.DemodRec:
                             measurementSet = aMeasurementSetDatabaseDemodRec;
                             break;
-                        case MeasurementFrameDataType.ScreenshotAsRtf:
+                        case MeasurementFrameDataType.Screenshot:
                             measurementSet = aMeasurementSetDatabaseScreenshot;
                             break;
                         default:
@@ -2247,13 +2247,13 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
                 case DatabaseType.DeviceMemory:
                     switch (measurementDataTypeInSelectedFile)
                     {
-                        case MeasurementFrameDataType.Unspecified:
+                        case MeasurementFrameDataType.Data:
                             measurementSet = aMeasurementSetDeviceMemoryData;
                             break;
-                        case MeasurementFrameDataType.DemodRecordingAsCsv:
+                        case MeasurementFrameDataType.DemodRec:
                             measurementSet = aMeasurementSetDeviceMemoryDemodRec;
                             break;
-                        case MeasurementFrameDataType.ScreenshotAsRtf:
+                        case MeasurementFrameDataType.Screenshot:
                             measurementSet = aMeasurementSetDeviceMemoryScreenshot;
                             break;
                         default:
@@ -2331,10 +2331,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
             string msgPart;
             switch (aDatasetTypeSrc)
             {
-                case MeasurementFrameDataType.DemodRecordingAsCsv:
+                case MeasurementFrameDataType.DemodRec:
                     msgPart = msgPartDemodRec;
                     break;
-                case MeasurementFrameDataType.Unspecified:
+                case MeasurementFrameDataType.Data:
                     msgPart = msgPartDataset;
                     break;
                 default:

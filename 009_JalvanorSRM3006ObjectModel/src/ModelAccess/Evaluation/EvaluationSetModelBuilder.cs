@@ -45,7 +45,7 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.Evaluation
 
             // Spectrum branches index the first trace type and the first trace with no count
             // check, so they expect a non-empty trace collection.
-            if (((IDataset)aSubMeasurement).DatasetHeader.MeasurementType == MeasurementType.SPECTRUM)
+            if (((IDataset)aSubMeasurement).DatasetHeader.MeasurementType == MeasurementType.Spectrum)
             {
                 float aMeasurementRange = ((ISubMeasurementSpectrum)aSubMeasurement).SetupSpectrum.MeasurementRange;
                 aEvaluationSetModel.PeakTableDescriptor.SetValues(availableTraceTypes, availableTraceTypes[0], 10, false, aMeasurementRange);
@@ -58,7 +58,7 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.Evaluation
                 aEvaluationSetModel.Integration.SetValues(false, ((IList<ITraceAsValues>)aSubMeasurement.TraceCollection)[0].TraceParams.TraceType, aFmin + distance, aFmax - distance);
             }
 
-            if (((IDataset)aSubMeasurement).DatasetHeader.MeasurementType == MeasurementType.SPECTRUMSGRAM)
+            if (((IDataset)aSubMeasurement).DatasetHeader.MeasurementType == MeasurementType.SpectrumSgram)
             {
                 float aMeasurementRange = ((ISubMeasurementSpectrumSgram)aSubMeasurement).SetupSpectrumSgram.MeasurementRange;
                 aEvaluationSetModel.PeakTableDescriptor.SetValues(availableTraceTypes, availableTraceTypes[0], 10, false, aMeasurementRange);
@@ -74,18 +74,18 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.Evaluation
             // result; every other type gets Undefined.
             switch (((IDataset)aSubMeasurement).DatasetHeader.MeasurementType)
             {
-                case MeasurementType.FSCAN_Wide:
-                case MeasurementType.FSCAN_Narrow:
-                    aAdditionalResult = AdditionalResult.Average;
+                case MeasurementType.Spectrum:
+                case MeasurementType.SpectrumSgram:
+                    aAdditionalResult = AdditionalResult.None;
                     break;
-                case MeasurementType.TDSCDMA:
-                    aAdditionalResult = AdditionalResult.CCDF;
+                case MeasurementType.Lte:
+                    aAdditionalResult = AdditionalResult.Distribution;
                     break;
-                case MeasurementType.UMTS:
-                    aAdditionalResult = AdditionalResult.Extrapolation;
+                case MeasurementType.Umts:
+                    aAdditionalResult = AdditionalResult.UmtsRatio;
                     break;
                 default:
-                    aAdditionalResult = AdditionalResult.Undefined;
+                    aAdditionalResult = AdditionalResult.None;
                     break;
             }
             // The additional result starts switched off, and its trace is set only when at least
@@ -97,13 +97,13 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.Evaluation
             }
 
             // UMTS and LTE pass the device power correction on through SetValuesDevice.
-            if (((IDataset)aSubMeasurement).DatasetHeader.MeasurementType == MeasurementType.UMTS)
+            if (((IDataset)aSubMeasurement).DatasetHeader.MeasurementType == MeasurementType.Umts)
             {
                 IPowerCorrection aPowerCorrection = ((ISubMeasurementUmts)aSubMeasurement).SetupUmts.PowerCorrection;
                 aEvaluationSetModel.PostprocessingDescriptor.SetValuesDevice(aPowerCorrection.isCorrectionOn, aPowerCorrection.CorrectionFactor);
             }
 
-            if (((IDataset)aSubMeasurement).DatasetHeader.MeasurementType == MeasurementType.LTE)
+            if (((IDataset)aSubMeasurement).DatasetHeader.MeasurementType == MeasurementType.Lte)
             {
                 IPowerCorrection aPowerCorrection = ((ISubMeasurementLte)aSubMeasurement).SetupLte.PowerCorrection;
                 aEvaluationSetModel.PostprocessingDescriptor.SetValuesDevice(aPowerCorrection.isCorrectionOn, aPowerCorrection.CorrectionFactor);

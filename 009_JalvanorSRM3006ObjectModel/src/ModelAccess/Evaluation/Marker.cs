@@ -159,7 +159,7 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.Evaluation
             // A marker already at the same peak but switched off still counts as changed, so this
             // call also turns it back on through the model.
             if (
-                (ownMarker.State != MarkerState.Peak)
+                (ownMarker.State != MarkerState.OnPeak)
                 || (!ownMarker.IsOn)
                 || (ownMarker.X != aMarker.X)
                 || (ownMarker.Y != aMarker.Y)
@@ -184,7 +184,7 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.Evaluation
             // Any marker currently in peak state is always re-set, even with identical
             // coordinates, so it leaves peak state.
             if (
-                (ownMarker.State == MarkerState.Peak)
+                (ownMarker.State == MarkerState.OnPeak)
                 || (ownMarker.IsOn != aMarker.IsOn)
                 || (ownMarker.X != aMarker.X)
                 || (ownMarker.Y != aMarker.Y)

@@ -175,14 +175,14 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.ViewOptions
                     _viewOptionsModel.DataDisplayModeOptions = value;
                     // Switching to an average or maximum setup mode moves a "Last" display mode to
                     // the matching Avg or Max. This setter raises no Changed event.
-                    if (value == DisplayModeOptions.Average_SetupMode && _viewOptionsModel.DataDisplayMode == DisplayMode.Last)
+                    if (value == DisplayModeOptions.BOTH && _viewOptionsModel.DataDisplayMode == DisplayMode.NOTHING)
                     {
-                        _viewOptionsModel.DataDisplayMode = DisplayMode.Avg;
+                        _viewOptionsModel.DataDisplayMode = DisplayMode.GRAPH;
                     }
 
-                    if (value == DisplayModeOptions.Maximum_SetupMode && _viewOptionsModel.DataDisplayMode == DisplayMode.Last)
+                    if (value == DisplayModeOptions.MANY_TABLES && _viewOptionsModel.DataDisplayMode == DisplayMode.NOTHING)
                     {
-                        _viewOptionsModel.DataDisplayMode = DisplayMode.Max;
+                        _viewOptionsModel.DataDisplayMode = DisplayMode.TABLE;
                     }
                 }
             }

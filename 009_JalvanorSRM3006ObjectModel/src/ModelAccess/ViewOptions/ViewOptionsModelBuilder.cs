@@ -18,7 +18,7 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.ViewOptions
         public static ViewOptionsModel GetInitializedViewOptionsModel(ISubMeasurement aSubMeasurement)
         {
             // Graph with single text is the preferred mode when the caller gives none.
-            return GetInitializedViewOptionsModel(aSubMeasurement, DisplayMode.GraphWithSingleText);
+            return GetInitializedViewOptionsModel(aSubMeasurement, DisplayMode.GRAPH);
         }
 
         /// <summary>
@@ -33,8 +33,8 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.ViewOptions
 
             // Power scan and PSeuv analyser results have no frequency or time frame to display, so
             // they skip the frame-based setup.
-            if( aSubMeasurement.DatasetHeader.MeasurementType != MeasurementType.PowerScan &&
-                aSubMeasurement.DatasetHeader.MeasurementType != MeasurementType.PSeuvAnalyser)
+            if( aSubMeasurement.DatasetHeader.MeasurementType != MeasurementType.Mixed &&
+                aSubMeasurement.DatasetHeader.MeasurementType != MeasurementType.Unknown)
             {
                 // The display range uses the frame's X start and stop, with the Y minimum and Y
                 // reference as the vertical bounds.
@@ -45,58 +45,58 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.ViewOptions
 
                 // Realtime spectrum and scope override the display options set by Init; every
                 // other type keeps them.
-                if (aSubMeasurement.DatasetHeader.MeasurementType == MeasurementType.RealtimeSpectrum)
+                if (aSubMeasurement.DatasetHeader.MeasurementType == MeasurementType.IQAnalyzer)
                 {
-                    viewOptionsModel.DataDisplayModeOptions = DisplayModeOptions.GraphText;
+                    viewOptionsModel.DataDisplayModeOptions = DisplayModeOptions.GRAPH;
                 }
                 if (aSubMeasurement.DatasetHeader.MeasurementType == MeasurementType.Scope)
                 {
-                    viewOptionsModel.DataDisplayModeOptions = DisplayModeOptions.GraphTextOrTab;
+                    viewOptionsModel.DataDisplayModeOptions = DisplayModeOptions.MANY_TABLES;
                 }
             }
             else
             {
                 // A zero range and a null sub-measurement give these types a placeholder setup in
                 // watts.
-                viewOptionsModel.Init(SRMUnit.PowerWatt, new DisplayRange(0,0,0,0), null);
+                viewOptionsModel.Init(SRMUnit.W_Per_Squarem, new DisplayRange(0,0,0,0), null);
             }
 
             // The preferred mode is honoured only when the allowed options include it; otherwise
             // the mode falls back to None. Options not listed here leave the mode as Init set it.
             switch (viewOptionsModel.DataDisplayModeOptions)
             {
-                case DisplayModeOptions.None:
-                    viewOptionsModel.DataDisplayMode = DisplayMode.None;
+                case DisplayModeOptions.NONE:
+                    viewOptionsModel.DataDisplayMode = DisplayMode.NOTHING;
                     break;
-                case DisplayModeOptions.VisualCompare:
-                    viewOptionsModel.DataDisplayMode = DisplayMode.VisualCompare;
+                case DisplayModeOptions.TABLE:
+                    viewOptionsModel.DataDisplayMode = DisplayMode.TABLE;
                     break;
-                case DisplayModeOptions.GraphText:
-                    viewOptionsModel.DataDisplayMode = DisplayMode.GraphWithSingleText;
+                case DisplayModeOptions.GRAPH:
+                    viewOptionsModel.DataDisplayMode = DisplayMode.GRAPH;
                     break;
-                case DisplayModeOptions.VisualCompareOrGraphText:
-                    if (aPreferedDisplayMode == DisplayMode.VisualCompare ||
-                        aPreferedDisplayMode == DisplayMode.GraphWithSingleText)
+                case DisplayModeOptions.BOTH:
+                    if (aPreferedDisplayMode == DisplayMode.TABLE ||
+                        aPreferedDisplayMode == DisplayMode.GRAPH)
                     {
                         viewOptionsModel.DataDisplayMode = aPreferedDisplayMode;
                     }
                     else
                     {
-                        viewOptionsModel.DataDisplayMode = DisplayMode.None;
+                        viewOptionsModel.DataDisplayMode = DisplayMode.NOTHING;
                     }
                     break;
 
                 // A scope allows graph, compressed visual compare or a single-trace table.
-                case DisplayModeOptions.GraphTextOrTab:
-                    if (aPreferedDisplayMode == DisplayMode.GraphWithSingleText ||
-                        aPreferedDisplayMode == DisplayMode.VisualCompareCompressed ||
-                        aPreferedDisplayMode == DisplayMode.TabSingleTrace)
+                case DisplayModeOptions.MANY_TABLES:
+                    if (aPreferedDisplayMode == DisplayMode.GRAPH ||
+                        aPreferedDisplayMode == DisplayMode.TABLE2 ||
+                        aPreferedDisplayMode == DisplayMode.TABLE3)
                     {
                         viewOptionsModel.DataDisplayMode = aPreferedDisplayMode;
                     }
                     else
                     {
-                        viewOptionsModel.DataDisplayMode = DisplayMode.None;
+                        viewOptionsModel.DataDisplayMode = DisplayMode.NOTHING;
                     }
                     break;
             }

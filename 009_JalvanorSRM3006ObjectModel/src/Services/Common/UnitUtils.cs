@@ -12,15 +12,15 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.Common
         {
             switch (unit)
             {
-                case SRMUnit.W:
+                case SRMUnit.A:
                 case SRMUnit.V:
-                case SRMUnit.V_PER_M:
-                case SRMUnit.A_PER_M:
-                case SRMUnit.W_PER_M2:
-                case SRMUnit.W_PER_M3:
-                case SRMUnit.WS_PER_M2:
-                case SRMUnit.WS_PER_M3:
-                case SRMUnit.UNDEFINED:
+                case SRMUnit.V_Per_m:
+                case SRMUnit.A_Per_m:
+                case SRMUnit.W_Per_Squarem:
+                case SRMUnit.W_par_Squarecm:
+                case SRMUnit.V_Per_m_IQ:
+                case SRMUnit.A_Per_m_IQ:
+                case SRMUnit.Percent:
                     return true;
 
                 default:

@@ -178,7 +178,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
         /// </summary>
         private string GetTabHeaderLine(ISubMeasurementSpectrum sub, int numberTraces)
         {
-            var output = "Frequency " + CsvDbImportExportValueConverter.AddUnitString(UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.FREQ).ToString());
+            var output = "Frequency " + CsvDbImportExportValueConverter.AddUnitString(UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Hertz).ToString());
             for (var i = 0; i < numberTraces; i++)
             {
                 output = output + _sep + "Value " + CsvDbImportExportValueConverter.AddUnitString(sub.SetupSpectrum.MeasurementUnit);

@@ -21,7 +21,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCopyPasteDragDrop
 
         public DatabaseCopyDescriptor()
         {
-            _databaseType = DatabaseType.ModelCopyPasteDragDrop;
+            _databaseType = DatabaseType.DbPaste;
             _sourceDescription = string.Empty;
             // Until Init or Set is called, both stores are null and the Add methods throw.
             _databaseIdx = null;

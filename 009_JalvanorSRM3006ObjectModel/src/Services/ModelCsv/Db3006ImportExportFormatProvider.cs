@@ -20,7 +20,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
                 provider.NumberFormat.NumberGroupSeparator = "";
                 return (provider.NumberFormat);
             }
-            else if (sep == DecimalSeperator.Dot)
+            else if (sep == DecimalSeperator.Digit)
             {
                 provider.NumberFormat.NumberDecimalSeparator = ".";
                 provider.NumberFormat.NumberGroupSeparator = "";

@@ -52,7 +52,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
       IDictionary<string, string> lHeaderInfoDict;
       IList<string[]> lSpecialList = null;
       IList<string[]> lValueList = null;
-      string lMeasurementFrameDataType = MeasurementFrameDataType.Header.ToString();
+      string lMeasurementFrameDataType = MeasurementFrameDataType.Data.ToString();
       IDatabaseIdxRow result = null;
       aDataset = null;
       try
@@ -202,7 +202,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
               aDataset = new SubMeasurementUmts(result.MeasurementFrameSubset,
                 lDatasetInfo, (ISetupUmts)lSetupCommon, (ITraceCollectionUmts)lTraceCollection,  lOverdriven);
               break;
-            case MeasurementType.LteMeasurementBcch:
+            case MeasurementType.Lte:
               // For LTE the first table line, second column, holds the number of used signals. The
               // same cell is read again in GetTraceCollectionLte.
               short lNumberOfused = short.Parse(lValueList[0][1]);
@@ -234,7 +234,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
     {
       LineReader lReader = null;
       IDictionary<string, string> lHeaderInfoDict;
-      string lMeasurementFrameDataType = MeasurementFrameDataType.Header.ToString();
+      string lMeasurementFrameDataType = MeasurementFrameDataType.Data.ToString();
       IDatabaseIdxRow result = null;
       try
       {
@@ -478,7 +478,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
       } while ((lLine = reader.ReadLine()) != null && !lLine.Equals(aEndLine));
       // device name introduced within srm3006 sw v1.3.0 -> need not to be parsed, but if not defined, set it's default name
       if (!lDict.ContainsKey("Device Name")) lDict["Device Name"] = _devName;
-      lDict["MeasurementFrameDataType"] = MeasurementFrameDataType.Header.ToString(); 
+      lDict["MeasurementFrameDataType"] = MeasurementFrameDataType.Data.ToString(); 
       // Rows read from the combined file never carry a voice comment.
       lDict["Voice Comment Available"] = "NO";
 
@@ -515,7 +515,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
           }
           else if (lFileName.EndsWith("HEADER.csv"))
           {
-            lMeasurementFrameDataType = MeasurementFrameDataType.Header.ToString();
+            lMeasurementFrameDataType = MeasurementFrameDataType.Data.ToString();
           }
           else continue;
           if ((lReader = CreateReader(lFileName)) == null) continue;
@@ -570,7 +570,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
         {
 
 
-          case MeasurementFrameDataType.Header:
+          case MeasurementFrameDataType.Data:
             // The pattern is the header name up to its last '_' plus "_*.csv". For
             // "A_12_HEADER.csv" it is "A_12_*.csv", which also matches the header itself.
             string lSearchPattern = lShortFileName.Substring(0, lShortFileName.LastIndexOf('_')) + "_*.csv";
@@ -735,7 +735,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
       string val_key = "Yref [" + aHeaderInfo["Unit"] + "]";
       Model.YData lYdata = null;
       // LTE headers carry no Yref or YRange, so lYdata stays null for that type.
-      if (!aHeaderInfo["Type"].Equals(CsvDbImportExportValueConverter.GetMeasurementTypeString(MeasurementType.LteMeasurementBcch)))
+      if (!aHeaderInfo["Type"].Equals(CsvDbImportExportValueConverter.GetMeasurementTypeString(MeasurementType.Lte)))
         lYdata = new YData(CsvDbImportExportValueConverter.ParseFloat(aHeaderInfo[val_key]),
                                                    CsvDbImportExportValueConverter.ParseFloat(aHeaderInfo["YRange [dB]"]));
       ISetupCommon result = new Model.SetupCommon(lAntenna, lAxis, lCable, lMr, lUnit, lServiceTable, lStandard, lWorldUnit, lWorldUnitOffset,
@@ -1399,9 +1399,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
           TraceTypes lResultType = lTraceType;
           // A Selected result type gives one Raw trace with no signal type, marked available; the
           // loop stops after it.
-          if (lResultType == TraceTypes.Selected)
+          if (lResultType == TraceTypes.Std)
           {
-            lResultType = TraceTypes.Raw;
+            lResultType = TraceTypes.StdLte;
             lSignalType = SignalTypes.Basic;
             lSignalAvailable = true;
           }
@@ -1430,7 +1430,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
           }
           lTraceCollectionResult.Add(lTrace);
 
-          if (lTraceType == TraceTypes.Selected)
+          if (lTraceType == TraceTypes.Std)
           {
             break;
           }
