@@ -45,7 +45,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
     {
       // Any flag other than NoData counts as available position data, even if fix or quality are
       // poor.
-      if (aSubMeasurementTzm.GpsFlag != GPSFlag.NoData)
+      if (aSubMeasurementTzm.GpsFlag != Database_DeviceMemory.Common.Interfaces.GPSFlag.No)
       {
         _gpsAvailable = true;
         _gps = new Gps(

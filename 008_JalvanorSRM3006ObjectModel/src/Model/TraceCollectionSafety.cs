@@ -44,7 +44,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
 				// Others counts as valid only when the sub measurement is not ignoring gaps.
 				_isOthersValueValid = !aSubMeasurementSafetyTzm.IgnoringGaps;
 				bool isTraceExisting = false;
-				foreach( var value in aTraceCollectionSafetyTzm.Traces )
+				foreach( ITraceSafetyTzm value in aTraceCollectionSafetyTzm.Traces )
 				{
 					// Traces are added in the order the database lists them. Types that
 					// IsTraceAvailable rejects are skipped.

@@ -32,6 +32,29 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
 		{
 		}
 
+        /// <summary> Builds the collection from a device memory trace collection: the params take
+        /// the value count limit and the trigger state, and CreateTrace makes each trace in stored
+        /// order. </summary>
+        public TraceCollectionScopeBase(ITraceCollectionScopeSpecializedTzm aTraceCollectionScopeTzm)
+            : base(createTraceCollectionParamsScope(aTraceCollectionScopeTzm))
+        {
+            foreach (ITraceSpecializedTzm traceTzm in aTraceCollectionScopeTzm.Traces)
+            {
+                Add(CreateTrace(traceTzm, aTraceCollectionScopeTzm.MaxNumberOfValues));
+            }
+        }
+
+        /// <summary> Hi-res collections get hi-res params, so the narrower property of the derived
+        /// class can cast them. </summary>
+        private static ITraceCollectionParamsScope createTraceCollectionParamsScope(ITraceCollectionScopeSpecializedTzm aTraceCollectionScopeTzm)
+        {
+            if (aTraceCollectionScopeTzm is ITraceCollectionScopeHiResTzm)
+            {
+                return new TraceCollectionParamsScopeHiRes(aTraceCollectionScopeTzm.MaxNumberOfValues, getTriggerState(aTraceCollectionScopeTzm));
+            }
+            return new TraceCollectionParamsScope(aTraceCollectionScopeTzm.MaxNumberOfValues, getTriggerState(aTraceCollectionScopeTzm));
+        }
+
         /// <summary> Returns the requested trace </summary>
         public new ITraceScopeSpecialized GetTrace(TraceTypes aTraceType)
         {

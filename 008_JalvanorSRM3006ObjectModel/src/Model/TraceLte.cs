@@ -25,7 +25,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
 		/// Takes signal type, selection and the extra values as given.
 		/// </summary>
 		public TraceLte( ITraceParamsLte aTraceParamsLte, SignalTypes aSignalType, bool aSignalSelected, IValuesLteAdditional aValuesLteAdditional )
-            : base( aTraceParamsLte )
+            : base( (ITraceParams)aTraceParamsLte )
 		{
 			_signalType = aSignalType;
 			_signalSelected = aSignalSelected;

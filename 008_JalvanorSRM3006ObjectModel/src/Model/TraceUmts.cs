@@ -19,7 +19,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
 		public TraceUmts(
 			Interfaces.ITraceParamsUmts aTraceParamsUmts,
 			Interfaces.IValuesUmtsAdditional aValuesUmtsAdditional)
-			: base(aTraceParamsUmts)
+			: base((Interfaces.ITraceParams)aTraceParamsUmts)
 		{
 			// The additional values are shared by reference, not copied. A clone therefore points
 			// at the same values object as its source.

@@ -316,8 +316,8 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess
                 {
                     return _subMeasurement.SetupCommon.WorldUnit;
                 }
-                // With no sub-measurement the world unit falls back to distance.
-                return WorldUnit.distance;
+                // With no sub-measurement the world unit falls back to A.
+                return WorldUnit.A;
             }
         }
 

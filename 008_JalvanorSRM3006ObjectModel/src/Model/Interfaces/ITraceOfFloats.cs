@@ -7,8 +7,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
 	/// One trace type of a device-memory trace collection, read as a list of values.
 	/// </summary>
 	public interface ITraceOfFloats<Y, T, U> : IList<Y>
-		where T :			ITraceBaseGeneric<Y, U>
-		where U :			ITraceBaseValueGeneric<Y>
+		where T :			ITraceBaseGeneric<Y, U>, ITraceBase<U>
+		where U :			ITraceBaseValueGeneric<Y>, ITraceBaseValue
 	{
 		/// <summary>
 		/// Value of the selected trace at the given row.

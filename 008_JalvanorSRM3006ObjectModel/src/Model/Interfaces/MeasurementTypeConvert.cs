@@ -75,7 +75,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
     /// Values without a case fall back to LevelRecorder, not Spectrum, so the two directions use
     /// different defaults for unmatched input.
     /// </summary>
-    public static MeasurementType GetMeasurementType(MeasurementTypeTzm aMeasurementTypeTzm)
+    public static MeasurementType GetMeasurementType(this MeasurementTypeTzm aMeasurementTypeTzm)
     {
       var tMeasurementType = MeasurementType.LevelRecorder;
       try
@@ -136,7 +136,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
     /// Builds a dataset ID from the index and subindex of the memory-format index info; the
     /// argument must not be null.
     /// </summary>
-    public static DatasetId GetDataSetID(IndexInfoTzm aIndexInfoTzm)
+    public static DatasetId GetDataSetID(this IndexInfoTzm aIndexInfoTzm)
     {
       return new DatasetId(aIndexInfoTzm.Index, aIndexInfoTzm.Subindex);
     }

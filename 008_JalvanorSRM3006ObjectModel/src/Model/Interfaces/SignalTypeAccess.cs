@@ -15,7 +15,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
         /// </summary>
         /// <param name="aTraceType">TraceType</param>
         /// <returns>Signaltyp</returns>
-        public static SignalTypes GetSignalType(TraceTypes aTraceType)
+        public static SignalTypes GetSignalType(this TraceTypes aTraceType)
         {
             TraceTypes traceType = aTraceType;
 

@@ -349,7 +349,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
         /// This is the largest mode mapping, with eleven storing modes. Several are renamed, so
         /// check each case when the device enum grows.
         /// </summary>
-        public static StoringMode GetStoringMode(Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.StoringMode aStoringModeTzm)
+        public static StoringMode GetStoringMode(this Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.StoringMode aStoringModeTzm)
         {
             switch (aStoringModeTzm)
             {
