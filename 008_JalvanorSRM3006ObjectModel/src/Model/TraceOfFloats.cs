@@ -10,7 +10,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
     /// that collection, not from the list's own storage, which the indexer clears on every access.
     /// </summary>
     public class TraceOfFloats<Y, T, U> : List<Y>, ITraceOfFloats<Y, T, U>
-        where T : ITraceBaseGeneric<Y, U>, ITraceBase<U>
+        where T : ITraceBase<U>
         where U : ITraceBaseValueGeneric<Y>, ITraceBaseValue
     {
         private TraceCollectionTzm<T, U> _traceCollectionTzm;

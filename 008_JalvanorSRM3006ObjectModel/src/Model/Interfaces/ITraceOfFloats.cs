@@ -7,7 +7,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Interfaces
 	/// One trace type of a device-memory trace collection, read as a list of values.
 	/// </summary>
 	public interface ITraceOfFloats<Y, T, U> : IList<Y>
-		where T :			ITraceBaseGeneric<Y, U>, ITraceBase<U>
+		where T :			ITraceBase<U>
 		where U :			ITraceBaseValueGeneric<Y>, ITraceBaseValue
 	{
 		/// <summary>
