@@ -3,11 +3,8 @@ using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategorySetup.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
-using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Enums;
-using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Interfaces;
 
 namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
 {
@@ -17,14 +14,14 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
     /// <typeparam name="T">A entry of type <see cref="TraceSpectrumBase"/> .</typeparam>
     /// <typeparam name="U">A trace base value of type <see cref="TraceSpectrumValueBase"/> .</typeparam>
     public abstract class TraceCollectionSpectrumBase<T, U> :
-        TraceCollectionAlritra<T, U>
-        where T : ITraceBase<U>, ITraceSpectrumAlritra
-        where U : ITraceBaseValue, ITraceSpectrumValueAlritra
+        TraceCollectionTzm<T, U>
+        where T : ITraceBase<U>, ITraceSpectrumTzm
+        where U : ITraceBaseValue, ITraceSpectrumValueTzm
     {
         /// <summary>
         /// Each concrete spectrum collection must return a new empty instance of its own type,
         /// which the base class uses when cloning.
         /// </summary>
-        protected abstract override ITraceCollectionAlritra<T, U> CreateNew();
+        protected abstract override ITraceCollectionTzm<T, U> CreateNew();
     }
 }
