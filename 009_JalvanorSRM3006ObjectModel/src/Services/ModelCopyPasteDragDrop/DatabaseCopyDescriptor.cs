@@ -3,7 +3,6 @@ using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Model;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Model.Persistency.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Services.Exceptions;
 using Jalvanor.SRM3006.ObjectModel.Services.Interfaces;
 
 
@@ -22,7 +21,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCopyPasteDragDrop
 
         public DatabaseCopyDescriptor()
         {
-            _databaseType = DatabaseType.ModelCopyPasteDragDrop;
+            _databaseType = DatabaseType.DbPaste;
             _sourceDescription = string.Empty;
             // Until Init or Set is called, both stores are null and the Add methods throw.
             _databaseIdx = null;
