@@ -437,7 +437,9 @@ namespace Microsoft.Practices.CompositeUI
                 if (child is IWorkspace)
                 {
                     IWorkspace workspace = (IWorkspace)child;
-                    string name = string.IsNullOrEmpty(child.Name) ? Guid.NewGuid().ToString() : child.Name;
+                    // A name already taken here (two nested workspaces of the same name) gets a
+                    // generated ID, so the first one keeps the name.
+                    string name = string.IsNullOrEmpty(child.Name) || _workspaceCollection.Contains(child.Name) ? Guid.NewGuid().ToString() : child.Name;
                     if (!ContainsIn(_workspaces, child))
                     {
                         _workspaceCollection.Add(workspace, name);
