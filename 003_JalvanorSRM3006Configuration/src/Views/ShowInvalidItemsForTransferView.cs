@@ -7,7 +7,7 @@ using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 
 namespace Jalvanor.SRM3006.Configuration.Views
 {
-    public partial class ShowInvalidItemsForTransferView : Jalvanor.SRM3006.Infrastructure.Interface.ALRITRA2007Form
+    public partial class ShowInvalidItemsForTransferView : Jalvanor.SRM3006.Infrastructure.Interface.TZM2007Form
     {
         #region ctors
 

@@ -17,7 +17,7 @@ using System.Windows.Forms;
 
 namespace Jalvanor.SRM3006.Configuration.Views.AntennaCalibrationPointView
 {
-    public partial class AntennaCalibrationPointViewAdd: ALRITRA2007Form
+    public partial class AntennaCalibrationPointViewAdd: TZM2007Form
     {
         #region Members
 

@@ -17,7 +17,7 @@ using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Inter
 
 namespace Jalvanor.SRM3006.Configuration.Views.CableCalibrationPointView
 {
-    public partial class CableCalibrationPointViewAdd: ALRITRA2007Form
+    public partial class CableCalibrationPointViewAdd: TZM2007Form
     {
         #region Members
 

@@ -7,7 +7,7 @@ using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
 
 namespace Jalvanor.SRM3006.Infrastructure.Interface
 {
-    public partial class MessageBoxView : ALRITRA2007Form
+    public partial class MessageBoxView : TZM2007Form
     {
         /// <summary>
         /// Every public constructor chains here, so the color scheme, the default Info icon and the
