@@ -96,6 +96,7 @@ namespace Jalvanor.SRM3006.Shell
             this._progressBar});
             this._statusStrip.Location = new System.Drawing.Point(0, 712);
             this._statusStrip.Name = "_statusStrip";
+            this._statusStrip.ShowItemToolTips = true;
             this._statusStrip.Size = new System.Drawing.Size(1016, 22);
             this._statusStrip.TabIndex = 2;
             // _statusLabel

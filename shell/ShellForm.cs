@@ -220,6 +220,7 @@ namespace Jalvanor.SRM3006.Shell
         {
             _statusLabel.ForeColor = isError ? Color.Red : SystemColors.ControlText;
             _statusLabel.Text = text;
+            _statusLabel.ToolTipText = text;
         }
 
         private void _settingsItem_Click(object sender, EventArgs e)
