@@ -15,7 +15,8 @@ using Jalvanor.SRM3006.Configuration.Views.ViewOptionsView.OptionPanels.Graphica
 using Jalvanor.SRM3006.Infrastructure.Interface.Constants;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
 using Microsoft.Practices.CompositeUI.SmartParts;
-using Jalvanor.Logging;
+using Alritra.Logging;
+using Microsoft.Practices.ObjectBuilder;
 
 namespace Jalvanor.SRM3006.Configuration
 {

@@ -14,7 +14,8 @@ using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.AntennaFactorConverter.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
-using Jalvanor.Logging;
+using Alritra.Logging;
+using Jalvanor.SRM3006.Configuration.Constants;
 using Jalvanor.SRM3006.Configuration.Properties;
 
 namespace Jalvanor.SRM3006.Configuration
@@ -30,7 +31,7 @@ namespace Jalvanor.SRM3006.Configuration
 		/// Routes every show request through one filter, so a selection change and a calibration
 		/// point change are handled by the same code path.
 		/// </summary>
-		private readonly EventFilter<AntennaDataViewOptionsView.AntennaDVOShowItemEventArgs> _eventFilterShowItem;
+		private readonly EventFilter<Views.AntennaDataViewOptionsView.AntennaDVOShowItemEventArgs> _eventFilterShowItem;
 		private AntennaViewOptionsSettings _settings;
 	    private IAntenna _shownAntenna;
 
@@ -51,11 +52,11 @@ namespace Jalvanor.SRM3006.Configuration
 		{
 			_settings = new AntennaViewOptionsSettings();
 
-			_eventFilterShowItem = new EventFilter<AntennaDataViewOptionsView.AntennaDVOShowItemEventArgs>();
+			_eventFilterShowItem = new EventFilter<Views.AntennaDataViewOptionsView.AntennaDVOShowItemEventArgs>();
 			_eventFilterShowItem.FilteredEventRaised += _eventFilterShowItem_FilteredEventRaised;
 		}
 
-		private void _eventFilterShowItem_FilteredEventRaised(object sender, AntennaDataViewOptionsView.AntennaDVOShowItemEventArgs e)
+		private void _eventFilterShowItem_FilteredEventRaised(object sender, Views.AntennaDataViewOptionsView.AntennaDVOShowItemEventArgs e)
 		{
             // Compare before overwriting _shownAntenna, otherwise a new selection would never
             // count as changed.
@@ -118,7 +119,7 @@ namespace Jalvanor.SRM3006.Configuration
 
 	    private void ShowItem(IAntenna item, IAntennaCalibrationPointEntry changedEntry)
         {
-            _eventFilterShowItem.HandleOriginalEvent(this, new AntennaDataViewOptionsView.AntennaDVOShowItemEventArgs(item, changedEntry));
+            _eventFilterShowItem.HandleOriginalEvent(this, new Views.AntennaDataViewOptionsView.AntennaDVOShowItemEventArgs(item, changedEntry));
         }
 
         private void ShowItem(IAntenna item)

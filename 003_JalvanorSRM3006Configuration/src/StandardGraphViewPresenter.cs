@@ -6,7 +6,8 @@ using Jalvanor.SRM3006.Infrastructure.Interface;
 using Jalvanor.SRM3006.ObjectModel.Common;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryStandard.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
-using Jalvanor.Logging;
+using Alritra.Logging;
+using Jalvanor.SRM3006.Configuration.Constants;
 using Jalvanor.SRM3006.Configuration.Properties;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 

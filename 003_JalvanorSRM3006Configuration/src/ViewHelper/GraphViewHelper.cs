@@ -618,7 +618,7 @@ namespace Jalvanor.SRM3006.Configuration.ViewHelper
 
             links = (mitte + 1)/2;
             // Example: count 10 gives mitte 5, links 3 and rechts 7, so indices 0, 2, 4, 6 and 9
-            // are visible. Count 7 gives 0, 1, 3, 5 and 6.
+            // are visible. Count 7 gives 0, 1, 3, 4 and 6.
             rechts = (mitte + count)/2;
 
             visibleIndex.Add(0);
