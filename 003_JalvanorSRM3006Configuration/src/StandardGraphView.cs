@@ -8,12 +8,7 @@ using Microsoft.Practices.CompositeUI.SmartParts;
 using Microsoft.Practices.ObjectBuilder;
 using Steema.TeeChart.Styles;
 
-using Jalvanor.SRM3006.Configuration.Enumerations;
-using Jalvanor.SRM3006.Configuration.CategoryStandard.Interfaces;
-using Jalvanor.SRM3006.Configuration.Domain.CategoryStandard.Enumarations;
-using Jalvanor.SRM3006.Configuration.Presenters.CategoryStandard;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryStandard.Interfaces;
-using Jalvanor.SRM3006.Configuration.Views.CategoryStandard;
 using Jalvanor.SRM3006.Infrastructure.Interface.Constants;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.LevelUnitConverter;

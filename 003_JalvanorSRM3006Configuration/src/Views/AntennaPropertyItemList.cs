@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna.Interfaces;
-using Jalvanor.SELNONO.Windows.Forms.Interface;
 
 namespace Jalvanor.SRM3006.Configuration.Views
 {

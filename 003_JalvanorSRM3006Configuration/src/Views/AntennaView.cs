@@ -11,7 +11,6 @@ using Microsoft.Practices.CompositeUI.SmartParts;
 using Microsoft.Practices.CompositeUI.WinForms;
 using Microsoft.Practices.ObjectBuilder;
 using Jalvanor.SRM3006.Configuration.GridHelper;
-using Jalvanor.SRM3006.Configuration.LibraryStorageHelper;
 using Jalvanor.SRM3006.Configuration.Properties;
 using Jalvanor.SRM3006.Infrastructure.Interface;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.AntennaFactorConverter;

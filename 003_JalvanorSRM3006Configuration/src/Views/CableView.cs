@@ -22,7 +22,7 @@ using Jalvanor.SRM3006.Windows.Forms.SRMInterchange;
 using SRMInterchange;
 using SRMInterchange.Helper;
 using SRMUserControls;
-using CableViewPresenter = Jalvanor.SRM3006.Configuration.Presenters.CableViewPresenter;
+using CableViewPresenter = Jalvanor.SRM3006.Configuration.Views.CableViewPresenter;
 using Jalvanor.SRM3006.Configuration.Views.CableCalibrationPointView;
 using Jalvanor.SRM3006.Configuration.Views.CableCalibrationPointViewEdit;
 using Jalvanor.SRM3006.Configuration.Views.DeleteItemsAnimationView;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Jalvanor.SELNONO.Windows.Forms.Interface;
 
 namespace Jalvanor.SRM3006.Configuration.Views
 {

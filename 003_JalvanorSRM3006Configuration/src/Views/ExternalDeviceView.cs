@@ -23,7 +23,6 @@ namespace Jalvanor.SRM3006.Configuration.Views
     using Jalvanor.SRM3006.Infrastructure.Interface;
     using Jalvanor.SRM3006.Infrastructure.Interface.Constants;
     using Jalvanor.SRM3006.Infrastructure.Library;
-    using Jalvanor.SRM3006.Infrastructure.Library.Assembler;
     using Jalvanor.SRM3006.ObjectModel.Lib_Konfig; // Added because of reference to enum compMethod and class FrequencyPointComparer
     using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryExternalDevice;
     using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryExternalDevice.Interfaces;

@@ -1,4 +1,3 @@
-using Jalvanor.SRM3006.Infrastructure.Interface.ViewOptionsGraphView;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
 
