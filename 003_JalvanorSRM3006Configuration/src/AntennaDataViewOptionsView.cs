@@ -23,6 +23,7 @@ namespace Jalvanor.SRM3006.Configuration
   [SmartPart]
   public partial class AntennaDataViewOptionsView : UserControl, IAntennaDataViewOptionsView
   {
+    private System.ComponentModel.IContainer components = null;
     private AntennaDataViewOptionsViewPresenter _presenter;
     private ViewOptionsSettings _settings;
     private IAntenna _shownItem;

@@ -274,7 +274,7 @@ namespace Jalvanor.SRM3006.Configuration
 
             // Frequencies are compared in GHz, and a widened frequency limit is stored in GHz.
             // Example: an entry at 7000 MHz against a 6 GHz maximum makes the maximum 7 GHz.
-            var freqTargetUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.GHz);
+            var freqTargetUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.GigaHertz);
             var freqValue = SrmUnitConverter.Convert(entry.Frequency, entry.FrequencyUnit, freqTargetUnit);
 
             var minFreqValueConverted = SrmUnitConverter.Convert(minFreqVal, minFreqUnit, freqTargetUnit);
@@ -293,7 +293,7 @@ namespace Jalvanor.SRM3006.Configuration
 
             // The antenna factor conversion takes the frequency in MHz, so the entry frequency is
             // converted separately for it.
-            var freqTargetUnitVerticalCalc = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MHz);
+            var freqTargetUnitVerticalCalc = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
             var freqValueVerticalCalc = SrmUnitConverter.Convert(entry.Frequency, entry.FrequencyUnit, freqTargetUnitVerticalCalc);
 
             // Min and max use the same unit (SelectedUnitAntennaFactor), but each bound is
@@ -351,9 +351,9 @@ namespace Jalvanor.SRM3006.Configuration
             SetDummyVerticalSettings(_settings.SelectedUnitAntennaFactor);
 
             _settings.FreqValMin = 9;
-            _settings.FreqMinUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Mi);
+            _settings.FreqMinUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
             _settings.FreqValMax = 6;
-            _settings.FreqMaxUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Ga);
+            _settings.FreqMaxUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.GigaHertz);
 	    }
 
         /// <summary>
@@ -362,8 +362,8 @@ namespace Jalvanor.SRM3006.Configuration
         /// </summary>
         private void SetDummyVerticalSettings(IUnitAntennaFactor unit)
         {
-            var factorUnitCable = UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.Cable);
-            var factorUnitNormal = UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.Normal);
+            var factorUnitCable = UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.DezibelPerMeter);
+            var factorUnitNormal = UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.DezibelIsotropic);
 
             if(unit == factorUnitNormal)
             {

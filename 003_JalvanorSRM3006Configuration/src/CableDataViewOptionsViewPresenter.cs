@@ -75,7 +75,7 @@ namespace Jalvanor.SRM3006.Configuration
             }
             else
             {
-                _settings.SelectedUnit = UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.dBm).ToString();
+                _settings.SelectedUnit = UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.DezibelPerMeter).ToString();
             }
             
             ShowItem(cable);
@@ -253,7 +253,7 @@ namespace Jalvanor.SRM3006.Configuration
 		        return;
 		    }
 		    
-		    ICombinedSIUnit freqKHzUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.kHz);
+		    ICombinedSIUnit freqKHzUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.KiloHertz);
 		    
 		    // Both values are compared in kHz, so bounds and entries may use different units.
 		    double kHzFreqVal = SrmUnitConverter.Convert(entry.Frequency, entry.FrequencyUnit, freqKHzUnit);
@@ -327,11 +327,11 @@ namespace Jalvanor.SRM3006.Configuration
 		{		
             _settings.VerticalValMin 				= 0.0;
             _settings.VerticalValMax 				= 10.0;
-            _settings.CableAttenuationUnit			= UnitFlyweightFactory.Instance.GetCableAttenuationUnit(CableFactorUnitKeys.dB);
+            _settings.CableAttenuationUnit			= UnitFlyweightFactory.Instance.GetCableAttenuationUnit(CableFactorUnitKeys.Dezibel);
             _settings.FreqValMin					= 9.0;
-            _settings.FreqMinUnit					= UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.kHz);
+            _settings.FreqMinUnit					= UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.KiloHertz);
             _settings.FreqValMax 					= 6.0;
-            _settings.FreqMaxUnit					= UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MHz);
+            _settings.FreqMaxUnit					= UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
 		}
 		
 		internal void SetSelectedUnit(string unit)

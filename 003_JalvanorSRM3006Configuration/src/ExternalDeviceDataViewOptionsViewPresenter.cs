@@ -98,7 +98,7 @@ namespace Jalvanor.SRM3006.Configuration
             }
             else
             {
-                _settings.SelectedUnit = UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.dBmV_m).ToString();
+                _settings.SelectedUnit = UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.DezibelPerMeter).ToString();
             }
             // Range defaults are only recomputed when a different device is selected, so zoom
             // changes survive reselecting the same device.
@@ -362,7 +362,7 @@ namespace Jalvanor.SRM3006.Configuration
         private void SetDummySettings()
         {
             SetVerticalValDefaults();
-            _settings.ExternalDeviceAttenuationUnit = UnitFlyweightFactory.Instance.GetExternalDeviceAttenuationUnit(ExternalDeviceFactorUnitKeys.dB);
+            _settings.ExternalDeviceAttenuationUnit = UnitFlyweightFactory.Instance.GetExternalDeviceAttenuationUnit(ExternalDeviceFactorUnitKeys.Dezibel);
             _settings.FreqValMin = 9;
             _settings.FreqMinUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
             _settings.FreqValMax = 6;
@@ -375,19 +375,19 @@ namespace Jalvanor.SRM3006.Configuration
             // dereferences null.
             switch (_currentExternalDevice.ExternalDeviceType)
             {
-                case ExternalDeviceType.Antenna:
+                case ExternalDeviceType.ANT_HANDLE:
                     _settings.VerticalValMin = -25;
                     _settings.VerticalValMax = 60;
                     break;
-                case ExternalDeviceType.Amplifier:
+                case ExternalDeviceType.PREAMP:
                     _settings.VerticalValMin = -25;
                     _settings.VerticalValMax = 60;
                     break;
-                case ExternalDeviceType.PowerDivider:
+                case ExternalDeviceType.ATTENUATOR:
                     _settings.VerticalValMin = -25;
                     _settings.VerticalValMax = 60;
                     break;
-                case ExternalDeviceType.Switch:
+                case ExternalDeviceType.FILTER:
                     _settings.VerticalValMin = -25;
                     _settings.VerticalValMax = 60;
                     break;

@@ -250,7 +250,7 @@ namespace Jalvanor.SRM3006.Configuration
                 return;
             }
 
-            ICombinedSIUnit refUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MHz);
+            ICombinedSIUnit refUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
             var actFreq = SrmUnitConverter.Convert(entry.StartFrequency, entry.StartFrequencyUnit, refUnit);
             var actMinFreq = SrmUnitConverter.Convert(minFreqVal, minFreqUnit, refUnit);
             if(actFreq < actMinFreq)
@@ -303,12 +303,12 @@ namespace Jalvanor.SRM3006.Configuration
             // Fallback range: 1 to 1000 µV/m vertically, 9 kHz to 6 GHz horizontally.
             _settings.VerticalValMin = 1.0;
             _settings.VerticalValMax = 1000.0;
-            _settings.StandardFieldUnit = UnitFlyweightFactory.Instance.GetLevelUnit(LevelUnitKeys.uV_m);
+            _settings.StandardFieldUnit = UnitFlyweightFactory.Instance.GetLevelUnit(LevelUnitKeys.VoltPerMeter);
             
             _settings.FreqValMin = 9;
-            _settings.FreqMinUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.kHz);
+            _settings.FreqMinUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.KiloHertz);
             _settings.FreqValMax = 6;
-            _settings.FreqMaxUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.GHz);
+            _settings.FreqMaxUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.GigaHertz);
         }
 
         internal void GraphicalZoomUnitChanged(IStandard actualItem, string unitstring)

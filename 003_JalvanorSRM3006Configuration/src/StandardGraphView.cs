@@ -740,8 +740,8 @@ namespace Jalvanor.SRM3006.Configuration
 
         private void InitComboBoxFreqUnit()
         {
-            this.comboBoxFreqUnit.Items.Add(UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.UnitMegaHertz));
-            this.comboBoxFreqUnit.SelectedItem = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.UnitHertz);
+            this.comboBoxFreqUnit.Items.Add(UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz));
+            this.comboBoxFreqUnit.SelectedItem = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Hertz);
         }
 
         private void InitErrorText()
@@ -972,8 +972,8 @@ namespace Jalvanor.SRM3006.Configuration
                 _shownLinePenColor2 = Color.Blue;
                 _shownLinePenWidth1 = 1;
                 _shownLinePenWidth2 = 1;
-                _shownFrequencyUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.UnitHertz);
-                _shownLimitValueUnit = UnitFlyweightFactory.Instance.GetLevelUnit(LevelUnitKeys.UnitVoltPerMeter);
+                _shownFrequencyUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Hertz);
+                _shownLimitValueUnit = UnitFlyweightFactory.Instance.GetLevelUnit(LevelUnitKeys.VoltPerMeter);
             }
             //Wenn der Punkt aber direkt ausgewählt ist, dann wird mit der existierenden Settings die notwendigen Einstellungen gezogen
             else
@@ -1209,7 +1209,7 @@ namespace Jalvanor.SRM3006.Configuration
             // curve not covering the cursor shows nothing.
             if (isFromTextBoxChanged == false)
             {
-                this.comboBoxFreqUnit.Text = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.UnitMegaHertz).ToString();
+                this.comboBoxFreqUnit.Text = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz).ToString();
                 // Values of 0.01 and below keep full precision. With "0.###" such small
                 // frequencies would round to 0.
                 if (convertValue <= 0.01)

@@ -985,7 +985,7 @@ namespace Jalvanor.SRM3006.Configuration.Views {
             // Sort order resets to ascending only when a different antenna is shown. Refreshing
             // the same antenna keeps the toggled order.
             if (_shownAntenna != antenna) {
-                _sortingMethodFreq = compMethod.Ascending;
+                _sortingMethodFreq = compMethod.SortAscending;
             }
 
             DeRegisterEvents();
@@ -1060,11 +1060,11 @@ namespace Jalvanor.SRM3006.Configuration.Views {
             // The sort works on a copy, so the antenna's own point order is never changed. Any
             // other sort value leaves the points unsorted.
             switch (_sortingMethodFreq) {
-                case compMethod.Ascending: {
+                case compMethod.SortAscending: {
                         list.Sort(FrequencyPointComparer<IFrequencyPointEntry>.CompareIFrequencyPoints);
                         break;
                     }
-                case compMethod.Descending: {
+                case compMethod.SortDescending: {
                         list.Sort(FrequencyPointComparer<IFrequencyPointEntry>.CompareIFrequencyPointsDescending);
                         break;
                     }
@@ -1117,7 +1117,7 @@ namespace Jalvanor.SRM3006.Configuration.Views {
             ((DataGridViewComboBoxCell)(this.headerGrid.dataGridView1.Rows[RowIndexProperty].Cells[ColumnIndexValue])).Value = antenna.Property;
 
             // MNOL is always shown in V/m, the unit the validating handler expects to strip off.
-            this.headerGrid.dataGridView1.Rows[RowIndexMNOL].Cells[ColumnIndexValue].Value = antenna.MNOL + " " + UnitFlyweightFactory.Instance.GetActivityUnit(Jalvanor.SRM3006.ObjectModel.Utilities.Units.ActivityUnitKeys.V_per_m);
+            this.headerGrid.dataGridView1.Rows[RowIndexMNOL].Cells[ColumnIndexValue].Value = antenna.MNOL + " " + UnitFlyweightFactory.Instance.GetLevelUnit(Jalvanor.SRM3006.ObjectModel.Utilities.Units.LevelUnitKeys.VoltPerMeter);
             this.headerGrid.dataGridView1.Rows[RowIndexChannels].Cells[ColumnIndexValue].Value = antenna.Channels;
 
             // The exact type check means a subclass of JalvanorDirectionalAntenna is treated like

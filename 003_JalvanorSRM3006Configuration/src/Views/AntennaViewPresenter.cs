@@ -264,7 +264,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             if (_actualItem.GetType() == typeof(JalvanorDirectionalAntenna))
             {
 
-                if (value == ChannelNo.ChannelZero || value == ChannelNo.ChannelOne)
+                if (value == ChannelNo.CH1 || value == ChannelNo.CH3)
                 {
                     errorText = LanguagePicker.Instance.GetValueForID("ID_WrongChannel");
                     return false;
@@ -478,7 +478,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             if (_actualItem.GetType() == typeof(JalvanorAntenna) || _actualItem.GetType() == typeof(JalvanorDirectionalAntenna))
             {
 
-                if (_actualItem.Channels == ChannelNo.ChannelZero || _actualItem.Channels == ChannelNo.ChannelOne)
+                if (_actualItem.Channels == ChannelNo.CH1 || _actualItem.Channels == ChannelNo.CH3)
                 {
                     return false;
                 }

@@ -361,7 +361,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
 
         private void ShowCableCalibrationPointView_Add()
         {
-            CableCalibrationPointViewAdd viewCableCalibrationPointViewAdd = new CableCalibrationPointViewAdd(UnitFlyweightFactory.Instance.GetCableAttenuationUnit(CableFactorUnitKeys.dB), _shownCable);
+            CableCalibrationPointViewAdd viewCableCalibrationPointViewAdd = new CableCalibrationPointViewAdd(UnitFlyweightFactory.Instance.GetCableAttenuationUnit(CableFactorUnitKeys.Dezibel), _shownCable);
             viewCableCalibrationPointViewAdd.ShowDialog();
         }
 
@@ -789,7 +789,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             if (this._shownCable != cable)
             {
                 // set inital sorting method when refreshing grid
-                this._sortingMethodFreq = compMethod.cpFreqUp;
+                this._sortingMethodFreq = compMethod.SortAscending;
             }
 
             // remember shown cable
@@ -886,11 +886,11 @@ namespace Jalvanor.SRM3006.Configuration.Views
 
             switch (this._sortingMethodFreq)
             {
-                case compMethod.cpFreqUp:
+                case compMethod.SortAscending:
                     listCalibrationPoints.Sort(FrequencyPointComparer<IFrequencyPointEntry>.CompareIFrequencyPoints);
                     break;
 
-                case compMethod.cpFreqDown:
+                case compMethod.SortDescending:
                     listCalibrationPoints.Sort(FrequencyPointComparer<IFrequencyPointEntry>.CompareIFrequencyPointsDescending);
                     break;
 
@@ -1139,7 +1139,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
 
                 case 1:
                     // edit entry
-                    CableCalibrationPointViewEdit viewCableCalibrationPointViewEdit = new CableCalibrationPointViewEdit(tableGrid.dataGridView1.SelectedRows[0].Tag as ICableCalibrationPointEntry, _shownCable);
+                    CableCalibrationPointViewEdit.CableCalibrationPointViewEdit viewCableCalibrationPointViewEdit = new CableCalibrationPointViewEdit.CableCalibrationPointViewEdit(tableGrid.dataGridView1.SelectedRows[0].Tag as ICableCalibrationPointEntry, _shownCable);
                     viewCableCalibrationPointViewEdit.ShowDialog();
                     break;
             }

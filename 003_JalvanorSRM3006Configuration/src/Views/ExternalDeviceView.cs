@@ -627,10 +627,10 @@ namespace Jalvanor.SRM3006.Configuration.Views
             ExternalDeviceCalibrationPointViewAdd view = null;
 
             if (activeTableGrid == tableGrid)
-                view = new ExternalDeviceCalibrationPointViewAdd(UnitFlyweightFactory.Instance.GetExternalDeviceAttenuationUnit(ExternalDeviceFactorUnitKeys.Antenna), _shownExternalDevice.CalibrationPoints);
+                view = new ExternalDeviceCalibrationPointViewAdd(UnitFlyweightFactory.Instance.GetExternalDeviceAttenuationUnit(ExternalDeviceFactorUnitKeys.Dezibel), _shownExternalDevice.CalibrationPoints);
 
             if (activeTableGrid == tableGridOff)
-                view = new ExternalDeviceCalibrationPointViewAdd(UnitFlyweightFactory.Instance.GetExternalDeviceAttenuationUnit(ExternalDeviceFactorUnitKeys.Antenna), _shownExternalDevice.CalibrationPointsOff);
+                view = new ExternalDeviceCalibrationPointViewAdd(UnitFlyweightFactory.Instance.GetExternalDeviceAttenuationUnit(ExternalDeviceFactorUnitKeys.Dezibel), _shownExternalDevice.CalibrationPointsOff);
 
             if (view != null)
                 view.ShowDialog();
@@ -1147,7 +1147,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             // The sort order is reset to ascending only when a different device is shown.
             // Refreshing the same device keeps the user's chosen order.
             if (_shownExternalDevice != externalDevice)
-                _sortingMethodFreq = compMethod.Ascending;
+                _sortingMethodFreq = compMethod.SortAscending;
 
             _shownExternalDevice = externalDevice;
 
@@ -1259,10 +1259,10 @@ namespace Jalvanor.SRM3006.Configuration.Views
             // order.
             switch (_sortingMethodFreq)
             {
-                case compMethod.Ascending:
+                case compMethod.SortAscending:
                     orderedItems.Sort(FrequencyPointComparer<IFrequencyPointEntry>.CompareIFrequencyPoints);
                     break;
-                case compMethod.Descending:
+                case compMethod.SortDescending:
                     orderedItems.Sort(FrequencyPointComparer<IFrequencyPointEntry>.CompareIFrequencyPointsDescending);
                     break;
             }
@@ -1327,7 +1327,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             headerGrid.dataGridView1.Rows[RowIndexMaximumFrequency].Cells[ColumnIndexValue].Value = (externalDevice.FrequencyMaximumString);
 
             // MNOL
-            headerGrid.dataGridView1.Rows[RowIndexMNOL].Cells[ColumnIndexValue].Value = externalDevice.MNOL + " " + UnitFlyweightFactory.Instance.GetActivityUnit(ActivityUnitKeys.dBμV);
+            headerGrid.dataGridView1.Rows[RowIndexMNOL].Cells[ColumnIndexValue].Value = externalDevice.MNOL + " " + UnitFlyweightFactory.Instance.GetActivityUnit(ActivityUnitKeys.DezibelMicroVolt);
 
 
             // Used to show headerdata when externalDevice has no tableGridOff
@@ -1348,7 +1348,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
                 headerGrid.dataGridView1.Rows[RowIndexMaximumFrequencyOff].Cells[ColumnIndexValue].Value = (externalDevice.FrequencyMaximumOffString);
 
                 // MNOL Off
-                headerGrid.dataGridView1.Rows[RowIndexMNOLOff].Cells[ColumnIndexValue].Value = externalDevice.MNOLOff + " " + UnitFlyweightFactory.Instance.GetActivityUnit(ActivityUnitKeys.dBμV);
+                headerGrid.dataGridView1.Rows[RowIndexMNOLOff].Cells[ColumnIndexValue].Value = externalDevice.MNOLOff + " " + UnitFlyweightFactory.Instance.GetActivityUnit(ActivityUnitKeys.DezibelMicroVolt);
             }
             else
             {

@@ -158,7 +158,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.AntennaCalibrationPointView
                 cbInputType.SelectedIndex = 1;
                 // shownUnit is replaced so the conversion below targets the electric antenna
                 // factor unit, matching the selected input type.
-                shownUnit = UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.ElectricAntennaFactorKey);
+                shownUnit = UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.DezibelPerMeter);
             }
 
             ShowFactorLabelForSpecificUnit();
@@ -206,12 +206,12 @@ namespace Jalvanor.SRM3006.Configuration.Views.AntennaCalibrationPointView
             if (cbInputType.SelectedIndex == InputTypeIndexGain)
             {
 				factorUnit = UnitFlyweightFactory.
-					Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.DezibelAntennaFactorKey);
+					Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.DezibelIsotropic);
 			}
 			else
 			{
 				factorUnit = UnitFlyweightFactory.
-					Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.ElectricAntennaFactorKey);
+					Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.DezibelPerMeter);
             }
             return factorUnit;
         }

@@ -159,7 +159,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.CableCalibrationPointView
 
             // The saved unit is always decibel attenuation, whatever unit the label shows.
             calUnit = UnitFlyweightFactory.Instance.GetCableAttenuationUnit(
-               CableFactorUnitKeys.AttenuationDecibel);
+               CableFactorUnitKeys.Dezibel);
 
             return true;
         }

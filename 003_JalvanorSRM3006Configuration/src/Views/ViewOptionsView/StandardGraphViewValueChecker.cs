@@ -89,7 +89,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.ViewOptionsView
                 return true;
             }
 
-            if (tupel == UnitFlyweightFactory.Instance.GetLevelUnit(LevelUnitKeys.Watt))
+            if (tupel == UnitFlyweightFactory.Instance.GetLevelUnit(LevelUnitKeys.UnitWattPerSquareMeter))
             {
                 return true;
             }
