@@ -232,13 +232,18 @@ namespace Jalvanor.SRM3006.Configuration.Views.ViewOptionsView.OptionPanels
             PlaceColorPickers();
         }
 
+        /// <summary>
+        /// A row shown or hidden by the host changes the needed height. The height is compared
+        /// instead of the changed state, since not every runtime reports the state.
+        /// </summary>
         private void dataGridViewX1_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)
         {
-            if (e.StateChanged != DataGridViewElementStates.Visible)
+            int oldHeight = Height;
+            OptionPanelHelper.SetPanelHeight(this, expandablePanel1, dataGridViewX1);
+            if (Height == oldHeight)
             {
                 return;
             }
-            OptionPanelHelper.SetPanelHeight(this, expandablePanel1, dataGridViewX1);
             PlaceColorPickers();
             if (StyleOptionSizeChanged != null)
             {
