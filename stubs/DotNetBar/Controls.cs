@@ -246,6 +246,58 @@ namespace DevComponents.DotNetBar
         public bool FocusCuesEnabled { get; set; }
     }
 
+    /// <summary>A button that lets the user pick a colour in a colour dialog.</summary>
+    public class ColorPickerButton : ButtonX
+    {
+        private Color _selectedColor = Color.Black;
+
+        /// <summary>Raised when the chosen colour changes.</summary>
+        public event EventHandler SelectedColorChanged;
+
+        /// <summary>The chosen colour.</summary>
+        public Color SelectedColor
+        {
+            get { return _selectedColor; }
+            set
+            {
+                if (_selectedColor == value)
+                {
+                    return;
+                }
+                _selectedColor = value;
+                Invalidate();
+                if (SelectedColorChanged != null)
+                {
+                    SelectedColorChanged(this, EventArgs.Empty);
+                }
+            }
+        }
+
+        /// <summary>Opens the colour dialog and keeps its choice.</summary>
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            using (ColorDialog dialog = new ColorDialog())
+            {
+                dialog.Color = _selectedColor;
+                if (dialog.ShowDialog(FindForm()) == DialogResult.OK)
+                {
+                    SelectedColor = dialog.Color;
+                }
+            }
+        }
+
+        /// <summary>Draws the chosen colour as a bar under the text.</summary>
+        protected override void OnPaint(PaintEventArgs pevent)
+        {
+            base.OnPaint(pevent);
+            using (SolidBrush brush = new SolidBrush(_selectedColor))
+            {
+                pevent.Graphics.FillRectangle(brush, 4, Height - 8, Width - 8, 4);
+            }
+        }
+    }
+
     /// <summary>A text label.</summary>
     public class LabelX : Label
     {
