@@ -6,7 +6,6 @@ using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna.Interfaces;
 using Microsoft.Practices.CompositeUI.EventBroker;
 using Jalvanor.SRM3006.Configuration.BaseViews;
-using Jalvanor.SRM3006.Configuration.Methods;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Common;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
@@ -14,13 +13,9 @@ using System.Windows.Forms;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.AntennaFactorConverter.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Utilities.Units.SIPrefixConverter.Interfaces;
 using Jalvanor.SRM3006.Configuration.LibraryBaseHelper;
 using Jalvanor.SRM3006.Configuration.GridHelper;
 using Jalvanor.SRM3006.Configuration.Views;
-using Jalvanor.SRM3006.ObjectModel.Utilities.CalibrationPoint;
-using Jalvanor.SRM3006.ObjectModel.Utilities.Units.UnitElements;
-using Jalvanor.SRM3006.ObjectModel.Utilities.Units.UnitElements.Interface;
 using Jalvanor.SRM3006.Infrastructure.Interface.Services;
 using Jalvanor.SRM3006.ObjectModel.PM.Interfaces;
 
@@ -269,7 +264,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             if (_actualItem.GetType() == typeof(JalvanorDirectionalAntenna))
             {
 
-                if (value == ChannelNo.ChannelZero || value == ChannelNo.ChannelOne)
+                if (value == ChannelNo.CH1 || value == ChannelNo.CH3)
                 {
                     errorText = LanguagePicker.Instance.GetValueForID("ID_WrongChannel");
                     return false;
@@ -483,7 +478,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             if (_actualItem.GetType() == typeof(JalvanorAntenna) || _actualItem.GetType() == typeof(JalvanorDirectionalAntenna))
             {
 
-                if (_actualItem.Channels == ChannelNo.ChannelZero || _actualItem.Channels == ChannelNo.ChannelOne)
+                if (_actualItem.Channels == ChannelNo.CH1 || _actualItem.Channels == ChannelNo.CH3)
                 {
                     return false;
                 }
