@@ -36,7 +36,7 @@ namespace Jalvanor.SRM3006.Extras
     public class ExtrasMainViewPresenter : Presenter<IExtrasMainView>
     {
         private string _errorCodeString = string.Empty;
-        private UpdateError _updateError = UpdateError.NoSensor;
+        private UpdateError _updateError = UpdateError.NoResponse;
         private IActiveSRMSoftware _activeSRMSoftware;
         private Process m_HelpFileProcess;
 
@@ -125,7 +125,7 @@ namespace Jalvanor.SRM3006.Extras
         internal void UpdateWizard(ExtrasMainView extrasMainView)
         {
             _displayErrorCode = false;
-            _updateError = UpdateError.NoSensor;
+            _updateError = UpdateError.NoResponse;
             _errorCodeString = string.Empty;
 
             _updateForm = new UpdateForm(this, _projectManager);
@@ -138,7 +138,7 @@ namespace Jalvanor.SRM3006.Extras
             if (_displayErrorCode)
             {
                 MessageBoxIcon img;
-                if (_updateError == UpdateError.Success) img = MessageBoxIcon.Asterisk;
+                if (_updateError == UpdateError.NoError) img = MessageBoxIcon.Asterisk;
                 else img = MessageBoxIcon.Hand;
                 MessageBoxView messageBox = new MessageBoxView(_errorCodeString, LanguagePicker.Instance.GetValueForID("ID_TransferWizardPageTitle"), MessageBoxButtons.OK, img);
                 messageBox.ShowDialog(extrasMainView);
@@ -175,7 +175,7 @@ namespace Jalvanor.SRM3006.Extras
             bool scanAllCommPorts = false;
             if (_updateError != UpdateError.Idle)
             {
-                _updateError = UpdateError.NoSensor;
+                _updateError = UpdateError.NoResponse;
             }
             // the autoscan interface (usbtoserial) has no valid _fRTS and _fDTR values. So a reconnect will not work. We need to scan the
             // 'old' serial ports for a connected device.
@@ -185,9 +185,9 @@ namespace Jalvanor.SRM3006.Extras
                 Alritra.Logging.Logger.WriteCommunication("XXXXXXX   OLD SERIAL PORTS > 0 XXXXXXXX");
                 Alritra.Logging.Logger.WriteCommunication("Scan for connected devices...");
                 // Scanning repeats until a device answers, a wrong device is found, no interface
-                // is selected (Idle), or the user cancels. Any other result, such as NoSensor,
+                // is selected (Idle), or the user cancels. Any other result, such as NoResponse,
                 // starts another scan.
-                while (_updateError != UpdateError.Success && _updateError != UpdateError.WrongDevice &&
+                while (_updateError != UpdateError.NoError && _updateError != UpdateError.WrongTargetDevice &&
                     _updateError != UpdateError.Idle && !backgroundWorker.CancellationPending)
                 {
                     _updateError = this.PrepareForCommunicationWithDeviceXModem(communicationService, backgroundWorker);
@@ -201,7 +201,7 @@ namespace Jalvanor.SRM3006.Extras
                     _updateForm.RemoveTempData();
                     return _updateError;
                 }
-                else if (_updateError != UpdateError.Success)
+                else if (_updateError != UpdateError.NoError)
                 {
                     _errorCodeString = GetErrorCode(_updateError);
                     if (_errorCodeString != string.Empty) _displayErrorCode = true;
@@ -265,19 +265,19 @@ namespace Jalvanor.SRM3006.Extras
                 case UpdateError.Idle:
                     errorCodeString = string.Empty;
                     break;
-                case UpdateError.Success:
+                case UpdateError.NoError:
                     errorCodeString = LanguagePicker.Instance.GetValueForID("ID_UpdateSuccessful") + Environment.NewLine + LanguagePicker.Instance.GetValueForID("ID_UpdateSuccessful_II");
                     break;
-                case UpdateError.Error:
+                case UpdateError.GeneralError:
                     errorCodeString = LanguagePicker.Instance.GetValueForID("ID_UpdateError");
                     break;
-                case UpdateError.NoSensor:
+                case UpdateError.NoResponse:
                     errorCodeString = LanguagePicker.Instance.GetValueForID("ID_NoCommunicationComInvalid");
                     break;
-                case UpdateError.ErrorWriteToMemory:
+                case UpdateError.WriteError:
                     errorCodeString = LanguagePicker.Instance.GetValueForID("ID_UpdateError");
                     break;
-                case UpdateError.WrongDevice:
+                case UpdateError.WrongTargetDevice:
                     {
                         errorCodeString = LanguagePicker.Instance.GetValueForID("ID_WrongTargetDevice");
                         break;
@@ -524,7 +524,7 @@ namespace Jalvanor.SRM3006.Extras
             {
                 return;
             }
-            _commManager.GetAvailableOptions(ref options, ref s);
+            _commManager.GetAvailableOptions(out options, out s);
             // If device info couldn't be read, an error is shown and no file dialog opens.
             if (version == null)
             {
@@ -620,15 +620,15 @@ namespace Jalvanor.SRM3006.Extras
             sb = sb.Append("Options");
             sb = sb.AppendLine();
             string state = string.Empty;
-            // One line per option in the form "Name: State". A NotExistent option is written as
+            // One line per option in the form "Name: State". An Unknown option is written as
             // "Unknown".
             foreach (DeviceOption option in aOptions)
             {
                 switch (option.State)
                 {
-                    case OptionState.Deactivated: { state = "Deactivated"; break; }
-                    case OptionState.Activated: { state = "Activated"; break; }
-                    case OptionState.NotExistent: { state = "Unknown"; break; }
+                    case OptionState.Closed: { state = "Deactivated"; break; }
+                    case OptionState.Free: { state = "Activated"; break; }
+                    case OptionState.Unknown: { state = "Unknown"; break; }
                     default: {break; }
                 }
                 sb = sb.Append(option.Name).Append(": ").Append(state);

@@ -6,14 +6,10 @@ using Microsoft.Practices.CompositeUI.Commands;
 using Microsoft.Practices.CompositeUI.EventBroker;
 using DevComponents.DotNetBar;
 using Alritra.Logging;
-using Alritra.Thread;
 using Jalvanor.SRM3006.Infrastructure.Interface;
-using Jalvanor.SRM3006.ObjectModel.Measurements;
 using Jalvanor.SRM3006.Extras.Constants;
-using Jalvanor.SRM3006.ObjectModel.System_Data;
 using Jalvanor.SRM3006.ObjectModel.Services;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
-using Jalvanor.SRM3006.ObjectModel.Main;
 
 
 namespace Jalvanor.SRM3006.Extras

@@ -7,6 +7,7 @@ using Jalvanor.SRM3006.ObjectModel.Device_Communication;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configuration;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Extras.NetworkSettings.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
 
 namespace Jalvanor.SRM3006.Infrastructure.Interface.Services
@@ -70,6 +71,12 @@ namespace Jalvanor.SRM3006.Infrastructure.Interface.Services
 
         /// <summary>Reads the device's version information.</summary>
         bool GetDeviceInfo(out VersionInfo info);
+
+        /// <summary>Reads the device's network settings.</summary>
+        bool GetNetworkConfiguration(out IIpConfigAll aIpConfigAll, out IIpServerSettings aIpServerSettings, out string errorMessage);
+
+        /// <summary>Writes the device's network settings.</summary>
+        bool SetNetworkConfiguration(IIpConfigAll aIpConfigAll, IIpServerSettings aIpServerSettings, out string errorMessage);
 
         #endregion
     }

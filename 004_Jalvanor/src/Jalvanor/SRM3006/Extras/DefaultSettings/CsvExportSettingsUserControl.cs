@@ -29,10 +29,10 @@ namespace Jalvanor.SRM3006.Extras.DefaultSettings
         {
             switch (SRMUserSettings.Instance.SelectedCsvDecimalSeperator)
             {
-                case DecimalSeperator.COMMA:
+                case DecimalSeperator.Comma:
                     rbCommaSeperator.Checked = true;
                     break;
-                case DecimalSeperator.DOT:
+                case DecimalSeperator.Digit:
                     rbDotSeperator.Checked = true;
                     break;
                 default:
@@ -42,13 +42,13 @@ namespace Jalvanor.SRM3006.Extras.DefaultSettings
 
             switch (SRMUserSettings.Instance.SelectedCsvColumnSeperator)
             {
-                case ColumnSeperator.SEMICOLON:
+                case ColumnSeperator.Semicolon:
                     rbSemicolonFormatSeperator.Checked = true;
                     break;
-                case ColumnSeperator.TABULATOR:
+                case ColumnSeperator.Tab:
                     rbTabulatorFormatSeperator.Checked = true;
                     break;
-                case ColumnSeperator.COMMA:
+                case ColumnSeperator.Comma:
                     rbCommaFormatSeperator.Checked = true;
                     break;
                 default:
@@ -84,12 +84,12 @@ namespace Jalvanor.SRM3006.Extras.DefaultSettings
             get
             {
                 if (rbSemicolonFormatSeperator.Checked)
-                    return ColumnSeperator.SEMICOLON;
+                    return ColumnSeperator.Semicolon;
                 if (rbCommaFormatSeperator.Checked)
-                    return ColumnSeperator.COMMA;
+                    return ColumnSeperator.Comma;
                 if (rbTabulatorFormatSeperator.Checked)
-                    return ColumnSeperator.TABULATOR;
-                return ColumnSeperator.SEMICOLON;
+                    return ColumnSeperator.Tab;
+                return ColumnSeperator.Semicolon;
             }
         }
 
@@ -102,10 +102,10 @@ namespace Jalvanor.SRM3006.Extras.DefaultSettings
             get
             {
                 if (rbDotSeperator.Checked)
-                    return DecimalSeperator.DOT;
+                    return DecimalSeperator.Digit;
                 if (rbCommaSeperator.Checked)
-                    return DecimalSeperator.COMMA;
-                return DecimalSeperator.DOT;
+                    return DecimalSeperator.Comma;
+                return DecimalSeperator.Digit;
             }
         }
         #endregion

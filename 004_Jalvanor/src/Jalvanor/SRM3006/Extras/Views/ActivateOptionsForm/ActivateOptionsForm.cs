@@ -116,7 +116,7 @@ namespace Jalvanor.SRM3006.Extras.Views.ActivateOptionsForm
                 // DeviceOption tag counts as no selection.
                 node.Tag = option;
                 // The check state is set from code, so BeforeCheck lets it through.
-                cellOn.Checked = ( option.State == OptionState.active );
+                cellOn.Checked = ( option.State == OptionState.Free );
                 node.Editable = false;
                 _optionsTree.Nodes.Add( node );
             }
@@ -392,7 +392,7 @@ namespace Jalvanor.SRM3006.Extras.Views.ActivateOptionsForm
                 _tbToken2.Text.Length == numberCharactersPerToken &&
                 _tbToken3.Text.Length == numberCharactersPerToken &&
                 _tbToken4.Text.Length == numberCharactersPerToken &&
-                ( option != null && option.State == OptionState.inactive ) )
+                ( option != null && option.State == OptionState.Closed ) )
             {
                 this._btnActivate.Enabled = true;
             }
@@ -406,7 +406,7 @@ namespace Jalvanor.SRM3006.Extras.Views.ActivateOptionsForm
         {
             DeviceOption option = GetSelectedOption();
             // Deactivate is enabled for a selected option in any state except inactive.
-            if( option == null || option.State == OptionState.inactive )
+            if( option == null || option.State == OptionState.Closed )
             {
                 this._btnDeactivate.Enabled = false;
             }
