@@ -7,7 +7,7 @@ namespace Jalvanor.SRM3006.Extras
     /// Contract the extras view offers to its presenter: communication interface choice and the
     /// extensions section.
     /// </summary>
-    public interface IExtrasMainView
+    public interface IExtrasMainView : System.Windows.Forms.IWin32Window
     {
         void LoadAvailableCommunicationInterfaces(ICommunicationInterfaceSelector selector);
         void ShowSelectedCommunicationInterface(ICommunicationInterfaceSelector selector);
