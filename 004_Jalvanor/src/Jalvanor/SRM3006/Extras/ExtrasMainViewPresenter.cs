@@ -380,12 +380,17 @@ namespace Jalvanor.SRM3006.Extras
                         {
                             Trace.Flush();
                             // When no help file exists for the language, the English help under
-                            // the Help folder is used. If that file is missing too, nothing opens.
+                            // the Help folder is used. If that file is missing too, a message says so.
                             fullPath = Application.StartupPath + @"\Help\English.chm";
 
                             if (File.Exists(fullPath))
                             {
                                 m_HelpFileProcess = Process.Start(fullPath);
+                            }
+                            else
+                            {
+                                MessageBoxView messageBox = new MessageBoxView(LanguagePicker.Instance.GetValueForID("ID_HelpFileNotFound"));
+                                messageBox.ShowDialog(parent);
                             }
                         }
                     }
