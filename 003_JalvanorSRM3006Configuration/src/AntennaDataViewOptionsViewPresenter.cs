@@ -14,7 +14,8 @@ using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.AntennaFactorConverter.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
-using Jalvanor.Logging;
+using Alritra.Logging;
+using Jalvanor.SRM3006.Configuration.Constants;
 using Jalvanor.SRM3006.Configuration.Properties;
 
 namespace Jalvanor.SRM3006.Configuration
@@ -30,7 +31,7 @@ namespace Jalvanor.SRM3006.Configuration
 		/// Routes every show request through one filter, so a selection change and a calibration
 		/// point change are handled by the same code path.
 		/// </summary>
-		private readonly EventFilter<AntennaDataViewOptionsView.AntennaDVOShowItemEventArgs> _eventFilterShowItem;
+		private readonly EventFilter<Views.AntennaDataViewOptionsView.AntennaDVOShowItemEventArgs> _eventFilterShowItem;
 		private AntennaViewOptionsSettings _settings;
 	    private IAntenna _shownAntenna;
 
@@ -51,11 +52,11 @@ namespace Jalvanor.SRM3006.Configuration
 		{
 			_settings = new AntennaViewOptionsSettings();
 
-			_eventFilterShowItem = new EventFilter<AntennaDataViewOptionsView.AntennaDVOShowItemEventArgs>();
+			_eventFilterShowItem = new EventFilter<Views.AntennaDataViewOptionsView.AntennaDVOShowItemEventArgs>();
 			_eventFilterShowItem.FilteredEventRaised += _eventFilterShowItem_FilteredEventRaised;
 		}
 
-		private void _eventFilterShowItem_FilteredEventRaised(object sender, AntennaDataViewOptionsView.AntennaDVOShowItemEventArgs e)
+		private void _eventFilterShowItem_FilteredEventRaised(object sender, Views.AntennaDataViewOptionsView.AntennaDVOShowItemEventArgs e)
 		{
             // Compare before overwriting _shownAntenna, otherwise a new selection would never
             // count as changed.
@@ -118,7 +119,7 @@ namespace Jalvanor.SRM3006.Configuration
 
 	    private void ShowItem(IAntenna item, IAntennaCalibrationPointEntry changedEntry)
         {
-            _eventFilterShowItem.HandleOriginalEvent(this, new AntennaDataViewOptionsView.AntennaDVOShowItemEventArgs(item, changedEntry));
+            _eventFilterShowItem.HandleOriginalEvent(this, new Views.AntennaDataViewOptionsView.AntennaDVOShowItemEventArgs(item, changedEntry));
         }
 
         private void ShowItem(IAntenna item)
@@ -273,7 +274,7 @@ namespace Jalvanor.SRM3006.Configuration
 
             // Frequencies are compared in GHz, and a widened frequency limit is stored in GHz.
             // Example: an entry at 7000 MHz against a 6 GHz maximum makes the maximum 7 GHz.
-            var freqTargetUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.GHz);
+            var freqTargetUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.GigaHertz);
             var freqValue = SrmUnitConverter.Convert(entry.Frequency, entry.FrequencyUnit, freqTargetUnit);
 
             var minFreqValueConverted = SrmUnitConverter.Convert(minFreqVal, minFreqUnit, freqTargetUnit);
@@ -292,7 +293,7 @@ namespace Jalvanor.SRM3006.Configuration
 
             // The antenna factor conversion takes the frequency in MHz, so the entry frequency is
             // converted separately for it.
-            var freqTargetUnitVerticalCalc = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MHz);
+            var freqTargetUnitVerticalCalc = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
             var freqValueVerticalCalc = SrmUnitConverter.Convert(entry.Frequency, entry.FrequencyUnit, freqTargetUnitVerticalCalc);
 
             // Min and max use the same unit (SelectedUnitAntennaFactor), but each bound is
@@ -350,9 +351,9 @@ namespace Jalvanor.SRM3006.Configuration
             SetDummyVerticalSettings(_settings.SelectedUnitAntennaFactor);
 
             _settings.FreqValMin = 9;
-            _settings.FreqMinUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Mi);
+            _settings.FreqMinUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
             _settings.FreqValMax = 6;
-            _settings.FreqMaxUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Ga);
+            _settings.FreqMaxUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.GigaHertz);
 	    }
 
         /// <summary>
@@ -361,8 +362,8 @@ namespace Jalvanor.SRM3006.Configuration
         /// </summary>
         private void SetDummyVerticalSettings(IUnitAntennaFactor unit)
         {
-            var factorUnitCable = UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.Cable);
-            var factorUnitNormal = UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.Normal);
+            var factorUnitCable = UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.DezibelPerMeter);
+            var factorUnitNormal = UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.DezibelIsotropic);
 
             if(unit == factorUnitNormal)
             {

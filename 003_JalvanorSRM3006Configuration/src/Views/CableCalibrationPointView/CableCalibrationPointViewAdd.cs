@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Jalvanor.SRM3006.Infrastructure.Events;
 using Jalvanor.SRM3006.Infrastructure.Interface;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryCable;
@@ -160,7 +159,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.CableCalibrationPointView
 
             // The saved unit is always decibel attenuation, whatever unit the label shows.
             calUnit = UnitFlyweightFactory.Instance.GetCableAttenuationUnit(
-               CableFactorUnitKeys.AttenuationDecibel);
+               CableFactorUnitKeys.Dezibel);
 
             return true;
         }
