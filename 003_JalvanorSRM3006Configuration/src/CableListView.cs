@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
+using Jalvanor.SRM3006.Configuration.BaseViews;
 using Jalvanor.SRM3006.Configuration.Views;
 using SRMInterchange.Helper;
 

@@ -28,13 +28,13 @@ using Jalvanor.SRM3006.Windows.Forms.SRMInterchange;
 using SRMInterchange;
 using SRMUserControls;
 
-namespace Jalvanor.SRM3006.Configuration
+namespace Jalvanor.SRM3006.Configuration.BaseViews
 {
     /// <summary>
     /// User Control for list entries of configuration like Cables, Antennas etc.
     /// </summary>
     [SmartPart]
-    public class CategoryBaseListView : System.Windows.Forms.UserControl, ICategoryBaseListView, IRegisterToolbarEvents, IProvideCopyToClipboardData
+    public partial class CategoryBaseListView : System.Windows.Forms.UserControl, ICategoryBaseListView, IRegisterToolbarEvents, IProvideCopyToClipboardData
     {
         #region private fields
 

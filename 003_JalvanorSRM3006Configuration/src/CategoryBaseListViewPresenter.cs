@@ -6,6 +6,7 @@ namespace Jalvanor.SRM3006.Configuration
     using Microsoft.Practices.CompositeUI.EventBroker;
     using Microsoft.Practices.CompositeUI.Services;
     using Jalvanor.SRM3006.Configuration.Views;
+    using Jalvanor.SRM3006.Configuration.Views.ConfigurationMainView;
     using Jalvanor.SRM3006.Infrastructure.Interface;
     using Jalvanor.SRM3006.Infrastructure.Interface.Services;
     using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;

@@ -15,7 +15,6 @@ using Microsoft.Practices.CompositeUI.SmartParts;
 using Microsoft.Practices.CompositeUI.EventBroker;
 using Microsoft.Practices.CompositeUI.WinForms;
 
-using Jalvanor.Infrastructure.Interface;
 
 using Jalvanor.SRM3006.Infrastructure.Interface;
 using Jalvanor.SRM3006.Infrastructure.Interface.Services;
@@ -23,12 +22,8 @@ using Jalvanor.SRM3006.ObjectModel.Common;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig_Comparer;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig_Comparer.Interfaces;
 using Jalvanor.SRM3006.Configuration.ViewHelper;
 using Jalvanor.SRM3006.Configuration.Views;
-using Jalvanor.SRM3006.Infrastructure.Interface.Common;
-using Jalvanor.SRM3006.Infrastructure.Interface.Helper;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryCable;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryExternalDevice;

@@ -10,6 +10,7 @@ using Microsoft.Practices.CompositeUI.Utility;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
 using Jalvanor.SRM3006.Configuration.Views;
+using Jalvanor.SRM3006.Configuration.Views.ConfigurationMainView;
 using SRMInterchange;
 using System.Windows.Forms;
 using Jalvanor.SRM3006.ObjectModel.PM.Interfaces;

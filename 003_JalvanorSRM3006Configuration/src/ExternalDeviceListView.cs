@@ -4,13 +4,14 @@ using System.Drawing;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using Microsoft.Practices.CompositeUI;
+using Jalvanor.SRM3006.Configuration.BaseViews;
 using Jalvanor.SRM3006.Configuration.Views;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryBasis.Interfaces;
+using Microsoft.Practices.ObjectBuilder;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryExternalDevice.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
 using Jalvanor.SRM3006.Infrastructure.Interface.Constants;
-using Jalvanor.Logging;
+using Alritra.Logging;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using SRMInterchange.Helper;
 

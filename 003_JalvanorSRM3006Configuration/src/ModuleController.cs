@@ -8,15 +8,14 @@ using Microsoft.Practices.CompositeUI.Commands;
 using Microsoft.Practices.CompositeUI.EventBroker;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using Jalvanor.SRM3006.Configuration.Properties;
+using Jalvanor.SRM3006.Configuration.Views;
 using Jalvanor.SRM3006.Configuration.Views.ConfigurationMainView;
 using Jalvanor.SRM3006.Infrastructure.Interface;
 using Jalvanor.SRM3006.Infrastructure.Interface.Services;
-using Jalvanor.SRM3006.Models;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
 using Jalvanor.SRM3006.ObjectModel.PM.Interfaces;
 using Jalvanor.SRM3006.Windows.Forms.Docking;
-using Jalvanor.SRM3006.Windows.Forms.Interchange.Handler.ItemHandler;
 using Alritra.Logging;
 
 namespace Jalvanor.SRM3006.Configuration
@@ -430,9 +429,9 @@ namespace Jalvanor.SRM3006.Configuration
 
             // The main layout view must exist first, since it hosts the named workspaces that the
             // following steps fill.
-            _configurationMainView = ShowViewInWorkspace<ConfigurationMainView>(Constants.LayoutWorkspace);
+            _configurationMainView = ShowViewInWorkspace<ConfigurationMainView>(Views.Constants.WorkspaceNames.LayoutWorkspace);
 
-            Logger.WriteGeneral("Configuration " + Constants.LayoutWorkspace + " has been loaded successfully");
+            Logger.WriteGeneral("Configuration " + Views.Constants.WorkspaceNames.LayoutWorkspace + " has been loaded successfully");
 
             // The library lists are created before the configuration lists. Each method ends by
             // binding its lists to the current project data.

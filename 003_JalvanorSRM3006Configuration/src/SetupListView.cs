@@ -8,6 +8,7 @@ using Microsoft.Practices.CompositeUI.SmartParts;
 using Microsoft.Practices.ObjectBuilder;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Common;
+using Jalvanor.SRM3006.Configuration.BaseViews;
 using Jalvanor.SRM3006.Configuration.Views;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
 using DevComponents.AdvTree;

@@ -4,6 +4,7 @@ using Microsoft.Practices.CompositeUI.EventBroker;
 using Jalvanor.SRM3006.Configuration.BaseViews;
 using Jalvanor.SRM3006.Configuration.ViewHelper;
 using Jalvanor.SRM3006.Configuration.Views;
+using Jalvanor.SRM3006.Configuration.Views.ConfigurationMainView;
 using Jalvanor.SRM3006.Infrastructure.Interface;
 using Jalvanor.SRM3006.Infrastructure.Interface.Services;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;

@@ -3,35 +3,38 @@ using System.Collections.Generic;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
 
-namespace Jalvanor.SRM3006.Configuration.BaseViews.CategoryBaseListView
+namespace Jalvanor.SRM3006.Configuration.BaseViews
 {
-    /// <summary>
-    /// Carries the selected items and the library or configuration they belong to.
-    /// </summary>
-    public class ItemSelectionChangedEventArgs : EventArgs
+    public partial class CategoryBaseListView
     {
-        private List<IItemLongNameBase> _items;
-        private ILibraryBase _libraryBase;
-
-        public ItemSelectionChangedEventArgs(List<IItemLongNameBase> items, ILibraryBase libraryBase)
-        {
-            // Keeps the caller's list reference, so later changes to that list show through Items.
-            _items = items;
-            _libraryBase = libraryBase;
-        }
-
-        public List<IItemLongNameBase> Items
-        {
-            get { return _items; }
-            set { _items = value; }
-        }
-
         /// <summary>
-        /// Read-only, unlike Items.
+        /// Carries the selected items and the library or configuration they belong to.
         /// </summary>
-        public ILibraryBase SelectedLibraryBase
+        public class ItemSelectionChangedEventArgs : EventArgs
         {
-            get { return _libraryBase; }
+            private List<IItemLongNameBase> _items;
+            private ILibraryBase _libraryBase;
+
+            public ItemSelectionChangedEventArgs(List<IItemLongNameBase> items, ILibraryBase libraryBase)
+            {
+                // Keeps the caller's list reference, so later changes to that list show through Items.
+                _items = items;
+                _libraryBase = libraryBase;
+            }
+
+            public List<IItemLongNameBase> Items
+            {
+                get { return _items; }
+                set { _items = value; }
+            }
+
+            /// <summary>
+            /// Read-only, unlike Items.
+            /// </summary>
+            public ILibraryBase SelectedLibraryBase
+            {
+                get { return _libraryBase; }
+            }
         }
     }
 }

@@ -7,10 +7,8 @@ using Microsoft.Practices.ObjectBuilder;
 using Jalvanor.SRM3006.Infrastructure.Library;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
 using Jalvanor.SRM3006.Configuration.Properties;
-using Jalvanor.SRM3006.Infrastructure.Interface.ModelDelegates;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Interfaces;
 using Jalvanor.SRM3006.Infrastructure.Interface;
-using Jalvanor.SRM3006.ObjectModel.Application_Values.SRMConfiguration;
 using Jalvanor.SRM3006.Windows.Forms.Controls;
 
 namespace Jalvanor.SRM3006.Configuration.Views.ConfigurationMainView

@@ -6,6 +6,11 @@ namespace Jalvanor.SRM3006.Configuration.Views.Constants
     public class WorkspaceNames : Jalvanor.SRM3006.Infrastructure.Interface.Constants.WorkspaceNames
     {
         /// <summary>
+        /// ID of the shell's workspace that holds the main view of the module
+        /// </summary>
+        public const string LayoutWorkspace = "LayoutWorkspace";
+
+        /// <summary>
         /// ID of main area workspace
         /// </summary>
         public const string ConfigurationWorkspace = "ConfigurationWorkspace";

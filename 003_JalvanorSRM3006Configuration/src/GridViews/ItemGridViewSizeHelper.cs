@@ -1,0 +1,61 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Jalvanor.SRM3006.Configuration
+{
+    /// <summary>
+    /// Computes the size a title label and a grid below it need, for the header and table grid
+    /// views.
+    /// </summary>
+    internal static class ItemGridViewSizeHelper
+    {
+        /// <summary>
+        /// Width of all visible columns (and the row headers, when shown) and height of the title,
+        /// the column headers and the given row heights, plus the borders.
+        /// </summary>
+        internal static Size GetNeededSize(Label title, DataGridView grid, int rowsHeight)
+        {
+            int width = 0;
+            foreach (DataGridViewColumn column in grid.Columns)
+            {
+                if (column.Visible)
+                {
+                    width += column.Width;
+                }
+            }
+            if (grid.RowHeadersVisible)
+            {
+                width += grid.RowHeadersWidth;
+            }
+
+            int height = rowsHeight;
+            if (grid.ColumnHeadersVisible)
+            {
+                height += grid.ColumnHeadersHeight;
+            }
+            if (title.Visible)
+            {
+                height += title.Height;
+            }
+
+            // Border of the grid on both sides.
+            return new Size(width + 2, height + 2);
+        }
+
+        /// <summary>
+        /// The sum of the heights of the visible rows.
+        /// </summary>
+        internal static int GetRowsHeight(DataGridView grid)
+        {
+            int height = 0;
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                if (row.Visible)
+                {
+                    height += row.Height;
+                }
+            }
+            return height;
+        }
+    }
+}
