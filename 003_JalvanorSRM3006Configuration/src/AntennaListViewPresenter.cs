@@ -162,7 +162,7 @@ namespace Jalvanor.SRM3006.Configuration
                     // Answering Yes creates the maker's directional antenna, preset to two
                     // channels and coding 1. Any other answer adds an ordinary antenna.
                     newAntenna = SelectedLibraryBase.Antennas.AddNewJalvanorDirectional();
-                    newAntenna.Channels = ChannelNo.TwoChannels;
+                    newAntenna.Channels = ChannelNo.DLA2;
                     newAntenna.Coding = 1;
                 }
                 else

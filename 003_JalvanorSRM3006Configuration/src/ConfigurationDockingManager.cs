@@ -744,25 +744,25 @@ namespace Jalvanor.SRM3006.Configuration {
         /// </summary>
         private void RegisterConfigurationEvents() {
             this._projectManager.Configuration.IsDirtyChanged += new EventHandler(Configuration_IsDirtyChanged);
-            this._projectManager.Configuration.OnItemChanged += new ItemChangedEventHandler(Configuration_OnItemChanged);
+            this._projectManager.Configuration.OnItemChanged += new Jalvanor.SRM3006.ObjectModel.Common.Interfaces.ItemChangedEventHandler(Configuration_OnItemChanged);
             this._projectManager.ConfigurationFileChanged += new EventHandler(_projectManager_ConfigurationFileChanged);
         }
 
         private void RegisterLibraryEvents() {
             this._projectManager.Library.IsDirtyChanged += new EventHandler(Library_IsDirtyChanged);
-            this._projectManager.Library.OnItemChanged += new ItemChangedEventHandler(Library_OnItemChanged);
+            this._projectManager.Library.OnItemChanged += new Jalvanor.SRM3006.ObjectModel.Common.Interfaces.ItemChangedEventHandler(Library_OnItemChanged);
             this._projectManager.LibraryFileChanged += new EventHandler(_projectManager_LibraryFileChanged);
         }
 
         private void DeRegisterConfigurationEvents() {
             this._projectManager.Configuration.IsDirtyChanged -= new EventHandler(Configuration_IsDirtyChanged);
-            this._projectManager.Configuration.OnItemChanged -= new ItemChangedEventHandler(Configuration_OnItemChanged);
+            this._projectManager.Configuration.OnItemChanged -= new Jalvanor.SRM3006.ObjectModel.Common.Interfaces.ItemChangedEventHandler(Configuration_OnItemChanged);
             this._projectManager.ConfigurationFileChanged -= new EventHandler(_projectManager_ConfigurationFileChanged);
         }
 
         private void DeRegisterLibraryEvents() {
             this._projectManager.Library.IsDirtyChanged -= new EventHandler(Library_IsDirtyChanged);
-            this._projectManager.Library.OnItemChanged -= new ItemChangedEventHandler(Library_OnItemChanged);
+            this._projectManager.Library.OnItemChanged -= new Jalvanor.SRM3006.ObjectModel.Common.Interfaces.ItemChangedEventHandler(Library_OnItemChanged);
             this._projectManager.LibraryFileChanged -= new EventHandler(_projectManager_LibraryFileChanged);
         }
 

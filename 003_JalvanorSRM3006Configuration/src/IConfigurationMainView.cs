@@ -8,7 +8,7 @@ namespace Jalvanor.SRM3006.Configuration
     /// Main configuration view, which owns the docking workspace and the library and category
     /// toolbar buttons.
     /// </summary>
-    public interface IConfigurationMainView : Jalvanor.SRM3006.Configuration.Views.IConfigurationToolbarHelper
+    public interface IConfigurationMainView : Jalvanor.SRM3006.Configuration.Views.IConfigurationToolbarHelper, System.Windows.Forms.IWin32Window
     {
         /// <summary>
         /// Docking manager that hosts the category, item, table and graph views.

@@ -220,8 +220,8 @@ namespace Jalvanor.SRM3006.Configuration.GridHelper
 
         public static compMethod ToggleSortMethod(compMethod sortingMethod)
         {
-            if (sortingMethod == compMethod.DateTime) return compMethod.Name;
-            return compMethod.DateTime;
+            if (sortingMethod == compMethod.SortAscending) return compMethod.SortDescending;
+            return compMethod.SortAscending;
         }
 
         public static void SetHeaderHeigthToAutoSize(DataGridView grid)

@@ -28,14 +28,14 @@ namespace Jalvanor.SRM3006.Configuration.ViewHelper
 			}
 			// Hertz is only the comparison base; the result is converted from the original value
 			// into the chosen unit, e.g. 2500000 Hz becomes 2.5 MHz.
-			double valueHerzUnit = unit != UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Herz)
-									   ? SrmUnitConverter.Convert(value, unit, UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Herz))
+			double valueHerzUnit = unit != UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Hertz)
+									   ? SrmUnitConverter.Convert(value, unit, UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Hertz))
 									   : value;
 			// Thresholds must stay equal to those in ShownFreqUnit, otherwise value and unit shown
 			// together would disagree.
 			if (valueHerzUnit >= Math.Pow(10, 9))
 			{
-				valueHerzUnit = SrmUnitConverter.Convert(value, unit, UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Gigahertz));
+				valueHerzUnit = SrmUnitConverter.Convert(value, unit, UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.GigaHertz));
 			}
 			else if (valueHerzUnit >= Math.Pow(10, 6))
 			{
@@ -43,7 +43,7 @@ namespace Jalvanor.SRM3006.Configuration.ViewHelper
 			}
 			else if (valueHerzUnit >= Math.Pow(10, 3))
 			{
-				valueHerzUnit = SrmUnitConverter.Convert(value, unit, UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Kilohertz));
+				valueHerzUnit = SrmUnitConverter.Convert(value, unit, UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.KiloHertz));
 			}
 			return valueHerzUnit;
 		}
@@ -55,14 +55,14 @@ namespace Jalvanor.SRM3006.Configuration.ViewHelper
 				return unit;
 			}
 			// Mirrors ShownFreqValue: 1500 Hz gives kHz, 999 Hz stays Hz.
-			var valueHerzUnit = unit != UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Herz)
-									   ? SrmUnitConverter.Convert(value, unit, UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Herz))
+			var valueHerzUnit = unit != UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Hertz)
+									   ? SrmUnitConverter.Convert(value, unit, UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Hertz))
 									   : value;
 
 			ICombinedSIUnit shownUnit;
 			if (valueHerzUnit >= Math.Pow(10, 9))
 			{
-				shownUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Gigahertz);
+				shownUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.GigaHertz);
 			}
 			else if (valueHerzUnit >= Math.Pow(10, 6))
 			{
@@ -70,11 +70,11 @@ namespace Jalvanor.SRM3006.Configuration.ViewHelper
 			}
 			else if (valueHerzUnit >= Math.Pow(10, 3))
 			{
-				shownUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Kilohertz);
+				shownUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.KiloHertz);
 			}
 			else
 			{
-				shownUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Herz);
+				shownUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Hertz);
 			}
 			return shownUnit;
 		}

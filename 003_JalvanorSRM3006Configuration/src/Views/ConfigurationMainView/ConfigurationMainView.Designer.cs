@@ -44,7 +44,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.ConfigurationMainView
             this.itemContainerResetLayoutLabel = new DevComponents.DotNetBar.ItemContainer();
             this._lblResetLayout = new DevComponents.DotNetBar.LabelItem();
             this.itemContainerResetLayoutButton = new DevComponents.DotNetBar.ItemContainer();
-            this._configurationMainView = new Jalvanor.SRM3006.Configuration.Views.ConfigurationMainView.ConfigurationDockingManager();
+            this._configurationMainView = new Jalvanor.SRM3006.Configuration.ConfigurationDockingManager();
             this._btnSelect = new DevComponents.DotNetBar.ButtonItem();
             this._btnSelectAll = new DevComponents.DotNetBar.ButtonItem();
             this._btnAddNewItem = new DevComponents.DotNetBar.ButtonItem();
