@@ -672,11 +672,11 @@ namespace Jalvanor.SRM3006.Configuration
             if (Categories.AntennaActivated)
             {
                 // Each category view follows the same pattern: build info with localized caption
-                // and description, dock at the bottom with no close button, show it, record it for
+                // and description, show it as a category tab with no close button, record it for
                 // relocalization, then hook VisibleChanged. Keep the resource IDs stored in the
                 // container in step with the ones used for the caption.
                 var antennaViewInfo = new DevComponentsDockPanelWorkspaceSmartPartInfo(LanguagePicker.Instance.GetValueForID("ID_AntennaText"), LanguagePicker.Instance.GetValueForID("ID_AntennaDescription"));
-                antennaViewInfo.DockStyle = DevComponentDockPanelWorkspaceDockStyle.Bottom;
+                antennaViewInfo.DockStyle = DevComponentDockPanelWorkspaceDockStyle.Document;
                 // Size 0 by 0 leaves sizing to the docking workspace.
                 antennaViewInfo.Size = new System.Drawing.Size(0, 0);
                 antennaViewInfo.ShowCloseButton = false;
@@ -691,7 +691,7 @@ namespace Jalvanor.SRM3006.Configuration
             if (Categories.CableActivated)
             {
                 var cableViewInfo = new DevComponentsDockPanelWorkspaceSmartPartInfo(LanguagePicker.Instance.GetValueForID("ID_CableText"), LanguagePicker.Instance.GetValueForID("ID_CableDescription"));
-                cableViewInfo.DockStyle = DevComponentDockPanelWorkspaceDockStyle.Bottom;
+                cableViewInfo.DockStyle = DevComponentDockPanelWorkspaceDockStyle.Document;
                 cableViewInfo.Size = new System.Drawing.Size(0, 0);
                 cableViewInfo.ShowCloseButton = false;
                 var cableView = WorkItem.SmartParts.AddNew<Views.CableView>();
@@ -705,7 +705,7 @@ namespace Jalvanor.SRM3006.Configuration
             if (Categories.ExternalDeviceActivated)
             {
                 var externalDeviceViewInfo = new DevComponentsDockPanelWorkspaceSmartPartInfo(LanguagePicker.Instance.GetValueForID("ID_ExternalDeviceText"), LanguagePicker.Instance.GetValueForID("ID_ExternalDeviceDescription"));
-                externalDeviceViewInfo.DockStyle = DevComponentDockPanelWorkspaceDockStyle.Bottom;
+                externalDeviceViewInfo.DockStyle = DevComponentDockPanelWorkspaceDockStyle.Document;
                 externalDeviceViewInfo.Size = new System.Drawing.Size(0, 0);
                 externalDeviceViewInfo.ShowCloseButton = false;
                 var externalDeviceView = WorkItem.SmartParts.AddNew<Views.ExternalDeviceView>();
@@ -719,7 +719,7 @@ namespace Jalvanor.SRM3006.Configuration
             if (Categories.StandardActivated)
             {
                 var standardViewInfo = new DevComponentsDockPanelWorkspaceSmartPartInfo(LanguagePicker.Instance.GetValueForID("ID_StandardText"), LanguagePicker.Instance.GetValueForID("ID_StandardDescription"));
-                standardViewInfo.DockStyle = DevComponentDockPanelWorkspaceDockStyle.Bottom;
+                standardViewInfo.DockStyle = DevComponentDockPanelWorkspaceDockStyle.Document;
                 standardViewInfo.Size = new System.Drawing.Size(0, 0);
                 standardViewInfo.ShowCloseButton = false;
                 var standardView = WorkItem.SmartParts.AddNew<Views.StandardView>();
@@ -732,7 +732,7 @@ namespace Jalvanor.SRM3006.Configuration
             if (Categories.ServicetableActivated)
             {
                 var serviceViewInfo = new DevComponentsDockPanelWorkspaceSmartPartInfo(LanguagePicker.Instance.GetValueForID("ID_ServiceText"), LanguagePicker.Instance.GetValueForID("ID_ServiceDescription"));
-                serviceViewInfo.DockStyle = DevComponentDockPanelWorkspaceDockStyle.Bottom;
+                serviceViewInfo.DockStyle = DevComponentDockPanelWorkspaceDockStyle.Document;
                 serviceViewInfo.Size = new System.Drawing.Size(0, 0);
                 serviceViewInfo.ShowCloseButton = false;
                 var serviceView = WorkItem.SmartParts.AddNew<ServiceView>();
@@ -745,7 +745,7 @@ namespace Jalvanor.SRM3006.Configuration
             if (Categories.SetupActivated)
             {
                 var setupViewInfo = new DevComponentsDockPanelWorkspaceSmartPartInfo(LanguagePicker.Instance.GetValueForID("ID_SetupText"), LanguagePicker.Instance.GetValueForID("ID_SetupDescription"));
-                setupViewInfo.DockStyle = DevComponentDockPanelWorkspaceDockStyle.Bottom;
+                setupViewInfo.DockStyle = DevComponentDockPanelWorkspaceDockStyle.Document;
                 setupViewInfo.Size = new System.Drawing.Size(0, 0);
                 setupViewInfo.ShowCloseButton = false;
                 var setupView = WorkItem.SmartParts.AddNew<Views.SetupView>();
@@ -758,7 +758,7 @@ namespace Jalvanor.SRM3006.Configuration
             if (Categories.MeasurementRoutineActivated)
             {
                 var measViewInfo = new DevComponentsDockPanelWorkspaceSmartPartInfo(LanguagePicker.Instance.GetValueForID("ID_MeasurementRoutineText"), LanguagePicker.Instance.GetValueForID("ID_MeasurementRoutineDescription"));
-                measViewInfo.DockStyle = DevComponentDockPanelWorkspaceDockStyle.Bottom;
+                measViewInfo.DockStyle = DevComponentDockPanelWorkspaceDockStyle.Document;
                 measViewInfo.Size = new System.Drawing.Size(0, 0);
                 measViewInfo.ShowCloseButton = false;
                 var measView = WorkItem.SmartParts.AddNew<Views.MeasurementView>();
