@@ -13,9 +13,9 @@ namespace Jalvanor.SRM3006.Configuration
         #region Fields
 
         /// <summary>
-        /// Longest input per cell, keyed by row and column index.
+        /// Longest input per column, keyed by column index.
         /// </summary>
-        private readonly Dictionary<Point, int> _maxInputLengths = new Dictionary<Point, int>();
+        private readonly Dictionary<int, int> _maxInputLengths = new Dictionary<int, int>();
 
         #endregion
 
@@ -64,18 +64,17 @@ namespace Jalvanor.SRM3006.Configuration
         }
 
         /// <summary>
-        /// Limits the number of characters that can be typed into a cell.
+        /// Limits the number of characters that can be typed into the cells of a column.
         /// </summary>
-        /// <param name="rowIndex">The row of the cell.</param>
-        /// <param name="columnIndex">The column of the cell.</param>
+        /// <param name="columnIndex">The column.</param>
         /// <param name="maxLength">The longest input.</param>
-        public void SetMaxInputLength(int rowIndex, int columnIndex, int maxLength)
+        public void SetMaxInputLength(int columnIndex, int maxLength)
         {
-            _maxInputLengths[new Point(rowIndex, columnIndex)] = maxLength;
+            _maxInputLengths[columnIndex] = maxLength;
         }
 
         /// <summary>
-        /// Gives the text box that edits a cell the longest input set for that cell.
+        /// Gives the text box that edits a cell the longest input set for its column.
         /// </summary>
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
@@ -86,7 +85,7 @@ namespace Jalvanor.SRM3006.Configuration
             }
 
             int maxLength;
-            if (_maxInputLengths.TryGetValue(new Point(dataGridView1.CurrentCell.RowIndex, dataGridView1.CurrentCell.ColumnIndex), out maxLength))
+            if (_maxInputLengths.TryGetValue(dataGridView1.CurrentCell.ColumnIndex, out maxLength))
             {
                 textBox.MaxLength = maxLength;
             }
