@@ -19,7 +19,7 @@ namespace Jalvanor.SRM3006.Windows.Forms.Controls
         {
             this.listBox1.Items.AddRange(new object[] 
             {
-                    UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.DezibelMicroVoltPerMeter).ToString(),
+                    UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.DezibelPerMeter).ToString(),
                     UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.DezibelIsotropic).ToString()
             });
         }

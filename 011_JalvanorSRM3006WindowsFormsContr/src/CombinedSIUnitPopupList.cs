@@ -49,10 +49,10 @@ namespace Jalvanor.SRM3006.Windows.Forms.Controls
             // searches for.
             this.listBox1.Items.AddRange(
             new object[] {
-                    UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Hz).ToString(),
-                    UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.kHz).ToString(),
-                    UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.GHz).ToString(),
-                    UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MHz).ToString()
+                    UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Hertz).ToString(),
+                    UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.KiloHertz).ToString(),
+                    UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.GigaHertz).ToString(),
+                    UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz).ToString()
             });
         }
     }

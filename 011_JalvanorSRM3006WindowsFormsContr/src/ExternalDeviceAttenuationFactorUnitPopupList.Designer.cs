@@ -18,7 +18,7 @@ namespace Jalvanor.SRM3006.Windows.Forms.Controls
         protected override void PopulateList()
         {
              this.listBox1.Items.AddRange(new object[] {
-                    UnitFlyweightFactory.Instance.GetDezibelAttenuationFactorUnit() });
+                    UnitFlyweightFactory.Instance.GetExternalDeviceAttenuationUnit(ExternalDeviceFactorUnitKeys.Dezibel) });
         }
         #region Vom Komponenten-Designer generierter Code 
 

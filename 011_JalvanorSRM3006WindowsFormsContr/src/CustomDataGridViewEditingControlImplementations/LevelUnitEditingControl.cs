@@ -6,9 +6,8 @@ namespace Jalvanor.SRM3006.Windows.Forms.Controls.CustomDataGridViewEditingContr
     {
         protected override PopUpList UsedPopUpList
         {
-            // This list comes from the namespace with the trailing underscore and not from the one
-            // imported above.
-            get { return new Jalvanor.SRM3006.Windows.Forms.Controls.PopupListImplementations_.LevelUnitPopupList(); }
+            // A new pop-up list is created on every read of this property.
+            get { return new LevelUnitPopupList(); }
         }
     }
 }

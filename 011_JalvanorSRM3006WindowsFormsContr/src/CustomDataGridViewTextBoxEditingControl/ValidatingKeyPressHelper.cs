@@ -109,10 +109,10 @@ namespace Jalvanor.SRM3006.Windows.Forms.Controls.CustomDataGridViewTextBoxEditi
             textWithoutUnit = String.Empty;
             var singleton = UnitFlyweightFactory.Instance;
 
-            var mhzUnit = singleton.GetCombinedSIUnit(CombinedSIUnitKeys.MHz);
-            var ghzUnit = singleton.GetCombinedSIUnit(CombinedSIUnitKeys.GHz);
-            var khzUnit = singleton.GetCombinedSIUnit(CombinedSIUnitKeys.kHz);
-            var hzUnit = singleton.GetCombinedSIUnit(CombinedSIUnitKeys.Hz);
+            var mhzUnit = singleton.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
+            var ghzUnit = singleton.GetCombinedSIUnit(CombinedSIUnitKeys.GigaHertz);
+            var khzUnit = singleton.GetCombinedSIUnit(CombinedSIUnitKeys.KiloHertz);
+            var hzUnit = singleton.GetCombinedSIUnit(CombinedSIUnitKeys.Hertz);
 
             if (text.Contains(mhzUnit.ToString()))
             {
