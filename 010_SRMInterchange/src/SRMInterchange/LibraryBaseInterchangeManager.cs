@@ -218,11 +218,14 @@ namespace SRMInterchange
         /// </summary>
         public static void RemoveToBeDeletedItemsFromItems(List<IItemBase> toDeleteItems, List<IItemBase> toModifyItems)
         {
-            // Every entry must be a measurement routine; anything else makes measRoutine null and
-            // throws. GetAllToModifyOrToDeleteItemsBecauseOfBeingLinked only adds routines.
+            // Only measurement routines have setup sequences; other entries are skipped.
             foreach (IItemBase item in toModifyItems)
             {
                 IMeasurementRoutine measRoutine = item as IMeasurementRoutine;
+                if (measRoutine == null)
+                {
+                    continue;
+                }
                 measRoutine.SetupSequences.TryRemoveEntries(toDeleteItems);
             }
         }
