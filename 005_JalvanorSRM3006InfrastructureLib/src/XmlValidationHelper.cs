@@ -29,11 +29,11 @@ namespace Jalvanor.SRM3006.Infrastructure.Library
             // "Jalvanor.SRM3006.Infrastructure.Library.X.xsd".
             Stream sMESchema = Assembly.GetExecutingAssembly().GetManifestResourceStream(String.Format("{1}.{0}", xsdResourceName, typeof(XmlValidationHelper).Namespace));
             XmlTextReader xtrMESchemaReader = new XmlTextReader(sMESchema);
-            sMESchema.Dispose();
 
             XmlReaderSettings xrs = new XmlReaderSettings();
             // The schema is registered under the given target namespace URI.
             xrs.Schemas.Add(schemaUri, xtrMESchemaReader);
+            sMESchema.Dispose();
 
             StringReader xsrProfileReader = new StringReader(xml);
             XmlReader xrValidator = XmlReader.Create(xsrProfileReader, xrs);

@@ -124,7 +124,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         private ICalReminder GetCalibrationReminder()
         {
             // The calibration reminder is a shared instance, and all operations use the same one.
-            return ObjectModel.Device_Communication.CalibrationReminder.Instance;
+            return CalibrationReminder.Instance;
         }
 
         private IDateTimeAdjuster GetDateTimeAdjuster()

@@ -12,8 +12,6 @@ using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
 using Jalvanor.SRM3006.ObjectModel.PM;
 using Jalvanor.SRM3006.ObjectModel.Persistency;
-using Jalvanor.SRM3006.Windows.Forms.Wizard;
-using Jalvanor.SRM3006.ObjectModel.Exceptions;
 
 namespace Jalvanor.SRM3006.Infrastructure.Library.Services
 {
