@@ -785,6 +785,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
                 _result.Message.Caption = ObjectModel.Miscellaneous.LanguagePicker.Instance.GetValueForID("ID_ErrorMessageTitle");
                 _result.Message.Text = ObjectModel.Miscellaneous.LanguagePicker.Instance.GetValueForID("ID_NoCommunicationComInvalid");
                 aResult = _result;
+                return;
             }
             if (!_communicationInterfaceSelector.SelectedInterface.IsOpen)
                 _communicationInterfaceSelector.SelectedInterface.Open();
@@ -831,6 +832,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
                 _result.Message.Caption = ObjectModel.Miscellaneous.LanguagePicker.Instance.GetValueForID("ID_ErrorMessageTitle");
                 _result.Message.Text = ObjectModel.Miscellaneous.LanguagePicker.Instance.GetValueForID("ID_NoCommunicationComInvalid");
                 aResult = _result;
+                return;
             }
             if (!_communicationInterfaceSelector.SelectedInterface.IsOpen)
                 _communicationInterfaceSelector.SelectedInterface.Open();
