@@ -2,14 +2,9 @@ using System;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Common;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.Common;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.TCPDevice;
-using Jalvanor.SRM3006.ObjectModel.Device_Communication.USBDevice;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Utilities;
-using Jalvanor.SRM3006.ObjectModel.Utilities.DeviceCommunication;
 using Jalvanor.SRM3006.ObjectModel.Common;
 
 
@@ -254,11 +249,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
                     break;
 
                 case MeasurementTypeTzm.UMTS:
-                    lSubMeasurement = new Database_DeviceMemory.Umts.SubMeasurementUmtsTzm(lDic, lDevSerNo);
+                    lSubMeasurement = new Database_DeviceMemory.Umts.SubMeasurementUmtsAlritra(lDic, lDevSerNo);
                     break;
 
                 case MeasurementTypeTzm.Level:
-                    lSubMeasurement = new Database_DeviceMemory.LevelRecorder.SubMeasurementLevelRecorderTzm(lDic, lDevSerNo);
+                    lSubMeasurement = new Database_DeviceMemory.LevelRecorder.SubMeasurementLevelRecorderAlritra(lDic, lDevSerNo);
                     break;
 
                 case MeasurementTypeTzm.Lte:
