@@ -4,7 +4,6 @@ using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer.Intefaces;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Model.Resources;
 
 namespace Jalvanor.SRM3006.ObjectModel.Model
 {
@@ -46,7 +45,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
     {
       // Any flag other than NoData counts as available position data, even if fix or quality are
       // poor.
-      if (aSubMeasurementTzm.GpsFlag != GPSFlag.NoData)
+      if (aSubMeasurementTzm.GpsFlag != Database_DeviceMemory.Common.Interfaces.GPSFlag.No)
       {
         _gpsAvailable = true;
         _gps = new Gps(

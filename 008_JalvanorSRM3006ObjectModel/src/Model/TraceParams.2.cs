@@ -3,11 +3,9 @@ using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Lte;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Safety;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope;
-using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.ScopeSgram;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts;
 using Jalvanor.SRM3006.ObjectModel.Model.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Model.Resources;
 
 namespace Jalvanor.SRM3006.ObjectModel.Model
 {
@@ -115,6 +113,30 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
     public TraceParamsScopeSgram(TraceTypes aTraceType)
       : base(aTraceType)
     {
+    }
+    #endregion
+    #region properties
+    /// <summary>
+    /// No overdriven flag is taken, so this is always false.
+    /// </summary>
+    public bool Overdriven
+    {
+      get { return false; }
+    }
+    /// <summary>
+    /// The constructor takes no times, so SDeltaTime, ADeltaTime and OffsetTime are always 0.
+    /// </summary>
+    public uint SDeltaTime
+    {
+      get { return 0; }
+    }
+    public uint ADeltaTime
+    {
+      get { return 0; }
+    }
+    public uint OffsetTime
+    {
+      get { return 0; }
     }
     #endregion
   }
