@@ -22,7 +22,7 @@ namespace Jalvanor.SRM3006.Windows.Forms.Controls.CustomDataGridViewEditingContr
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             base.OnKeyPress(e);
-            if (Text.ToUpper().Contains(new AntennaFactorConverter.UnitDezibelIsotropic().ToString().ToUpper()))
+            if (Text.ToUpper().Contains(new ObjectModel.Utilities.Units.AntennaFactorConverter.UnitDezibelIsotropic().ToString().ToUpper()))
                 ValidatingKeyPressHelper.OnKeyPressOnlyNumericValues(e, Text, SelectionStart, SelectionLength);
         }
     }
