@@ -78,7 +78,8 @@ namespace Jalvanor.SRM3006.Windows.Forms.Controls.CustomDataGridViewCellImplemen
             }
             set
             {
-                throw new NotImplementedException("Don't know what to do here. but interface had to be implemented. until now it doesn't fail");
+                // Mono's DataGridViewCell.SetValue sets this on every value change; the cell keeps
+                // no editing state, so nothing is stored.
             }
         }
 
