@@ -59,7 +59,7 @@ namespace SRMInterchange
                 if (data.Tables.Count > 0)
                 {
                     StringBuilder builder = GetTableDataAsString(data);
-                    dataObject = new DataObject(DataFormats.UnicodeText, builder);
+                    dataObject = new DataObject(DataFormats.UnicodeText, builder.ToString());
                 }
                 else if (data.CopiedImage != null)
                 {

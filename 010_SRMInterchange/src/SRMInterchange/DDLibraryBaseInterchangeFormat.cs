@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
@@ -6,8 +7,10 @@ namespace SRMInterchange
 {
     /// <summary>
     /// Clipboard and drag'n drop data for library items: the library the items come from and the
-    /// items themselves. The objects are handed over as they are, inside this process.
+    /// items themselves. Serializable like the object model, because a clipboard that stores
+    /// custom formats by serializing them (Mono) hands back a copy.
     /// </summary>
+    [Serializable]
     public class DDLibraryBaseInterchangeFormat
     {
         #region fields
