@@ -98,8 +98,9 @@ namespace SELNONO_NetworkConfiguration
         }
 
         /// <summary>
-        /// The address as dotted text, e.g. "192.168.1.2"; an empty address reads "...". Text of
-        /// a part that does not fit a byte is ignored, as in ByteBox.
+        /// The address as dotted text, e.g. "192.168.1.2"; an empty address reads as an empty
+        /// string and is set by "" or "...". Text of a part that does not fit a byte is ignored, as
+        /// in ByteBox.
         /// </summary>
         [Browsable(true)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
@@ -108,11 +109,13 @@ namespace SELNONO_NetworkConfiguration
             get
             {
                 string[] texts = new string[NumberOfParts];
+                bool empty = true;
                 for (int i = 0; i < NumberOfParts; i++)
                 {
                     texts[i] = m_Parts[i].Text;
+                    empty &= string.IsNullOrEmpty(texts[i]);
                 }
-                return string.Join(".", texts);
+                return empty ? string.Empty : string.Join(".", texts);
             }
             set
             {
