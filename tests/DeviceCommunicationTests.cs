@@ -8,7 +8,9 @@ using Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Extras.NetworkSettings;
 using Jalvanor.SRM3006.ObjectModel.Extras.NetworkSettings.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
 using Xunit;
 
 namespace Jalvanor.SRM3006.Tests
@@ -83,7 +85,11 @@ namespace Jalvanor.SRM3006.Tests
             IAntenna readAntenna = read.GetAntenna(antenna.LongName);
             Assert.NotNull(readAntenna);
             Assert.Equal(2, readAntenna.CalibrationPoints.Count);
-            Assert.True(readAntenna.CalibrationPoints[1].Equals(antenna.CalibrationPoints[1]));
+            // The meter keeps the table in dB/m and Hz; in dBi and MHz it is what was sent.
+            ((AntennaCalibrationPointEntryCollection)readAntenna.CalibrationPoints).ChangeCalibrationPointValuesUnit(antenna.CalibrationPoints[1].AntennaFactorUnit);
+            IAntennaCalibrationPointEntry point = readAntenna.CalibrationPoints[1];
+            Assert.InRange(SrmUnitConverter.Convert(point.Frequency, point.FrequencyUnit, antenna.CalibrationPoints[1].FrequencyUnit), 19.999, 20.001);
+            Assert.InRange(point.CalValue, 12.49f, 12.51f);
             Assert.Equal(12.5f, readAntenna.CalibrationPoints[1].CalValue);
         }
 

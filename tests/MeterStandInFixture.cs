@@ -65,6 +65,7 @@ namespace Jalvanor.SRM3006.Tests
             ICommunicationInterface comPort = Selector.CommunicationInterfaces.Find(c => c.SupportsPortsSelection);
             comPort.SelectPort(PcPort);
             Selector.SelectCommunicationInterface(comPort);
+            comPort.Open();
             Manager = new CommunicationManager(Selector);
         }
 
