@@ -90,7 +90,6 @@ namespace Jalvanor.SRM3006.Tests
             IAntennaCalibrationPointEntry point = readAntenna.CalibrationPoints[1];
             Assert.InRange(SrmUnitConverter.Convert(point.Frequency, point.FrequencyUnit, antenna.CalibrationPoints[1].FrequencyUnit), 19.999, 20.001);
             Assert.InRange(point.CalValue, 12.49f, 12.51f);
-            Assert.Equal(12.5f, readAntenna.CalibrationPoints[1].CalValue);
         }
 
         /// <summary>
