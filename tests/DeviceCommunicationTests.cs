@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
+using System.Threading;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configuration;
@@ -104,6 +106,32 @@ namespace Jalvanor.SRM3006.Tests
 
             Assert.Equal(UpdateError.NoError, _meter.Manager.TransferUpdatePackageToDevice(null, firmware, false));
             Assert.Contains("Firmware kept: 2048 bytes", _meter.Output);
+        }
+
+        /// <summary>
+        /// A cancelled upload stops after the block under way and sends the cancel byte (0x18),
+        /// on which the meter drops the transfer.
+        /// </summary>
+        [MeterFact]
+        public void ACancelledFirmwareUploadStopsTheMeterReceiving()
+        {
+            BackgroundWorker worker = new BackgroundWorker();
+            worker.WorkerSupportsCancellation = true;
+            EventHandler cancel = (sender, e) => worker.CancelAsync();
+            _meter.Manager.ListExecutingXModem += cancel;
+            try
+            {
+                Assert.Equal(UpdateError.Cancel, _meter.Manager.TransferUpdatePackageToDevice(worker, new MemoryStream(new byte[5000]), false));
+            }
+            finally
+            {
+                _meter.Manager.ListExecutingXModem -= cancel;
+            }
+            for (int i = 0; i < 30 && !_meter.Output.Contains("XModem cancelled"); i++)
+            {
+                Thread.Sleep(100);
+            }
+            Assert.Contains("XModem cancelled", _meter.Output);
         }
     }
 }

@@ -17,7 +17,11 @@ namespace Jalvanor.SRM3006.Tests
     {
         public MeterFactAttribute()
         {
-            if (!File.Exists("/usr/bin/socat"))
+            if (Environment.UserName != "root")
+            {
+                Skip = "not root: the meter's port is linked at " + MeterStandInFixture.PcPort + ", where the program's port list looks";
+            }
+            else if (!File.Exists("/usr/bin/socat"))
             {
                 Skip = "socat is not installed (Debian package socat): no pseudo-terminal pair for the meter's stand-in";
             }
@@ -44,7 +48,7 @@ namespace Jalvanor.SRM3006.Tests
 
         public MeterStandInFixture()
         {
-            if (!File.Exists("/usr/bin/socat") || !File.Exists(Shim))
+            if (Environment.UserName != "root" || !File.Exists("/usr/bin/socat") || !File.Exists(Shim))
             {
                 return;
             }
@@ -102,6 +106,8 @@ namespace Jalvanor.SRM3006.Tests
                     process.WaitForExit(5000);
                 }
             }
+            File.Delete(PcPort);
+            File.Delete(_meterPort);
         }
     }
 }
