@@ -1,4 +1,3 @@
-using Jalvanor.SRM3006.Infrastructure.Interface.ViewOptionsGraphView;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
 
@@ -90,7 +89,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.ViewOptionsView
                 return true;
             }
 
-            if (tupel == UnitFlyweightFactory.Instance.GetLevelUnit(LevelUnitKeys.Watt))
+            if (tupel == UnitFlyweightFactory.Instance.GetLevelUnit(LevelUnitKeys.UnitWattPerSquareMeter))
             {
                 return true;
             }
