@@ -6,7 +6,9 @@ using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryCable.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryExternalDevice.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryServiceTable.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
 using Jalvanor.SRM3006.ObjectModel.Persistency;
+using Jalvanor.SRM3006.ObjectModel.PM;
 using Xunit;
 
 namespace Jalvanor.SRM3006.Tests
@@ -69,13 +71,54 @@ namespace Jalvanor.SRM3006.Tests
             Assert.True(opened.IsDirty);
         }
 
+        /// <summary>
+        /// ProjectManager opens a library in place of the current one and keeps it as the last
+        /// used; a file that is not a library leaves the current one.
+        /// </summary>
         [Fact]
-        public void AFileThatIsNotALibraryIsNotOpened()
+        public void TheProjectManagerOpensALibraryAndKeepsTheCurrentOneOnAFailure()
         {
-            string name = Path.Combine(_folder, "broken.nralib");
-            File.WriteAllText(name, "<LibraryBase><Antennas>");
+            string kept = SRMUserSettings.Instance.LastUsedLibrary;
+            try
+            {
+                Manager manager = new Manager();
+                ILibrary library = manager.Library;
+                string name = Path.Combine(_folder, "first.nralib");
+                Assert.True(manager.Save(name));
+                int changes = 0;
+                manager.LibraryFileChanged += (s, e) => changes++;
 
-            Assert.Null(new LibraryReader().Open(name));
+                File.WriteAllText(Path.Combine(_folder, "broken.nralib"), "<LibraryBase><Antennas>");
+                Assert.False(manager.Open(Path.Combine(_folder, "broken.nralib")));
+                Assert.Same(library, manager.Library);
+
+                Assert.True(manager.Open(name));
+                Assert.NotSame(library, manager.Library);
+                Assert.Equal(1, changes);
+                Assert.Equal(name, manager.Library.Filename);
+                Assert.Equal(name, SRMUserSettings.Instance.LastUsedLibrary);
+            }
+            finally
+            {
+                SRMUserSettings.Instance.LastUsedLibrary = kept;
+                SRMUserSettings.Instance.SaveSettings();
+            }
+        }
+
+        /// <summary>
+        /// The project manager's own open and save, as the program's service reaches them.
+        /// </summary>
+        private class Manager : ProjectManager
+        {
+            public bool Open(string filename)
+            {
+                return LoadLibrary(filename);
+            }
+
+            public bool Save(string filename)
+            {
+                return SaveLibrary(filename);
+            }
         }
     }
 }
