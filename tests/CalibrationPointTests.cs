@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryCable.Interfaces;
@@ -75,6 +77,26 @@ namespace Jalvanor.SRM3006.Tests
             Assert.False(library.TryRenameItem(free, linked.LongName));
             Assert.True(library.TryRenameItem(free, "Probe B"));
             Assert.Same(free, library.GetAntenna("Probe B"));
+        }
+
+        /// <summary>
+        /// The readiness check before a transfer: every table needs at least two points.
+        /// </summary>
+        [Fact]
+        public void AConfigurationIsReadyForTransferOnlyWithTwoPointsInEveryTable()
+        {
+            Configuration configuration = new Configuration();
+            configuration.Antennas.AddNew().CalibrationPoints.AddNew();
+            ICable cable = configuration.Cables.AddNew();
+            cable.CalibrationPoints.AddNew();
+            cable.CalibrationPoints.AddNew();
+            List<IMinCheckDto> failed;
+
+            Assert.False(configuration.CheckMinTableEntriesForTransfer(out failed));
+            Assert.Equal(1, failed.Count);
+
+            configuration.Antennas[0].CalibrationPoints.AddNew();
+            Assert.True(configuration.CheckMinTableEntriesForTransfer(out failed));
         }
     }
 }
