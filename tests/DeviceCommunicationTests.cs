@@ -12,6 +12,9 @@ using Jalvanor.SRM3006.ObjectModel.Extras.NetworkSettings.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryCable.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryExternalDevice.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryServiceTable.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
 using Xunit;
 
@@ -79,11 +82,23 @@ namespace Jalvanor.SRM3006.Tests
             antenna.CalibrationPoints.AddNew();
             antenna.CalibrationPoints.AddNew();
             antenna.CalibrationPoints.ChangeCalibrationValue(antenna.CalibrationPoints[1], 12.5f, antenna.CalibrationPoints[1].AntennaFactorUnit);
+            ICable cable = sent.Cables.AddNew();
+            cable.CalibrationPoints.AddNew();
+            cable.CalibrationPoints.AddNew();
+            IExternalDevice device = sent.ExternalDevices.AddNew();
+            device.CalibrationPoints.AddNew();
+            device.CalibrationPoints.AddNew();
+            IServiceTable table = sent.ServiceTables.AddNew();
+            table.Services.AddNew();
+            table.Services.AddNew();
             Assert.True(_meter.Manager.TransferConfigurationToDevice(sent, null, null));
 
             Configuration read = new Configuration();
             Assert.True(_meter.Manager.TransferConfigurationFromDevice(read, null, null));
 
+            Assert.Equal(2, read.GetCable(cable.LongName).CalibrationPoints.Count);
+            Assert.Equal(2, read.GetExternalDevice(device.LongName).CalibrationPoints.Count);
+            Assert.Equal(2, read.GetServiceTable(table.LongName).Services.Count);
             IAntenna readAntenna = read.GetAntenna(antenna.LongName);
             Assert.NotNull(readAntenna);
             Assert.Equal(2, readAntenna.CalibrationPoints.Count);
