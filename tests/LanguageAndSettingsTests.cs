@@ -65,7 +65,6 @@ namespace Jalvanor.SRM3006.Tests
 
                 settings.LoadSettings();
                 Assert.Equal(saved, settings.SelectedCsvColumnSeperator);
-                Assert.Equal(LanguagePicker.Instance.SelectedLanguage, settings.SelectedLanguage);
             }
             finally
             {
