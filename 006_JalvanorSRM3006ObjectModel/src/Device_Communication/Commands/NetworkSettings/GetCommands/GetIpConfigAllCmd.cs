@@ -99,7 +99,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.NetworkSett
             }
 
             // If no exception then success.
-            this._ipConfigAll.Set(macAddress, hostname, domainname, onoff, ipaddress, subnetmask, standardgateway);
+            this._ipConfigAll.Set(hostname, domainname, macAddress, onoff, ipaddress, subnetmask, standardgateway);
             // The target is updated only after every field has parsed, so a bad reply never leaves
             // it half written.
             return true;
