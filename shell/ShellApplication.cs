@@ -7,7 +7,6 @@ using Alritra.Logging;
 using Jalvanor.SRM3006.Infrastructure.Interface;
 using Jalvanor.SRM3006.Infrastructure.Interface.Services;
 using Microsoft.Practices.CompositeUI;
-using Microsoft.Practices.CompositeUI.Commands;
 using Microsoft.Practices.CompositeUI.Configuration;
 using Microsoft.Practices.CompositeUI.EventBroker;
 using Microsoft.Practices.CompositeUI.Services;
@@ -68,7 +67,6 @@ namespace Jalvanor.SRM3006.Shell
             AddServices();
             CreateShell();
             LoadModules();
-            AddImportService();
             ExtendMenu();
             SelectConfiguration();
             _shell.ShowLoadFailures(_failures, Logger.LogFile);
@@ -83,7 +81,8 @@ namespace Jalvanor.SRM3006.Shell
         /// Registers the services. The project manager comes first: it loads the user settings and
         /// sets the current directory, which the communication manager reads when it is built.
         /// The services are the classes of the infrastructure library that carry the [Service]
-        /// attribute for the interface (the user authentication service is internal there).
+        /// attribute for the interface (the user authentication service is internal there); the
+        /// import service is one of them.
         /// </summary>
         private void AddServices()
         {
@@ -101,6 +100,7 @@ namespace Jalvanor.SRM3006.Shell
                 AddService(typeof(IProjectManagerService));
                 AddService(typeof(ICommunicationManagerService));
                 AddService(typeof(IJalvanorUserAuthenticationService));
+                AddService(typeof(IImportService));
             }
 
             _rootWorkItem.Services.AddNew<ShellAuthenticationService, IAuthenticationService>();
@@ -132,27 +132,7 @@ namespace Jalvanor.SRM3006.Shell
         }
 
         /// <summary>
-        /// The import service is only needed when the user imports; a module may bring it. If none
-        /// did, the infrastructure library's class is added when there is one.
-        /// </summary>
-        private void AddImportService()
-        {
-            if (_rootWorkItem.Services.Contains(typeof(IImportService)))
-            {
-                return;
-            }
-            if (_infrastructureLibrary != null && FindServiceClass(_infrastructureLibrary, typeof(IImportService)) != null)
-            {
-                AddService(typeof(IImportService));
-            }
-            else
-            {
-                Logger.WriteGeneral("No import service is available; importing is not possible.");
-            }
-        }
-
-        /// <summary>
-        /// The class marked with [Service] for the interface; else the class that implements it.
+        /// The class of the assembly marked with [Service] for the interface, or null.
         /// </summary>
         private static Type FindServiceClass(Assembly assembly, Type registerAs)
         {
@@ -166,10 +146,9 @@ namespace Jalvanor.SRM3006.Shell
                 types = ex.Types;
             }
 
-            Type implementation = null;
             foreach (Type type in types)
             {
-                if (type == null || !type.IsClass || type.IsAbstract || !registerAs.IsAssignableFrom(type))
+                if (type == null || !type.IsClass || type.IsAbstract)
                 {
                     continue;
                 }
@@ -180,12 +159,8 @@ namespace Jalvanor.SRM3006.Shell
                         return type;
                     }
                 }
-                if (implementation == null)
-                {
-                    implementation = type;
-                }
             }
-            return implementation;
+            return null;
         }
 
         /// <summary>
