@@ -49,8 +49,8 @@ namespace Jalvanor.SRM3006.Configuration
 
         private IServiceTable _shownServiceTable;
         private Point _cursorBeforecontextMenuOpened = new Point(0, 0);
-        private compMethod _sortingMethodFreqLower = compMethod.Ascending;
-        private compMethod _sortingMethodFreqUpper = compMethod.NONE;
+        private compMethod _sortingMethodFreqLower = compMethod.SortAscending;
+        private compMethod _sortingMethodFreqUpper = compMethod.NoneSort;
         private List<IServiceTableEntry> sortedServices;
         private string _rememberContent;
         private Size _minViewSize = new Size();
@@ -345,13 +345,13 @@ namespace Jalvanor.SRM3006.Configuration
             {
                 case ColumnIndexLowerFrequency:
                     _sortingMethodFreqLower = TableGridHelper.ToggleSortMethod(_sortingMethodFreqLower);
-                    _sortingMethodFreqUpper = compMethod.NONE;
+                    _sortingMethodFreqUpper = compMethod.NoneSort;
                     _presenter.RefreshDataFilling();
                     break;
 
                 case ColumnIndexUpperFrequency:
                     _sortingMethodFreqUpper = TableGridHelper.ToggleSortMethod(_sortingMethodFreqUpper);
-                    _sortingMethodFreqLower = compMethod.NONE;
+                    _sortingMethodFreqLower = compMethod.NoneSort;
                     _presenter.RefreshDataFilling();
                     break;
             }
@@ -761,8 +761,8 @@ namespace Jalvanor.SRM3006.Configuration
             // refresh of the same table keeps the user's chosen order.
             if (_shownServiceTable != serviceTable)
             {
-                _sortingMethodFreqLower = compMethod.Ascending;
-                _sortingMethodFreqUpper = compMethod.NONE;
+                _sortingMethodFreqLower = compMethod.SortAscending;
+                _sortingMethodFreqUpper = compMethod.NoneSort;
             }
 
             _shownServiceTable = serviceTable;
@@ -835,22 +835,22 @@ namespace Jalvanor.SRM3006.Configuration
             // the raw table order.
             switch (_sortingMethodFreqLower)
             {
-                case compMethod.Ascending:
+                case compMethod.SortAscending:
                     services.Sort(FrequencyPointComparer<IServiceTableEntry>.CompareIServiceTableFrequencyPointsLower);
                     break;
-                case compMethod.Descending:
+                case compMethod.SortDescending:
                     services.Sort(FrequencyPointComparer<IServiceTableEntry>.CompareIServiceTableFrequencyPointsLowerDescending);
                     break;
-                case compMethod.NONE:
+                case compMethod.NoneSort:
                     switch (_sortingMethodFreqUpper)
                     {
-                        case compMethod.Ascending:
+                        case compMethod.SortAscending:
                             services.Sort(FrequencyPointComparer<IServiceTableEntry>.CompareIServiceTableFrequencyPointsUpper);
                             break;
-                        case compMethod.Descending:
+                        case compMethod.SortDescending:
                             services.Sort(FrequencyPointComparer<IServiceTableEntry>.CompareIServiceTableFrequencyPointsUpperDescending);
                             break;
-                        case compMethod.NONE:
+                        case compMethod.NoneSort:
                             services.Sort(FrequencyPointComparer<IServiceTableEntry>.CompareIServiceTableFrequencyPointsLower);
                             break;
                     }

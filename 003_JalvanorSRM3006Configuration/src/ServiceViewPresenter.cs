@@ -7,7 +7,7 @@ namespace Jalvanor.SRM3006.Configuration
     using Microsoft.Practices.CompositeUI;
     using Microsoft.Practices.CompositeUI.EventBroker;
 
-    using Jalvanor.SRM3006.Configuration.BaseViews.CategoryBaseListView;
+    using Jalvanor.SRM3006.Configuration.BaseViews;
     using Jalvanor.SRM3006.Configuration.LibraryBaseHelper;
     using Jalvanor.SRM3006.Configuration.ViewHelper;
     using Jalvanor.SRM3006.Infrastructure.Interface;
@@ -28,7 +28,7 @@ namespace Jalvanor.SRM3006.Configuration
 
         private IServiceTable actualItem;
         private ILibraryBase _libraryBase;
-        private EventFilter<ItemSelectionChangedEventArgs> eventFilterCab;
+        private EventFilter<CategoryBaseListView.ItemSelectionChangedEventArgs> eventFilterCab;
         private EventFilter<ItemEventArgs> eventFilterObjectModel;
 
         #endregion
@@ -37,7 +37,7 @@ namespace Jalvanor.SRM3006.Configuration
 
         public ServiceViewPresenter()
         {
-            this.eventFilterCab = new EventFilter<ItemSelectionChangedEventArgs>();
+            this.eventFilterCab = new EventFilter<CategoryBaseListView.ItemSelectionChangedEventArgs>();
             this.eventFilterObjectModel = new EventFilter<ItemEventArgs>();
             this.eventFilterCab.FilteredEventRaised += this.eventFilterCab_FilteredEventRaised;
             this.eventFilterObjectModel.FilteredEventRaised += this.eventFilterObjectModel_FilteredEventRaised;
@@ -61,7 +61,7 @@ namespace Jalvanor.SRM3006.Configuration
         /// Selection events pass through their own filter, separate from object model changes,
         /// before the presenter acts on them.
         /// </summary>
-        private void eventFilterCab_FilteredEventRaised(object sender, ItemSelectionChangedEventArgs e)
+        private void eventFilterCab_FilteredEventRaised(object sender, CategoryBaseListView.ItemSelectionChangedEventArgs e)
         {
             this.ServiceSelectionChanged(e);
         }
@@ -90,12 +90,12 @@ namespace Jalvanor.SRM3006.Configuration
         }
 
         [EventSubscription("OnServiceSelectionChanged")]
-        public void OnItemSelectionChanged(object sender, ItemSelectionChangedEventArgs e)
+        public void OnItemSelectionChanged(object sender, CategoryBaseListView.ItemSelectionChangedEventArgs e)
         {
             this.eventFilterCab.HandleOriginalEvent(sender, e);
         }
 
-        private void ServiceSelectionChanged(ItemSelectionChangedEventArgs e)
+        private void ServiceSelectionChanged(CategoryBaseListView.ItemSelectionChangedEventArgs e)
         {
             IServiceTable lastItem = this.actualItem;
             // Anything other than exactly one selected item, including an empty selection, clears
@@ -361,12 +361,12 @@ namespace Jalvanor.SRM3006.Configuration
                 return false;
             }
 
-            // RbwSetMode.SET is always passed, so isAutoSetMode has no effect on this call.
+            // RbwSetMode.Individual is always passed, so isAutoSetMode has no effect on this call.
             if (!item.Services.TryChangeServiceRBW(
                         entry,
                         rbwValue,
                         rbwUnit,
-                        RbwSetMode.SET))
+                        RbwSetMode.Individual))
             {
                 errorText = item.Services.GetLastError();
                 return false;

@@ -2,8 +2,8 @@ using Microsoft.Practices.CompositeUI.EventBroker;
 
 using Jalvanor.SRM3006.Configuration.BaseViews;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryTransmitter.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryTransmitter;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryTransmitterTable.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryTransmitterTable;
 using Jalvanor.SRM3006.Configuration.Views;
 using Jalvanor.SRM3006.Configuration.Constants;
 using Jalvanor.SRM3006.Infrastructure.Interface;

@@ -2,7 +2,7 @@ using Microsoft.Practices.CompositeUI;
 
 using Jalvanor.SRM3006.Infrastructure.Interface;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryMeasTask.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryTransmitterTable.Interfaces;
 
 namespace Jalvanor.SRM3006.Configuration
 {

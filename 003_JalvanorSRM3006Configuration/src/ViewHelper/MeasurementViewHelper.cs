@@ -67,13 +67,11 @@ namespace Jalvanor.SRM3006.Configuration.ViewHelper
         {
             switch (condition)
             {
-                // SingleRun is shown with the text of the ID_MeasurementStoringConditionTime
-                // entry; the reverse lookup maps that text back to SingleRun.
-                case StoringConditions.NofRuns:
+                case StoringConditions.NoOfRuns:
                     {
                         return LanguagePicker.Instance.GetValueForID("ID_MeasurementStoringConditionNOofRuns");
                     }
-                case StoringConditions.SingleRun:
+                case StoringConditions.Time:
                     {
                         return LanguagePicker.Instance.GetValueForID("ID_MeasurementStoringConditionTime");
                     }
@@ -95,11 +93,11 @@ namespace Jalvanor.SRM3006.Configuration.ViewHelper
         {
             if (LanguagePicker.Instance.GetValueForID("ID_MeasurementStoringConditionNOofRuns") == conditionString)
             {
-                return ObjectModel.Lib_Konfig.CategoryMeasurementRoutine.Interfaces.StoringConditions.NofRuns;
+                return ObjectModel.Lib_Konfig.CategoryMeasurementRoutine.Interfaces.StoringConditions.NoOfRuns;
             }
             else if (LanguagePicker.Instance.GetValueForID("ID_MeasurementStoringConditionTime") == conditionString)
             {
-                return ObjectModel.Lib_Konfig.CategoryMeasurementRoutine.Interfaces.StoringConditions.SingleRun;
+                return ObjectModel.Lib_Konfig.CategoryMeasurementRoutine.Interfaces.StoringConditions.Time;
             }
             else if (LanguagePicker.Instance.GetValueForID("ID_MeasurementStoringConditionUser") == conditionString)
             {

@@ -67,8 +67,8 @@ namespace Jalvanor.SRM3006.Configuration.Views
             this.errorText = new System.Windows.Forms.Label();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this._lblStorageName = new DevComponents.DotNetBar.LabelX();
-            this.headerGrid = new SRM3006.Configuration.Views.ItemHeaderGridView();
-            this.tableGrid = new SRM3006.Configuration.Views.ItemTableGridView();
+            this.headerGrid = new Jalvanor.SRM3006.Configuration.ItemHeaderGridView();
+            this.tableGrid = new Jalvanor.SRM3006.Configuration.ItemTableGridView();
             this._mainLayoutPanel = new DevComponents.DotNetBar.PanelEx();
             this.contextMenuStripTableGrid.SuspendLayout();
             this.tableLayoutPanel1.SuspendLayout();

@@ -567,10 +567,10 @@ namespace Jalvanor.SRM3006.Configuration.Views
                 DisableCell(false, control, rowIndex, ColumnIndexAutomatic);
 
                 control.Rows[rowIndex].Cells[ColumnIndexStoringCondition].Value =
-                    MeasurementViewHelper.GetStoringConditionString(StoringConditions.NumberOfRuns);
+                    MeasurementViewHelper.GetStoringConditionString(StoringConditions.NoOfRuns);
             }
             // Time condition: runs is locked; the value stored in the cell is the
-            // StoringConditions.Automatic text.
+            // StoringConditions.Time text.
             if (condition.Equals(timeCondition))
             {
                 DisableCell(false, control, rowIndex, ColumnIndexTime);
@@ -578,7 +578,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
                 DisableCell(false, control, rowIndex, ColumnIndexAutomatic);
 
                 control.Rows[rowIndex].Cells[ColumnIndexStoringCondition].Value =
-                    MeasurementViewHelper.GetStoringConditionString(StoringConditions.Automatic);
+                    MeasurementViewHelper.GetStoringConditionString(StoringConditions.Time);
             }
             // User condition: time, runs and the automatic step are all locked, and the automatic
             // step is forced to manual next step by start.
@@ -587,9 +587,9 @@ namespace Jalvanor.SRM3006.Configuration.Views
                 DisableCell(true, control, rowIndex, ColumnIndexTime);
                 DisableCell(true, control, rowIndex, ColumnIndexRuns);
                 DisableCell(true, control, rowIndex, ColumnIndexAutomatic);
-                control.Rows[rowIndex].Cells[ColumnIndexAutomatic].Value = MeasurementViewHelper.GetAutoNextStepString(AutoNextSteps.ManualNextStepByStart);
+                control.Rows[rowIndex].Cells[ColumnIndexAutomatic].Value = MeasurementViewHelper.GetAutoNextStepString(AutoNextSteps.Off);
                 control.Rows[rowIndex].Cells[ColumnIndexStoringCondition].Value =
-                    MeasurementViewHelper.GetStoringConditionString(StoringConditions.UserKeyEvent);
+                    MeasurementViewHelper.GetStoringConditionString(StoringConditions.User);
             }
         }
 

@@ -8,22 +8,17 @@ using Microsoft.Practices.CompositeUI.EventBroker;
 using Jalvanor.SRM3006.ObjectModel.Common;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 
-using Jalvanor.SRM3006.Infrastructure.Services.Interface;
 using Jalvanor.SRM3006.Configuration.ViewHelper;
 using Jalvanor.SRM3006.Configuration.BaseViews;
 
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryMeasurementRoutine.Interfaces;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Exceptions;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig;
 
 using Jalvanor.SRM3006.Configuration.LibraryBaseHelper;
 
 using Jalvanor.SRM3006.Infrastructure.Interface;
-using Jalvanor.SRM3006.Infrastructure.Services.Resource;
 using System.Windows.Forms;
-using Jalvanor.SRM3006.Configuration.BaseViews.CategoryBaseListView;
-using Jalvanor.SRM3006.Configuration.Services;
 
 namespace Jalvanor.SRM3006.Configuration.Views
 {
@@ -46,17 +41,17 @@ namespace Jalvanor.SRM3006.Configuration.Views
         /// Both broker selection events and object-model change events are routed through
         /// EventFilter instances before any handler runs.
         /// </summary>
-        private EventFilter<ItemSelectionChangedEventArgs> eventFilterCab;
+        private EventFilter<CategoryBaseListView.ItemSelectionChangedEventArgs> eventFilterCab;
         private EventFilter<ItemEventArgs> eventFilterObjectModel;
         #endregion
 
 
         public MeasurementViewPresenter()
         {
-            eventFilterCab = new EventFilter<ItemSelectionChangedEventArgs>();
+            eventFilterCab = new EventFilter<CategoryBaseListView.ItemSelectionChangedEventArgs>();
             eventFilterObjectModel = new EventFilter<Jalvanor.SRM3006.ObjectModel.Common.ItemEventArgs>();
 
-            eventFilterCab.FilteredEventRaised += new EventHandler<ItemSelectionChangedEventArgs>(eventFilterCab_FilteredEventRaised);
+            eventFilterCab.FilteredEventRaised += new EventHandler<CategoryBaseListView.ItemSelectionChangedEventArgs>(eventFilterCab_FilteredEventRaised);
             eventFilterObjectModel.FilteredEventRaised += new EventHandler<ItemEventArgs>(eventFilterObjectModel_FilteredEventRaised);
         }
 
@@ -69,7 +64,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             View.ShowItem(actualItem);
         }
 
-        private void eventFilterCab_FilteredEventRaised(object sender, ItemSelectionChangedEventArgs e)
+        private void eventFilterCab_FilteredEventRaised(object sender, CategoryBaseListView.ItemSelectionChangedEventArgs e)
         {
             MeasurementRoutineSelectionChanged(e);
         }
@@ -100,12 +95,12 @@ namespace Jalvanor.SRM3006.Configuration.Views
 
         #region EventBroker
         [EventSubscription("OnMeasurementRoutineSelectionChanged")]
-        public void OnMeasurementRoutineSelectionChanged(object sender, ItemSelectionChangedEventArgs e)
+        public void OnMeasurementRoutineSelectionChanged(object sender, CategoryBaseListView.ItemSelectionChangedEventArgs e)
         {
             eventFilterCab.HandleOriginalEvent(sender, e);
         }
 
-        private void MeasurementRoutineSelectionChanged(ItemSelectionChangedEventArgs e)
+        private void MeasurementRoutineSelectionChanged(CategoryBaseListView.ItemSelectionChangedEventArgs e)
         {
             // The previous routine is kept so its change handler can be detached after actualItem
             // has been overwritten.
@@ -162,7 +157,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
                 return;
             }
 
-            item.OnItemChanged += new ItemChangedEventHandler(this.actualItem_OnItemChanged);
+            item.OnItemChanged += new ObjectModel.Common.Interfaces.ItemChangedEventHandler(this.actualItem_OnItemChanged);
         }
 
         private void DeRegisterItem(IMeasurementRoutine item)
@@ -174,7 +169,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
 
             // Removing works with a new delegate instance because delegate equality compares
             // target and method.
-            item.OnItemChanged -= new ItemChangedEventHandler(this.actualItem_OnItemChanged);
+            item.OnItemChanged -= new ObjectModel.Common.Interfaces.ItemChangedEventHandler(this.actualItem_OnItemChanged);
         }
 
         void actualItem_OnItemChanged(object obj, ItemEventArgs args)

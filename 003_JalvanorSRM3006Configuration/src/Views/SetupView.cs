@@ -690,7 +690,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             // cuts from the end, which keeps the leading indices valid.
             LocalizeTable();
             int remainingRows = ShowOnlyNeededRows(setup);
-            ICombinedSIUnit freqUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MHzKphStd);
+            ICombinedSIUnit freqUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
             // These rows are collected and removed only after all values are written. Every
             // removed row also lowers remainingRows, so the grid size matches what stays.
             List<DataGridViewRow> removableRows = new List<DataGridViewRow>(MaxRowCountTableGrid);
@@ -701,7 +701,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
                 IConfSetupSpectrum spectrumSetup = setup as IConfSetupSpectrum;
 
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexStartingModeSpec].Value = LanguagePicker.Instance.GetValueForID("ID_SetupStartingMode." + spectrumSetup.StartMode.ToString());
-                tableGrid.dataGridView1[ColumnIndexValue, RowIndexMeasurementRangeSpec].Value = spectrumSetup.MeasurementRange + " " + SrmUnitConverter.FormatSrmUnit(SRMUnit.dB);
+                tableGrid.dataGridView1[ColumnIndexValue, RowIndexMeasurementRangeSpec].Value = spectrumSetup.MeasurementRange + " " + SrmUnitConverter.FormatSrmUnit(SRMUnit.dBm);
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexUnitSpec].Value = spectrumSetup.Unit;
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexFrequenySpec].Value = ShownEntryHelper.Instance.ShownFreqValueWithUnit(spectrumSetup.FrequencyMinimum, freqUnit) + " - " + ShownEntryHelper.Instance.ShownFreqValueWithUnit(spectrumSetup.FrequencyMaximum, freqUnit);
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexRbwSpec].Value = ShownEntryHelper.Instance.ShownFreqValueWithUnit(spectrumSetup.Rbw, freqUnit);
@@ -727,12 +727,12 @@ namespace Jalvanor.SRM3006.Configuration.Views
                 
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexStartingModeSaf].Value = LanguagePicker.Instance.GetValueForID("ID_SetupStartingMode." + safetySetup.StartMode.ToString());
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexMeasurementRangeSaf].Value = safetySetup.MeasurementRange + " "
-                                                + SrmUnitConverter.FormatSrmUnit(SRMUnit.dB);
+                                                + SrmUnitConverter.FormatSrmUnit(SRMUnit.dBm);
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexUnitSaf].Value = safetySetup.Unit;
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexRbwModeSaf].Value = safetySetup.RbwMode;
-                // An RBW value is shown only in normal RBW mode. In any other mode the RBW row is
+                // An RBW value is shown only in manual RBW mode. In any other mode the RBW row is
                 // hidden.
-                if (safetySetup.RbwMode != RbwModes.Normal)
+                if (safetySetup.RbwMode != RbwModes.Manual)
                 {
                     removableRows.Add(tableGrid.dataGridView1.Rows[RowIndexRbwSaf]);
                     remainingRows--;
@@ -755,7 +755,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
 
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexStartingModeUmts].Value = LanguagePicker.Instance.GetValueForID("ID_SetupStartingMode." + umtsSetup.StartMode.ToString());
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexMeasurementRangeSpec].Value = umtsSetup.MeasurementRange + " "
-                                    + SrmUnitConverter.FormatSrmUnit(SRMUnit.dB);
+                                    + SrmUnitConverter.FormatSrmUnit(SRMUnit.dBm);
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexUnitUmts].Value = umtsSetup.Unit;
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexFrequencyUmts].Value = ShownEntryHelper.Instance.ShownFreqValueWithUnit(umtsSetup.FrequencyCent, freqUnit);
             }//if(setup is IConfSetupUmts)
@@ -766,7 +766,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
 
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexStartingModeLevel].Value = LanguagePicker.Instance.GetValueForID("ID_SetupStartingMode." + levelSetup.StartMode.ToString());
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexMeasurementRangeLevel].Value = levelSetup.MeasurementRange + " "
-                                        + SrmUnitConverter.FormatSrmUnit(SRMUnit.dB);
+                                        + SrmUnitConverter.FormatSrmUnit(SRMUnit.dBm);
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexUnitLevel].Value = levelSetup.Unit;
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexFrequencyLevel].Value = ShownEntryHelper.Instance.ShownFreqValueWithUnit(levelSetup.FrequencyCent, freqUnit);
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexRbwLevel].Value = ShownEntryHelper.Instance.ShownFreqValueWithUnit(levelSetup.Rbw, freqUnit);
@@ -788,7 +788,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
 
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexStartingModeScope].Value = LanguagePicker.Instance.GetValueForID("ID_SetupStartingMode." + scopeSetup.StartMode.ToString());
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexMeasurementRangeScope].Value = scopeSetup.MeasurementRange + " "
-                                        + SrmUnitConverter.FormatSrmUnit(SRMUnit.dB);
+                                        + SrmUnitConverter.FormatSrmUnit(SRMUnit.dBm);
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexUnitScope].Value = scopeSetup.Unit;
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexFrequencyScope].Value = ShownEntryHelper.Instance.ShownFreqValueWithUnit(scopeSetup.FrequencyCent, freqUnit);
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexRbwScope].Value = ShownEntryHelper.Instance.ShownFreqValueWithUnit(scopeSetup.Rbw, freqUnit);
@@ -810,7 +810,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
 
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexStartingModeIQAnalyzer].Value = LanguagePicker.Instance.GetValueForID("ID_SetupStartingMode." + iqAnalyzerSetup.StartMode.ToString());
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexMeasurementRangeIQAnalyzer].Value = iqAnalyzerSetup.MeasurementRange + " "
-                                        + SrmUnitConverter.FormatSrmUnit(SRMUnit.dB);
+                                        + SrmUnitConverter.FormatSrmUnit(SRMUnit.dBm);
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexUnitIQAnalyzer].Value = iqAnalyzerSetup.Unit;
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexUnitMagnitudeIQAnalyzer].Value = iqAnalyzerSetup.UnitMagnitude;
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexFrequencyIQAnalyzer].Value = ShownEntryHelper.Instance.ShownFreqValueWithUnit(iqAnalyzerSetup.FrequencyCent, freqUnit);
@@ -833,7 +833,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
 
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexStartingModeDirectional].Value = LanguagePicker.Instance.GetValueForID("ID_SetupStartingMode." + directionalSetup.StartMode.ToString());
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexMeasurementRangeDirectional].Value = directionalSetup.MeasurementRange + " "
-                                        + SrmUnitConverter.FormatSrmUnit(SRMUnit.dB);
+                                        + SrmUnitConverter.FormatSrmUnit(SRMUnit.dBm);
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexUnitDirectional].Value = directionalSetup.Unit;
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexFrequencyDirectional].Value = ShownEntryHelper.Instance.ShownFreqValueWithUnit(directionalSetup.FrequencyCenter, freqUnit);
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexRbwDirectional].Value = ShownEntryHelper.Instance.ShownFreqValueWithUnit(directionalSetup.Rbw, freqUnit);
@@ -863,7 +863,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
 
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexStartingModeLte].Value = LanguagePicker.Instance.GetValueForID("ID_SetupStartingMode." + lteSetup.StartMode.ToString());
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexMeasurementRangeLte].Value = lteSetup.MeasurementRange + " "
-                                    + SrmUnitConverter.FormatSrmUnit(SRMUnit.dB);
+                                    + SrmUnitConverter.FormatSrmUnit(SRMUnit.dBm);
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexUnitLte].Value = lteSetup.Unit;
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexFrequencyLte].Value = ShownEntryHelper.Instance.ShownFreqValueWithUnit(lteSetup.FrequencyCent, freqUnit);
                 tableGrid.dataGridView1[ColumnIndexValue, RowIndexCbwLte].Value = ShownEntryHelper.Instance.ShownFreqValueWithUnit(lteSetup.Cbw, freqUnit);
@@ -945,7 +945,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             {
                 return LanguagePicker.Instance.GetValueForID("ID_ViewTypeTable");
             }
-            if (viewType == ViewTypes.Bargraph)
+            if (viewType == ViewTypes.BarGraph)
             {
                 return LanguagePicker.Instance.GetValueForID("ID_ViewTypeBargraph");
             }

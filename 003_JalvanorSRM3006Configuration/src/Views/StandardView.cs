@@ -24,10 +24,9 @@ using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.Windows.Forms.Controls;
 using Jalvanor.SRM3006.Windows.Forms.Controls.CustomDataGridViewCellImplementations;
+using Jalvanor.SRM3006.Windows.Forms.Controls.CustomDataGridViewTextBoxEditingControl;
 using Jalvanor.SRM3006.Windows.Forms.SRMInterchange;
 
-using Jalvanor.SRM3006.Configuration.Convert;
-using Jalvanor.SRM3006.Configuration.Helper;
 using Jalvanor.SRM3006.Configuration.Views.StandardEditView_1;
 using Jalvanor.SRM3006.Configuration.Views.StandardEditView;
 using Jalvanor.SRM3006.Configuration.Views.DeleteItemsAnimationView;
@@ -75,9 +74,9 @@ namespace Jalvanor.SRM3006.Configuration.Views
         private IStandard _shownStandard;
         private Size _minViewSize;
         private compMethod _sortingMethodEFieldFreqLower;
-        private compMethod _sortingMethodEFieldFreqUpper = compMethod.DontCare;
+        private compMethod _sortingMethodEFieldFreqUpper = compMethod.NoneSort;
         private compMethod _sortingMethodHFieldFreqLower;
-        private compMethod _sortingMethodHFieldFreqUpper = compMethod.DontCare;
+        private compMethod _sortingMethodHFieldFreqUpper = compMethod.NoneSort;
         private CategoryHelper<Presenter<IStandardView>, IStandardView> _helper;
 
 
@@ -370,7 +369,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             TextBox textBox = sender as TextBox;
             if (textBox == null)
                 return;
-            CustomDataGridViewTextBoxEditingControl.ValidatingKeyPressHelper.OnKeyPressOnlyNumericValues(e, textBox.Text, textBox.SelectionStart, textBox.SelectionLength);
+            ValidatingKeyPressHelper.OnKeyPressOnlyNumericValues(e, textBox.Text, textBox.SelectionStart, textBox.SelectionLength);
         }
 
         /// <summary>
@@ -697,12 +696,12 @@ namespace Jalvanor.SRM3006.Configuration.Views
             {
                 case TableColumnIndexLowerFrequency:
                     _sortingMethodEFieldFreqLower = TableGridHelper.ToggleSortMethod(_sortingMethodEFieldFreqLower);
-                    _sortingMethodEFieldFreqUpper = compMethod.DontCare;
+                    _sortingMethodEFieldFreqUpper = compMethod.NoneSort;
                     _presenter.RefreshDataFilling();
                     break;
                 case TableColumnIndexUpperFrequency:
                     _sortingMethodEFieldFreqUpper = TableGridHelper.ToggleSortMethod(_sortingMethodEFieldFreqUpper);
-                    _sortingMethodEFieldFreqLower = compMethod.DontCare;
+                    _sortingMethodEFieldFreqLower = compMethod.NoneSort;
                     _presenter.RefreshDataFilling();
                     break;
                 default:
@@ -716,12 +715,12 @@ namespace Jalvanor.SRM3006.Configuration.Views
             {
                 case TableColumnIndexLowerFrequency:
                     _sortingMethodHFieldFreqLower = TableGridHelper.ToggleSortMethod(_sortingMethodHFieldFreqLower);
-                    _sortingMethodHFieldFreqUpper = compMethod.DontCare;
+                    _sortingMethodHFieldFreqUpper = compMethod.NoneSort;
                     _presenter.RefreshDataFilling();
                     break;
                 case TableColumnIndexUpperFrequency:
                     _sortingMethodHFieldFreqUpper = TableGridHelper.ToggleSortMethod(_sortingMethodHFieldFreqUpper);
-                    _sortingMethodHFieldFreqLower = compMethod.DontCare;
+                    _sortingMethodHFieldFreqLower = compMethod.NoneSort;
                     _presenter.RefreshDataFilling();
                     break;
                 default:
@@ -851,8 +850,8 @@ namespace Jalvanor.SRM3006.Configuration.Views
         {
             InitFieldTable(tableGridEField.dataGridView1);
             InitFieldTable(tableGridHField.dataGridView1);
-            tableGridEField.dataGridView1.ShowTableAsActive(true);
-            tableGridHField.dataGridView1.ShowTableAsActive(false);
+            TableGridHelper.ShowTableAsActive(tableGridEField.dataGridView1, true);
+            TableGridHelper.ShowTableAsActive(tableGridHField.dataGridView1, false);
 
         }
 
@@ -902,7 +901,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             headerGrid.dataGridView1.Rows[HeaderRowIndexStartFrequencyEField].Cells[1] = new CustomCombinedSIUnitCell();
             headerGrid.dataGridView1.Rows[HeaderRowIndexStartFrequencyHField].Cells[HeaderColumnIndexValue] = new CustomCombinedSIUnitCell();
 
-            headerGrid.dataGridView1.ShowTableAsActive(false);
+            TableGridHelper.ShowTableAsActive(headerGrid.dataGridView1, false);
         }
 
         public void LocalizeView()
@@ -952,9 +951,9 @@ namespace Jalvanor.SRM3006.Configuration.Views
         private ILevelUnit GetUnitForTable(ItemTableGridView table)
         {
             if (table == tableGridEField)
-                return UnitFlyweightFactory.Instance.GetLevelUnit(LevelUnitKeys.dBuVperM);
+                return UnitFlyweightFactory.Instance.GetLevelUnit(LevelUnitKeys.DezibelMicroWattVoltPerMeter);
             if (table == tableGridHField)
-                return UnitFlyweightFactory.Instance.GetLevelUnit(LevelUnitKeys.dBuAperM);
+                return UnitFlyweightFactory.Instance.GetLevelUnit(LevelUnitKeys.DezibelAmperePerMeter);
             throw new ArgumentException("No correct Unit found");
         }
 
@@ -1045,10 +1044,10 @@ namespace Jalvanor.SRM3006.Configuration.Views
             WaitFormHelper waitform = new WaitFormHelper(this.ParentForm);
             if (_shownStandard != standard)
             {
-                _sortingMethodEFieldFreqLower = compMethod.DontCare;
-                _sortingMethodEFieldFreqUpper = compMethod.UpDown;
-                _sortingMethodHFieldFreqLower = compMethod.DontCare;
-                _sortingMethodHFieldFreqUpper = compMethod.UpDown;
+                _sortingMethodEFieldFreqLower = compMethod.NoneSort;
+                _sortingMethodEFieldFreqUpper = compMethod.SortAscending;
+                _sortingMethodHFieldFreqLower = compMethod.NoneSort;
+                _sortingMethodHFieldFreqUpper = compMethod.SortAscending;
             }
             this._shownStandard = standard;
             DeRegisterEvents();
@@ -1161,23 +1160,23 @@ namespace Jalvanor.SRM3006.Configuration.Views
         {
             switch (sortMethodLower)
             {
-                case compMethod.UpDown:
+                case compMethod.SortAscending:
                     //sort fieldList default
                     fieldPointEntries.Sort(FrequencyPointComparer<IFieldPointEntry>.CompareIStandardTableFrequencyPointsLower);
                     break;
-                case compMethod.DownUp:
+                case compMethod.SortDescending:
                     fieldPointEntries.Sort(FrequencyPointComparer<IFieldPointEntry>.CompareIStandardTableFrequencyPointsLowerDescending);
                     break;
-                case compMethod.DontCare:
+                case compMethod.NoneSort:
                     switch (sortMethodUpper)
                     {
-                        case compMethod.UpDown:
+                        case compMethod.SortAscending:
                             fieldPointEntries.Sort(FrequencyPointComparer<IFieldPointEntry>.CompareIStandardTableFrequencyPointsUpper);
                             break;
-                        case compMethod.DownUp:
+                        case compMethod.SortDescending:
                             fieldPointEntries.Sort(FrequencyPointComparer<IFieldPointEntry>.CompareIStandardTableFrequencyPointsUpperDescending);
                             break;
-                        case compMethod.DontCare:
+                        case compMethod.NoneSort:
                             fieldPointEntries.Sort(FrequencyPointComparer<IFieldPointEntry>.CompareIStandardTableFrequencyPointsLower);
                             break;
                         default:
@@ -1328,13 +1327,13 @@ namespace Jalvanor.SRM3006.Configuration.Views
         public void EditEntryPoint()
         {
             int index = 0;
-            if (tableGridEField.dataGridView1.IsTableActive())
+            if (TableGridHelper.IsTableActive(tableGridEField.dataGridView1))
             {
                 index = tableGridEField.dataGridView1.SelectedRows[0].Index;
                 EditFieldEntry(tableGridEField.dataGridView1, index, _shownStandard.EField);
                 SetSelectionColor(false, true, false);
             }
-            if (tableGridHField.dataGridView1.IsTableActive())
+            if (TableGridHelper.IsTableActive(tableGridHField.dataGridView1))
             {
                 index = tableGridHField.dataGridView1.SelectedRows[0].Index;
                 EditFieldEntry(tableGridHField.dataGridView1, index, _shownStandard.HField);
@@ -1372,11 +1371,11 @@ namespace Jalvanor.SRM3006.Configuration.Views
                 }
                 else//selection for hField and Efield
                 {
-                    if (tableGridEField.dataGridView1.IsTableActive())
+                    if (TableGridHelper.IsTableActive(tableGridEField.dataGridView1))
                     {
                         ShowStandardAddFieldView(_shownStandard.EField);
                     }
-                    if (tableGridHField.dataGridView1.IsTableActive())
+                    if (TableGridHelper.IsTableActive(tableGridHField.dataGridView1))
                     {
                         ShowStandardAddFieldView(_shownStandard.HField);
                     }
@@ -1390,11 +1389,11 @@ namespace Jalvanor.SRM3006.Configuration.Views
 
         public void DeleteEntryPoint()
         {
-            if (tableGridEField.dataGridView1.IsTableActive())
+            if (TableGridHelper.IsTableActive(tableGridEField.dataGridView1))
             {
                 RemoveSelectedRowsInEField(tableGridEField.dataGridView1);
             }
-            else if (tableGridHField.dataGridView1.IsTableActive())
+            else if (TableGridHelper.IsTableActive(tableGridHField.dataGridView1))
             {
                 RemoveSelectedRowsInHField(tableGridHField.dataGridView1);
             }
@@ -1499,11 +1498,11 @@ namespace Jalvanor.SRM3006.Configuration.Views
             int MaximumHeight = TableGridHelper.GetTableGridMaxHeightForSingleTableGrid(tableGridEField);
             Size MinimumSizeTableGridEField = TableGridHelper.GetTableGridMinimumSizeForSingleTableGrid(tableGridEField);
             Size MinimumSizeTableGridHField = TableGridHelper.GetTableGridMinimumSizeForSingleTableGrid(tableGridHField);
-            if ((MinimumSizeTableGridEField.Height + MinimumSizeTableGridHField.Height + Constants.Globals.TablePaddingHeight) >= MaximumHeight)
+            if ((MinimumSizeTableGridEField.Height + MinimumSizeTableGridHField.Height + Infrastructure.Interface.Constants.Globals.TablePaddingHeight) >= MaximumHeight)
             {
                 Size minimumSizeEF = MinimumSizeTableGridEField;
 
-                int maximuchangedSieEF = System.Convert.ToInt32((MaximumHeight / 2)) - System.Convert.ToInt32((Constants.Globals.TablePaddingHeight / 2));
+                int maximuchangedSieEF = System.Convert.ToInt32((MaximumHeight / 2)) - System.Convert.ToInt32((Infrastructure.Interface.Constants.Globals.TablePaddingHeight / 2));
 
                 if (minimumSizeEF.Height > maximuchangedSieEF)
                     minimumSizeEF.Height = maximuchangedSieEF;
@@ -1527,7 +1526,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             tableGridHField.MinimumSize = MinimumSizeTableGridHField;
 
             int width = MinimumSizeTableGridHField.Width > MinimumSizeTableGridEField.Width ? MinimumSizeTableGridHField.Width : MinimumSizeTableGridEField.Width;
-            int height = MinimumSizeTableGridEField.Height + MinimumSizeTableGridHField.Height + Constants.Globals.TablePaddingHeight;
+            int height = MinimumSizeTableGridEField.Height + MinimumSizeTableGridHField.Height + Infrastructure.Interface.Constants.Globals.TablePaddingHeight;
             return new Size(width, height);
         }
 
@@ -1602,9 +1601,9 @@ namespace Jalvanor.SRM3006.Configuration.Views
 
         private void SetSelectionColor(bool headerSelection, bool eFieldSelection, bool hFieldSelection)
         {
-            headerGrid.dataGridView1.ShowTableAsActive(headerSelection);
-            tableGridEField.dataGridView1.ShowTableAsActive(eFieldSelection);
-            tableGridHField.dataGridView1.ShowTableAsActive(hFieldSelection);
+            TableGridHelper.ShowTableAsActive(headerGrid.dataGridView1, headerSelection);
+            TableGridHelper.ShowTableAsActive(tableGridEField.dataGridView1, eFieldSelection);
+            TableGridHelper.ShowTableAsActive(tableGridHField.dataGridView1, hFieldSelection);
         }
 
         private void ShowStandardAddFieldView(IFieldPointEntryCollection fieldCollection)
@@ -1706,7 +1705,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             SetTableGridScrollBar();
 
             _minViewSize = TableGridMinimumSizeHelper.GetMinimumViewSize(headerGrid.GetNeededSize(), tableGridEField.GetNeededSize(CountHeaderRows), tableGridHField.GetNeededSize(CountHeaderRows), _lblStorageName.Height);
-            _minViewSize.Width += (2 * Constants.Globals.TablePaddingWidth); // aditional padding
+            _minViewSize.Width += (2 * Infrastructure.Interface.Constants.Globals.TablePaddingWidth); // aditional padding
             return _minViewSize;
 
         }

@@ -1,13 +1,11 @@
 using System;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryStandard.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryStandard;
-using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryCurveTable;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Common;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.Configuration.BaseViews;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
-using Jalvanor.SRM3006.ObjectModel.Utilities.Units.Service;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.LevelUnitConverter;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.LevelUnitConverter.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter;
@@ -183,7 +181,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
         {
             if (item == null)
                 return;
-            item.OnItemChanged +=new ItemChangedEventHandler(actualItem_OnItemChanged);
+            item.OnItemChanged +=new ObjectModel.Common.Interfaces.ItemChangedEventHandler(actualItem_OnItemChanged);
         }
 
         private void DeRegisterItem(IStandard item)
@@ -192,7 +190,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
                 return;
             // Removing a new delegate instance works because delegate equality compares target and
             // method.
-            item.OnItemChanged -= new ItemChangedEventHandler(actualItem_OnItemChanged);
+            item.OnItemChanged -= new ObjectModel.Common.Interfaces.ItemChangedEventHandler(actualItem_OnItemChanged);
         }
         /// <summary>
         /// Any change to the registered standard redraws it with the current limit unit.

@@ -552,10 +552,10 @@ namespace Jalvanor.SRM3006.Configuration.Views.MeasurementSetupSequenceViewAdd
         {
             // Every out value gets a default first, so the compiler's definite assignment is met
             // on every early return; callers must use the values only when true is returned.
-            autoNextstep = AutoNextSteps.None;
+            autoNextstep = AutoNextSteps.Off;
             numberOfRuns = 1;
             measureTime = 0;
-            storingCondition = StoringConditions.Running;
+            storingCondition = StoringConditions.User;
             text = string.Empty;
             
             // - - - -  check values
@@ -728,7 +728,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.MeasurementSetupSequenceViewAdd
             }
             // autoNextStep will follow -> disable useless editboxes/comboboxes
             // records -> disable time
-            if (condition == StoringConditions.Records)
+            if (condition == StoringConditions.NoOfRuns)
             {
                 _maskedTextBoxTime.Enabled = false;
                 _tbNumberOfRuns.Enabled = true;
@@ -746,9 +746,9 @@ namespace Jalvanor.SRM3006.Configuration.Views.MeasurementSetupSequenceViewAdd
             {
                 _maskedTextBoxTime.Enabled = false;
                 _tbNumberOfRuns.Enabled = false;
-                // Running forces the next step to Start before the combo box is disabled, so
-                // GetEnteredValues reads Start for this condition whatever was picked before.
-                _cbAutomaticNextStep.SelectedItem = MeasurementViewHelper.GetAutoNextStepString(AutoNextSteps.Start);
+                // The user condition forces the next step to Off before the combo box is disabled, so
+                // GetEnteredValues reads Off for this condition whatever was picked before.
+                _cbAutomaticNextStep.SelectedItem = MeasurementViewHelper.GetAutoNextStepString(AutoNextSteps.Off);
                 _cbAutomaticNextStep.Enabled = false;
             }
         }
@@ -759,7 +759,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.MeasurementSetupSequenceViewAdd
         /// <returns>if cast was successful the enum will be returned</returns>
         private bool GetSelectedStoringCondition(out StoringConditions condition)
         {
-            condition = StoringConditions.Running;
+            condition = StoringConditions.User;
             if (_cbStoringCondition.SelectedIndex >= 0 && _cbStoringCondition.SelectedItem != null)
             {
                 condition = MeasurementViewHelper.GetStoringConditionOutOfString(_cbStoringCondition.SelectedItem.ToString());

@@ -250,8 +250,8 @@ namespace Jalvanor.SRM3006.Configuration.Views.ServiceAddRangeDialogView
 
       channelName = CheckAndCorrectServiceTableName(channelName);
 
-      var startUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MHz);
-      var stopUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MHz);
+      var startUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
+      var stopUnit = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
       AvailableRbwValueEntry rbwConfig = GetMaxRbwForEntry(channelIndex);
 
       ServiceTableEntry entry = new ServiceTableEntry(
@@ -262,7 +262,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.ServiceAddRangeDialogView
         rbwConfig.RbwValue, 
         rbwConfig.RbwUnit,
         channelName,
-        RbwSetMode.Manually);
+        RbwSetMode.Individual);
 
       // Start and stop are both given in MHz, and the RBW is set manually, not derived by the
       // entry itself.
@@ -293,9 +293,9 @@ namespace Jalvanor.SRM3006.Configuration.Views.ServiceAddRangeDialogView
       rangeInHertz = 0;
 
       ICombinedSIUnit baseUnitMhz = 
-        UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MHz);
+        UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
       ICombinedSIUnit targetUnitHz =
-        UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Hz);
+        UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Hertz);
 
       // Umrechnung von MHz in Hz
       double startFrequency = SrmUnitConverter.Convert(GetChannelInformation(channelIndex).StartFrequencyInMHz, baseUnitMhz, targetUnitHz);

@@ -707,7 +707,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.ServiceTableEditView
             upperFrequencyUnit = null;
             RBWValue = 0;
             RBWUnit = null;
-            setMode = RbwSetMode.Manual;
+            setMode = RbwSetMode.Individual;
             // TryParse uses the current culture, so the decimal separator follows the system
             // settings.
             if (!this.GetLowerEnteredFrequencyValue(out lowerFrequency))
@@ -752,7 +752,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.ServiceTableEditView
             }
             RBWValue = enteredRbw.RbwValue;
             RBWUnit = enteredRbw.RbwUnit;
-            setMode = RbwSetMode.Manual;
+            setMode = RbwSetMode.Individual;
             return true;
         }
 
@@ -930,8 +930,8 @@ namespace Jalvanor.SRM3006.Configuration.Views.ServiceTableEditView
             string serviceTableEntry = channelInformation.ChannelName;
             serviceTableEntry = this.CheckAndCorrectServiceTableEntry(serviceTableEntry);
             this.tbServiceNameValue.Text = serviceTableEntry;
-            this.cbLowerFrequencyUnit.SelectedItem = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MHz);
-            this.cbUpperFrequencyUnit.SelectedItem = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MHz);
+            this.cbLowerFrequencyUnit.SelectedItem = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
+            this.cbUpperFrequencyUnit.SelectedItem = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
         }
 
         private string CheckAndCorrectServiceTableEntry(string channelName) 

@@ -1,4 +1,3 @@
-using Jalvanor.SRM3006.Configuration.Controls;
 using Jalvanor.SRM3006.Configuration.Views.ServiceTableEditView;
 using Jalvanor.SRM3006.Infrastructure.Interface;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;

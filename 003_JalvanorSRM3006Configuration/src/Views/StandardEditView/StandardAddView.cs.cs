@@ -321,11 +321,11 @@ namespace Jalvanor.SRM3006.Configuration.Views.StandardEditView
             // fixes the level unit used for display and for new entries.
             if (_actualCollection == _actualStandard.EField)
             {
-                _actualLevelUnit = UnitFlyweightFactory.Instance.GetLevelUnit(LevelUnitKeys.Microvolt_Per_Metre);
+                _actualLevelUnit = UnitFlyweightFactory.Instance.GetLevelUnit(LevelUnitKeys.VoltPerMeter);
             }
             else if (_actualCollection == _actualStandard.HField)
             {
-                _actualLevelUnit = UnitFlyweightFactory.Instance.GetLevelUnit(LevelUnitKeys.MicroAmpere_per_Metre);
+                _actualLevelUnit = UnitFlyweightFactory.Instance.GetLevelUnit(LevelUnitKeys.AmperePerMeter);
             }
             else
             {
@@ -366,7 +366,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.StandardEditView
             {
                 cbFrequencyUnit.Items.Add(UnitFlyweightFactory.Instance.GetCombinedSIUnit(viewunit));
             }
-            cbFrequencyUnit.SelectedItem = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Megahertz);
+            cbFrequencyUnit.SelectedItem = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
 
             foreach (FieldFrequencyFormula formula in Enum.GetValues(typeof(FieldFrequencyFormula)))
             {

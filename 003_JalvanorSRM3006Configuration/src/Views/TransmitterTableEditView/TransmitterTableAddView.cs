@@ -352,7 +352,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.TransmitterTableEditView
             {
                 // The constructor may reject values, so its exception message is shown instead of
                 // letting it escape the click handler.
-                transmitterEntry = new TransmitterTableEntry(centerFrequency, centerFrequencyUnit, CbwValue, CbwUnit, tbTransmitterNameValue.Text, "---", TransmitterPolarization.Horizontal);
+                transmitterEntry = new TransmitterTableEntry(centerFrequency, centerFrequencyUnit, CbwValue, CbwUnit, tbTransmitterNameValue.Text, "---", TransmitterPolarization.HORIZONTAL);
             }
             catch (Exception exc)
             {
