@@ -15,13 +15,15 @@ using Jalvanor.SRM3006.Configuration.Views.ViewOptionsView.OptionPanels.Graphica
 using Jalvanor.SRM3006.Infrastructure.Interface.Constants;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
 using Microsoft.Practices.CompositeUI.SmartParts;
-using Jalvanor.Logging;
+using Alritra.Logging;
+using Microsoft.Practices.ObjectBuilder;
 
 namespace Jalvanor.SRM3006.Configuration
 {
   [SmartPart]
   public partial class AntennaDataViewOptionsView : UserControl, IAntennaDataViewOptionsView
   {
+    private System.ComponentModel.IContainer components = null;
     private AntennaDataViewOptionsViewPresenter _presenter;
     private ViewOptionsSettings _settings;
     private IAntenna _shownItem;
