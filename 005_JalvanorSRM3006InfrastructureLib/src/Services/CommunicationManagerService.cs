@@ -124,7 +124,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         private ICalReminder GetCalibrationReminder()
         {
             // The calibration reminder is a shared instance, and all operations use the same one.
-            return ObjectModel.Device_Communication.CalibrationReminder.Instance;
+            return CalibrationReminder.Instance;
         }
 
         private IDateTimeAdjuster GetDateTimeAdjuster()
@@ -785,6 +785,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
                 _result.Message.Caption = ObjectModel.Miscellaneous.LanguagePicker.Instance.GetValueForID("ID_ErrorMessageTitle");
                 _result.Message.Text = ObjectModel.Miscellaneous.LanguagePicker.Instance.GetValueForID("ID_NoCommunicationComInvalid");
                 aResult = _result;
+                return;
             }
             if (!_communicationInterfaceSelector.SelectedInterface.IsOpen)
                 _communicationInterfaceSelector.SelectedInterface.Open();
@@ -831,6 +832,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
                 _result.Message.Caption = ObjectModel.Miscellaneous.LanguagePicker.Instance.GetValueForID("ID_ErrorMessageTitle");
                 _result.Message.Text = ObjectModel.Miscellaneous.LanguagePicker.Instance.GetValueForID("ID_NoCommunicationComInvalid");
                 aResult = _result;
+                return;
             }
             if (!_communicationInterfaceSelector.SelectedInterface.IsOpen)
                 _communicationInterfaceSelector.SelectedInterface.Open();
