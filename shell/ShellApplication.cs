@@ -61,6 +61,18 @@ namespace Jalvanor.SRM3006.Shell
         /// </summary>
         public void Run()
         {
+            Build();
+            Logger.WriteGeneral("Shell started.");
+            Application.Run(_shell);
+            _rootWorkItem.Terminate();
+        }
+
+        /// <summary>
+        /// Builds the root WorkItem with the services, the shell form and the modules, and runs
+        /// the root WorkItem; the form is not shown yet.
+        /// </summary>
+        internal void Build()
+        {
             _rootWorkItem = new WorkItem();
             _rootWorkItem.InitializeRootWorkItem();
 
@@ -72,9 +84,22 @@ namespace Jalvanor.SRM3006.Shell
             _shell.ShowLoadFailures(_failures, Logger.LogFile);
 
             _rootWorkItem.Run();
-            Logger.WriteGeneral("Shell started.");
-            Application.Run(_shell);
-            _rootWorkItem.Terminate();
+        }
+
+        /// <summary>
+        /// The root WorkItem.
+        /// </summary>
+        internal WorkItem RootWorkItem
+        {
+            get { return _rootWorkItem; }
+        }
+
+        /// <summary>
+        /// The shell form.
+        /// </summary>
+        internal ShellForm Shell
+        {
+            get { return _shell; }
         }
 
         /// <summary>
