@@ -106,8 +106,11 @@ namespace Jalvanor.SRM3006.Extras {
 
 
 			_lblExtrasInformationSection.Text = LanguagePicker.Instance.GetValueForID("ID_InformationSection");
+			_btnTransferFirmwareToSRM.Text = LanguagePicker.Instance.GetValueForID("ID_TransferFirmwareToDevice");
 			_btnTransferFirmwareToSRM.Tooltip = LanguagePicker.Instance.GetValueForID("ID_TransferFirmwareToDeviceTooltip");
+			_btnHelp.Text = LanguagePicker.Instance.GetValueForID("ID_Help");
 			_btnHelp.Tooltip = LanguagePicker.Instance.GetValueForID("ID_HelpTooltip");
+			_btnAbout.Text = LanguagePicker.Instance.GetValueForID("ID_About");
 			_btnAbout.Tooltip = LanguagePicker.Instance.GetValueForID("ID_AboutTooltip");
 			_btnReadMe.Text = LanguagePicker.Instance.GetValueForID("ID_ReadMe");
 			_btnReadMe.Tooltip = LanguagePicker.Instance.GetValueForID("ID_ReadMeTooltip");
@@ -129,6 +132,7 @@ namespace Jalvanor.SRM3006.Extras {
             _lblSaveDeviceInfo.Text = LanguagePicker.Instance.GetValueForID("ID_SaveDeviceInfo");
             _btnSaveDeviceInfo.Tooltip = LanguagePicker.Instance.GetValueForID("ID_SaveDeviceInfoTooltip");
 
+			_btnResetlayout.Text = LanguagePicker.Instance.GetValueForID("ID_ResetLayoutAll");
 			_btnResetlayout.Tooltip = LanguagePicker.Instance.GetValueForID("ID_ResetLayoutButtonToolTipTextAll");
 			_lblResetLayout.Text = LanguagePicker.Instance.GetValueForID("ID_ResetLayoutAllWindow");
 
