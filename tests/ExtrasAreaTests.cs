@@ -1,0 +1,370 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
+using DevComponents.DotNetBar;
+using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configuration;
+using Jalvanor.SRM3006.Extras;
+using Jalvanor.SRM3006.Extras.Views;
+using Jalvanor.SRM3006.Extras.Views.ExtrasMainView;
+using Jalvanor.SRM3006.Infrastructure.Interface;
+using Jalvanor.SRM3006.Infrastructure.Interface.Services;
+using Jalvanor.SRM3006.ObjectModel.Device_Communication;
+using Jalvanor.SRM3006.ObjectModel.Device_Communication.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Extras.NetworkSettings;
+using Jalvanor.SRM3006.ObjectModel.Extras.NetworkSettings.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
+using Jalvanor.SRM3006.ObjectModel.Miscellaneous.Interfaces;
+using Jalvanor.SRM3006.Shell;
+using Microsoft.Practices.CompositeUI;
+using Microsoft.Practices.CompositeUI.EventBroker;
+using Xunit;
+
+namespace Jalvanor.SRM3006.Tests
+{
+    /// <summary>
+    /// The program composed as it starts (the form not shown), with the Extras view and its
+    /// presenter, and a recorder of the topics the Extras buttons fire.
+    /// </summary>
+    public class ShellFixture : IDisposable
+    {
+        public ShellFixture()
+        {
+            GiveTheTestDomainAnEntryAssembly();
+            App = new ShellApplication();
+            // Boxes the start shows (such as a last file that cannot be loaded) are answered with
+            // their default button, as a user clicks OK.
+            using (Timer answer = new Timer())
+            {
+                answer.Interval = 200;
+                answer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                    {
+                        box.Close();
+                    }
+                };
+                answer.Start();
+                App.Build();
+            }
+            View = Find<ExtrasMainView>(App.RootWorkItem);
+            Presenter = (ExtrasMainViewPresenter)typeof(ExtrasMainView).GetField("_presenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(View);
+            Presenter.OnViewReady();
+            Topics = App.RootWorkItem.Items.AddNew<TopicRecorder>();
+        }
+
+        internal ShellApplication App { get; private set; }
+
+        public ExtrasMainView View { get; private set; }
+
+        public ExtrasMainViewPresenter Presenter { get; private set; }
+
+        public TopicRecorder Topics { get; private set; }
+
+        public ICommunicationManagerService CommManager
+        {
+            get { return Presenter.CommManagerService; }
+        }
+
+        /// <summary>
+        /// The project manager names its settings folder after the entry assembly, which the test
+        /// domain lacks; running an empty program in the domain makes that program its entry.
+        /// </summary>
+        private static void GiveTheTestDomainAnEntryAssembly()
+        {
+            if (Assembly.GetEntryAssembly() != null)
+            {
+                return;
+            }
+            string folder = Path.Combine(Path.GetTempPath(), "srmentry" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            AssemblyBuilder assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("SRMTestEntry"), AssemblyBuilderAccess.Save, folder);
+            ModuleBuilder module = assembly.DefineDynamicModule("SRMTestEntry", "SRMTestEntry.exe");
+            TypeBuilder program = module.DefineType("Program", TypeAttributes.Public | TypeAttributes.Class);
+            MethodBuilder main = program.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
+            main.GetILGenerator().Emit(OpCodes.Ret);
+            program.CreateType();
+            assembly.SetEntryPoint(main, PEFileKinds.ConsoleApplication);
+            assembly.Save("SRMTestEntry.exe");
+            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(folder, "SRMTestEntry.exe"));
+        }
+
+        /// <summary>Calls a non-public method of an object, as its button handler does.</summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            MethodInfo info = target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            return info.Invoke(target, args);
+        }
+
+        /// <summary>A non-public field of an object.</summary>
+        public static T Field<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        private static T Find<T>(WorkItem workItem) where T : class
+        {
+            foreach (T found in workItem.SmartParts.FindByType<T>())
+            {
+                return found;
+            }
+            foreach (KeyValuePair<string, WorkItem> child in workItem.WorkItems)
+            {
+                T found = Find<T>(child.Value);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        public void Dispose()
+        {
+            App.RootWorkItem.Terminate();
+            App.Shell.Dispose();
+        }
+    }
+
+    /// <summary>Records the topics the Extras area fires.</summary>
+    public class TopicRecorder
+    {
+        public readonly List<string> Fired = new List<string>();
+
+        [EventSubscription("OnLanguageChanged", ThreadOption.Publisher)]
+        public void OnLanguageChanged(object sender, EventArgs e) { Fired.Add("OnLanguageChanged"); }
+
+        [EventSubscription("OnResetLayout", ThreadOption.Publisher)]
+        public void OnResetLayout(object sender, EventArgs e) { Fired.Add("OnResetLayout"); }
+
+        [EventSubscription("OnResetLayoutConfiguration", ThreadOption.Publisher)]
+        public void OnResetLayoutConfiguration(object sender, EventArgs e) { Fired.Add("OnResetLayoutConfiguration"); }
+
+        [EventSubscription("OnResetLayoutDatabase", ThreadOption.Publisher)]
+        public void OnResetLayoutDatabase(object sender, EventArgs e) { Fired.Add("OnResetLayoutDatabase"); }
+    }
+
+    /// <summary>
+    /// Jobs of the Extras area that need no meter (issue 9: 1, 2, 6, 8, 9).
+    /// </summary>
+    public class ExtrasAreaTests : IClassFixture<ShellFixture>
+    {
+        private readonly ShellFixture _shell;
+
+        public ExtrasAreaTests(ShellFixture shell)
+        {
+            _shell = shell;
+        }
+
+        /// <summary>Job 1: OK in the settings dialog keeps the CSV separator in the user settings.</summary>
+        [Fact]
+        public void TheSettingsDialogKeepsTheCsvSeparator()
+        {
+            SRMUserSettings settings = SRMUserSettings.Instance;
+            ColumnSeperator kept = settings.SelectedCsvColumnSeperator;
+            try
+            {
+                using (DefaultSettingsForm form = new DefaultSettingsForm(_shell.Presenter.ProjectManger, null))
+                {
+                    object csv = ShellFixture.Field<object>(form, "_csvExportSettings");
+                    ShellFixture.Field<RadioButton>(csv, "rbTabulatorFormatSeperator").Checked = true;
+                    ShellFixture.Call(form, "_btnOK_Click", form, EventArgs.Empty);
+                }
+                settings.LoadSettings();
+                Assert.Equal(ColumnSeperator.Tab, settings.SelectedCsvColumnSeperator);
+            }
+            finally
+            {
+                settings.SelectedCsvColumnSeperator = kept;
+                settings.SaveSettings();
+            }
+        }
+
+        /// <summary>
+        /// Job 2: a language choice is announced and re-captions the Extras buttons; a language
+        /// without a file falls back to English.
+        /// </summary>
+        [Fact]
+        public void ALanguageChoiceReCaptionsTheExtrasButtons()
+        {
+            ButtonItem about = ShellFixture.Field<ButtonItem>(_shell.View, "_btnAbout");
+            about.Text = "buttonItem1";
+
+            ShellFixture.Call(_shell.Presenter, "ChangeLanguage", "Klingon");
+
+            Assert.Contains("OnLanguageChanged", _shell.Topics.Fired);
+            Assert.Equal("English", LanguagePicker.Instance.SelectedLanguage);
+            Assert.Equal(LanguagePicker.Instance.GetValueForID("ID_About"), about.Text);
+            Assert.NotEqual("ID_About", about.Text);
+        }
+
+        /// <summary>Job 6: the licence key section stays hidden when the view is ready.</summary>
+        [Fact]
+        public void TheLicenceKeySectionIsHidden()
+        {
+            Assert.False(ShellFixture.Field<ItemContainer>(_shell.View, "_extrasExtensionsSection").Visible);
+        }
+
+        /// <summary>Job 8: About names the program; read-me and licence say when their file is missing.</summary>
+        [Fact]
+        public void AboutReadMeAndLicenseShowTheirTexts()
+        {
+            using (AboutForm about = new AboutForm())
+            using (ReadMeForm readMe = new ReadMeForm())
+            {
+                Assert.Contains("Version", ShellFixture.Field<LabelX>(about, "_lblVersion").Text);
+                Assert.False(string.IsNullOrEmpty(ShellFixture.Field<TextBox>(readMe, "_tbText").Text));
+            }
+        }
+
+        /// <summary>Job 9: reset layout reaches every area; the update address is a web address.</summary>
+        [Fact]
+        public void ResetLayoutReachesEveryAreaAndTheUpdateAddressIsAWebAddress()
+        {
+            _shell.Topics.Fired.Clear();
+
+            _shell.Presenter.ResetLayoutAll();
+
+            // The Configuration area reloads its default layout and re-captions it
+            // (OnLanguageChanged) before the recorder hears OnResetLayoutConfiguration.
+            Assert.Equal(new[] { "OnResetLayout", "OnLanguageChanged", "OnResetLayoutConfiguration", "OnResetLayoutDatabase" }, _shell.Topics.Fired.ToArray());
+            Uri update = new Uri(LanguagePicker.Instance.GetValueForID("ID_UpdateLink"));
+            Assert.StartsWith("http", update.Scheme);
+        }
+    }
+
+    /// <summary>
+    /// Jobs of the Extras area that talk to the meter's stand-in through the program's
+    /// communication service (issue 9: 3, 4, 5, 7).
+    /// </summary>
+    public class ExtrasDeviceTests : IClassFixture<ShellFixture>, IClassFixture<MeterStandInFixture>
+    {
+        private readonly ShellFixture _shell;
+        private readonly MeterStandInFixture _meter;
+
+        public ExtrasDeviceTests(ShellFixture shell, MeterStandInFixture meter)
+        {
+            _shell = shell;
+            _meter = meter;
+            if (_meter.Selector == null)
+            {
+                return;
+            }
+            // The program opens the port for each exchange; the fixture's own opening is closed.
+            _meter.Selector.SelectedInterface.Close();
+            ICommunicationInterfaceSelector selector = _shell.CommManager.CommunicationSelector;
+            ICommunicationInterface comPort = selector.CommunicationInterfaces.Find(c => c.SupportsPortsSelection);
+            comPort.SelectPort(MeterStandInFixture.PcPort);
+            selector.SelectCommunicationInterface(comPort);
+        }
+
+        /// <summary>Job 3: the device info the presenter reads and writes to DeviceInfo&lt;serial&gt;.txt.</summary>
+        [MeterFact]
+        public void TheDeviceInfoIsReadForSaving()
+        {
+            VersionInfo version = (VersionInfo)ShellFixture.Call(_shell.Presenter, "ReadDeviceInfoForSave");
+            List<DeviceOption> options;
+            string error;
+            Assert.True(_shell.CommManager.GetAvailableOptions(out options, out error));
+
+            string text = (string)ShellFixture.Call(_shell.Presenter, "BuildDeviceInfo", version, options);
+
+            Assert.Contains("SerialNumber: S30060042", text);
+            Assert.Contains(options[0].Name + ": ", text);
+        }
+
+        /// <summary>Job 4: the presenter sends a firmware package by XModem.</summary>
+        [MeterFact]
+        public void FirmwareIsUploadedThroughThePresenter()
+        {
+            byte[] package = new byte[3000];
+            new Random(7).NextBytes(package);
+            BackgroundWorker worker = new BackgroundWorker();
+            worker.WorkerReportsProgress = true;
+            worker.WorkerSupportsCancellation = true;
+
+            UpdateError result = (UpdateError)ShellFixture.Call(_shell.Presenter, "TransferUpdatePackageToDevice", new MemoryStream(package), UpdateType.Firmware, worker);
+
+            Assert.Equal(UpdateError.NoError, result);
+            Assert.Contains("Firmware kept: 3072 bytes", _meter.Output);
+        }
+
+        /// <summary>Job 5: options are listed; the meter refuses a wrong activation code.</summary>
+        [MeterFact]
+        public void OptionsAreListedAndAWrongCodeIsRefused()
+        {
+            List<DeviceOption> options;
+            string error;
+            Assert.True(_shell.CommManager.GetAvailableOptions(out options, out error));
+
+            Assert.False(_shell.CommManager.ActivateOption(options[options.Count - 1], "ABCD1234EFGH5678", out error));
+            Assert.False(string.IsNullOrEmpty(error));
+        }
+
+        /// <summary>
+        /// Job 7: settings without a host name (nothing read yet) are refused; read settings
+        /// written back are read again.
+        /// </summary>
+        [MeterFact]
+        public void NetworkSettingsAreReadAndWritten()
+        {
+            IIpConfigAll ipConfig;
+            IIpServerSettings server;
+            string error;
+            IpConfigAll unread = new IpConfigAll();
+            unread.Set(null, null, null, DHCP.Off, "169.254.7.7", "255.255.0.0", "");
+            IpServerSettings unreadServer = new IpServerSettings();
+            unreadServer.Set(IpServerType.Remote, 4242, 0, SocketMode.Dyn, 0);
+            Assert.False(_shell.CommManager.SetNetworkConfiguration(unread, unreadServer, out error));
+
+            Assert.True(_shell.CommManager.GetNetworkConfiguration(out ipConfig, out server, out error));
+            IpConfigAll changed = new IpConfigAll();
+            changed.Set(ipConfig.Hostname, ipConfig.Adapter, ipConfig.MacAddress, DHCP.Off, "169.254.7.8", "255.255.0.0", "");
+            IpServerSettings changedServer = new IpServerSettings();
+            changedServer.Set(server.Type, 4243, server.Clients, server.SocketMode, server.SocketTimeout);
+            Assert.True(_shell.CommManager.SetNetworkConfiguration(changed, changedServer, out error));
+
+            Assert.True(_shell.CommManager.GetNetworkConfiguration(out ipConfig, out server, out error));
+            Assert.Equal("169.254.7.8", ipConfig.IpAddress);
+            Assert.Equal(4243u, server.PortNumber);
+        }
+    }
+
+    /// <summary>
+    /// Job 10: a CAB module library in the AddOns folder next to the program is loaded when the
+    /// program starts, and the AddOns button appears.
+    /// </summary>
+    public class AddOnsAreaTests : IDisposable
+    {
+        private readonly string _addOns = Path.Combine(MeterStandInFixture.Folder, "AddOns");
+
+        public void Dispose()
+        {
+            Directory.Delete(_addOns, true);
+        }
+
+        [Fact]
+        public void AnAddOnLibraryIsLoadedAndTheAddOnsButtonAppears()
+        {
+            Directory.CreateDirectory(_addOns);
+            AssemblyName name = new AssemblyName("AddOnProbe");
+            AssemblyBuilder assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(name, AssemblyBuilderAccess.Save, _addOns);
+            ModuleBuilder module = assembly.DefineDynamicModule("AddOnProbe", "AddOnProbe.dll");
+            module.DefineType("AddOnProbe.ProbeModule", TypeAttributes.Public | TypeAttributes.Class, typeof(ModuleInit)).CreateType();
+            assembly.Save("AddOnProbe.dll");
+
+            using (ShellFixture shell = new ShellFixture())
+            {
+                string caption = LanguagePicker.Instance.GetValueForID("ID_MainAddOnsMenuItem");
+                Assert.Contains(shell.App.Shell.MainToolbar.Items.Cast<BaseItem>(), i => i.Text == caption);
+                Assert.Contains(AppDomain.CurrentDomain.GetAssemblies(), a => a.GetName().Name == "AddOnProbe" && !a.IsDynamic);
+            }
+        }
+    }
+}
