@@ -362,7 +362,7 @@ namespace Jalvanor.SRM3006.Tests
             using (ShellFixture shell = new ShellFixture())
             {
                 string caption = LanguagePicker.Instance.GetValueForID("ID_MainAddOnsMenuItem");
-                Assert.Contains(shell.App.Shell.MainToolbar.Items.Cast<BaseItem>(), i => i.Text == caption);
+                Assert.Contains(caption, shell.App.Shell.MainToolbar.Items.Cast<BaseItem>().Select(i => i.Text));
                 Assert.Contains(AppDomain.CurrentDomain.GetAssemblies(), a => a.GetName().Name == "AddOnProbe" && !a.IsDynamic);
             }
         }
