@@ -1,0 +1,225 @@
+extern alias ConfigurationModule;
+
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Jalvanor.SRM3006.Infrastructure.Interface.Services;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna;
+using Jalvanor.SRM3006.Shell;
+using Microsoft.Practices.CompositeUI;
+using DevComponents.AdvTree;
+using Jalvanor.SRM3006.Infrastructure.Interface;
+using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
+using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
+using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Interfaces;
+using SRMInterchange;
+using Microsoft.Practices.CompositeUI.EventBroker;
+using Steema.TeeChart;
+using Xunit;
+using Cfg = ConfigurationModule::Jalvanor.SRM3006.Configuration;
+
+namespace Jalvanor.SRM3006.Tests
+{
+    /// <summary>
+    /// The program as it starts (ShellApplication.Build), shared by the Configuration area tests.
+    /// Message boxes that the project manager shows on its own (a demo file that cannot be
+    /// loaded, "save the changes?") are answered "No" by a timer that runs in their modal loop.
+    /// </summary>
+    public class ShellFixture : IDisposable
+    {
+        private readonly Timer _dialogCloser = new Timer();
+
+        public ShellFixture()
+        {
+            _dialogCloser.Interval = 200;
+            _dialogCloser.Tick += CloseModalDialogs;
+            _dialogCloser.Start();
+            // The project manager names its settings after the entry assembly, which the test
+            // host's domain lacks: running an exe's Main in this domain makes it the entry
+            // assembly (the meter's stand-in only prints its usage).
+            if (Assembly.GetEntryAssembly() == null)
+            {
+                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MeterStandIn.exe"), new[] { "--help" });
+            }
+            Application = new ShellApplication();
+            Application.Build();
+        }
+
+        internal ShellApplication Application { get; private set; }
+
+        public WorkItem RootWorkItem
+        {
+            get { return Application.RootWorkItem; }
+        }
+
+        public IProjectManagerService ProjectManager
+        {
+            get { return RootWorkItem.Services.Get<IProjectManagerService>(); }
+        }
+
+        private static void CloseModalDialogs(object sender, EventArgs e)
+        {
+            foreach (Form form in new List<Form>(System.Windows.Forms.Application.OpenForms.Cast<Form>()))
+            {
+                if (form.Modal)
+                {
+                    form.DialogResult = DialogResult.No;
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            _dialogCloser.Stop();
+            Application.RootWorkItem.Terminate();
+            Application.Shell.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The jobs of the Configuration area, driven through the commands and event topics that its
+    /// toolbar buttons drive, in the module's WorkItem as the program composes it.
+    /// </summary>
+    public class ConfigurationAreaTests : IClassFixture<ShellFixture>
+    {
+        private readonly ShellFixture _shell;
+        private readonly WorkItem _module;
+
+        public ConfigurationAreaTests(ShellFixture shell)
+        {
+            _shell = shell;
+            _module = shell.RootWorkItem.WorkItems.FindByType<ControlledWorkItem<Cfg.ModuleController>>().Single();
+        }
+
+        private void Fire(string topic, EventArgs args)
+        {
+            _module.EventTopics[topic].Fire(this, args, _module, PublicationScope.Global);
+        }
+
+        /// <summary>
+        /// Makes the category current as a click on its tab does, then fires the topic of a
+        /// toolbar button for the library (or the configuration).
+        /// </summary>
+        private void Press(Type category, string topic, bool library)
+        {
+            Fire("OnActiveCategoryChanged", new EventArgs<Type>(category));
+            Fire(topic, new Cfg.Views.ConfigurationMainView.ConfigurationMainView.SelectedLibraryBaseEventArgs(library, !library));
+        }
+
+        private T View<T>(ILibraryBase shows) where T : Cfg.BaseViews.CategoryBaseListView
+        {
+            return _module.SmartParts.FindByType<T>().Single(v => v.SelectedLibraryBase == shows);
+        }
+
+        /// <summary>
+        /// Job 1: New library through the toolbar command, then Save to its file: the file is
+        /// written, the title shows it, marked "*" while it has changes.
+        /// </summary>
+        [Fact]
+        public void NewLibrarySavedShowsItsFileInTheTitle()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "srmcfg" + Guid.NewGuid().ToString("N") + ".nralib");
+            try
+            {
+                _module.Commands["NewLibrary"].Execute();
+                ILibrary library = _shell.ProjectManager.Library;
+                Assert.Equal(0, library.Antennas.Count);
+
+                library.Filename = path;
+                library.AddItem(new ThirdPartyAntenna("Test antenna"));
+                Assert.EndsWith(Path.GetFileName(path) + "*", _shell.Application.Shell.Text);
+
+                _module.Commands["SaveLibrary"].Execute();
+                Assert.True(File.Exists(path));
+                Assert.EndsWith(Path.GetFileName(path), _shell.Application.Shell.Text);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
+        /// Job 2: Add in the library's antenna list adds an antenna that the list shows and
+        /// selects; its calibration points are drawn by the antenna graph view.
+        /// </summary>
+        [Fact]
+        public void AnAddedAntennaIsListedAndItsPointsAreDrawn()
+        {
+            ILibrary library = _shell.ProjectManager.Library;
+            int before = library.Antennas.Count;
+
+            Press(typeof(Cfg.Views.AntennaView), "OnAddItemInLibraryOrConfiguration", true);
+
+            Assert.Equal(before + 1, library.Antennas.Count);
+            IAntenna antenna = (IAntenna)View<Cfg.Views.AntennaListView>(library).GetMarkedItems().Single();
+            Assert.True(library.Contains(antenna));
+            antenna.CalibrationPoints.AddNew();
+            antenna.CalibrationPoints.AddNew();
+            antenna.CalibrationPoints.TryChangeFrequencyValue(antenna.CalibrationPoints[1], 2, UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.GigaHertz));
+            Fire("OnAntennaSelectionChanged", new Cfg.BaseViews.CategoryBaseListView.ItemSelectionChangedEventArgs(new List<IItemLongNameBase> { antenna }, library));
+
+            TChart chart = Controls(_module.SmartParts.FindByType<Cfg.AntennaGraphView>().Single()).OfType<TChart>().Single();
+            Assert.Equal(2, chart.Series[0].Count);
+        }
+
+        private static IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Controls(child))
+                {
+                    yield return grandChild;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Job 4: Lib&lt;-&gt;Conf copies the marked antenna of the library into the
+        /// configuration; the configuration's list copies to the clipboard as a table.
+        /// </summary>
+        [Fact]
+        public void AMarkedAntennaIsCopiedIntoTheConfigurationAndItsListAsATable()
+        {
+            ILibrary library = _shell.ProjectManager.Library;
+            IConfiguration configuration = _shell.ProjectManager.Configuration;
+            IAntenna antenna = library.Antennas.AddNew();
+            library.RenameItem(antenna, "Copied " + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Fire("OnActiveCategoryChanged", new EventArgs<Type>(typeof(Cfg.Views.AntennaView)));
+            Cfg.Views.AntennaListView libraryList = View<Cfg.Views.AntennaListView>(library);
+            libraryList.UpdateItemList(library.Antennas);
+            libraryList.ShowItemsAsMarked(new List<IItemBase> { antenna });
+
+            Press(typeof(Cfg.Views.AntennaView), "OnCopyItemFromLibraryToConfigurationEtViceVersa", true);
+
+            Assert.NotNull(configuration.GetAntenna(antenna.LongName));
+            CopyToClipboardDataTable table = View<Cfg.Views.AntennaListView>(configuration).GetClipboardData().Tables[0];
+            Assert.Contains(table.Rows.Cast<DataRow>(), row => (string)row[0] == antenna.LongName);
+        }
+
+        /// <summary>
+        /// Job 7: Reset layout loads the default layout and re-captions the views in the current
+        /// language.
+        /// </summary>
+        [Fact]
+        public void ResetLayoutKeepsTheListsAndCaptionsThem()
+        {
+            Cfg.Views.AntennaListView list = View<Cfg.Views.AntennaListView>(_shell.ProjectManager.Library);
+            AdvTree tree = Controls(list).OfType<AdvTree>().First();
+            tree.Columns[0].Text = string.Empty;
+
+            Fire("OnResetLayoutConfiguration", EventArgs.Empty);
+
+            Assert.Equal(LanguagePicker.Instance.GetValueForID("ID_AntennaName"), tree.Columns[0].Text);
+            Assert.False(list.IsDisposed);
+        }
+    }
+}
