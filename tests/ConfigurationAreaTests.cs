@@ -101,6 +101,21 @@ namespace Jalvanor.SRM3006.Tests
         private void Fire(string topic, EventArgs args)
         {
             _module.EventTopics[topic].Fire(this, args, _module, PublicationScope.Global);
+            Settle();
+        }
+
+        /// <summary>
+        /// Runs the message loop for a while, so the views' event filters (timers of 100 ms) pass
+        /// on the updates they hold back.
+        /// </summary>
+        private static void Settle()
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(400);
+            while (DateTime.Now < end)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
         }
 
         /// <summary>
@@ -192,10 +207,11 @@ namespace Jalvanor.SRM3006.Tests
             ILibrary library = _shell.ProjectManager.Library;
             IConfiguration configuration = _shell.ProjectManager.Configuration;
             IAntenna antenna = library.Antennas.AddNew();
+            antenna.IsDataValid = true;
             library.RenameItem(antenna, "Copied " + Guid.NewGuid().ToString("N").Substring(0, 8));
             Fire("OnActiveCategoryChanged", new EventArgs<Type>(typeof(Cfg.Views.AntennaView)));
             Cfg.Views.AntennaListView libraryList = View<Cfg.Views.AntennaListView>(library);
-            libraryList.UpdateItemList(library.Antennas);
+            Settle();
             libraryList.ShowItemsAsMarked(new List<IItemBase> { antenna });
 
             Press(typeof(Cfg.Views.AntennaView), "OnCopyItemFromLibraryToConfigurationEtViceVersa", true);
