@@ -15,7 +15,12 @@ using DevComponents.AdvTree;
 using Jalvanor.SRM3006.Infrastructure.Interface;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryServiceTable;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryServiceTable.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Miscellaneous.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
+using Jalvanor.SRM3006.Infrastructure.Library.Services;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Interfaces;
@@ -89,6 +94,8 @@ namespace Jalvanor.SRM3006.Tests
     /// </summary>
     public class ConfigurationAreaTests : IClassFixture<ShellFixture>
     {
+        private static readonly ICombinedSIUnit MegaHertz = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
+        private static readonly ICombinedSIUnit KiloHertz = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.KiloHertz);
         private readonly ShellFixture _shell;
         private readonly WorkItem _module;
 
@@ -194,6 +201,59 @@ namespace Jalvanor.SRM3006.Tests
                 {
                     yield return grandChild;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Job 3: Add in the library's service list adds a table; the service view shows its
+        /// entries, and the RBW changed through its presenter lands in the entry.
+        /// </summary>
+        [Fact]
+        public void AnAddedServiceTableShowsItsEntriesAndTakesAnRbw()
+        {
+            ILibrary library = _shell.ProjectManager.Library;
+            Press(typeof(Cfg.ServiceView), "OnAddItemInLibraryOrConfiguration", true);
+            IServiceTable table = (IServiceTable)View<Cfg.ServiceListView>(library).GetMarkedItems().Single();
+            IServiceTableEntry entry = new ServiceTableEntry(900, MegaHertz, 901, MegaHertz, 1, MegaHertz, "GSM 1");
+            Assert.True(table.Services.TryAdd(entry));
+            Fire("OnServiceSelectionChanged", new Cfg.BaseViews.CategoryBaseListView.ItemSelectionChangedEventArgs(new List<IItemLongNameBase> { table }, library));
+
+            Cfg.ServiceView view = _module.SmartParts.FindByType<Cfg.ServiceView>().Single();
+            Assert.Contains(Controls(view).OfType<DataGridView>().SelectMany(g => g.Rows.Cast<DataGridViewRow>()),
+                row => row.Cells.Cast<DataGridViewCell>().Any(c => "GSM 1".Equals(c.Value)));
+            string error;
+            Assert.True(_module.Items.FindByType<Cfg.ServiceViewPresenter>().Single().PerformChangeRbwValueForEntry(entry, table, 100, KiloHertz, false, out error));
+            Assert.Equal("100 kHz", entry.ServiceRBW + " " + entry.UnitRBW);
+        }
+
+        /// <summary>
+        /// Job 6: the program's import service (whose wizard the Import button opens) reads an
+        /// antenna file into the current library, and the library's antenna list shows it.
+        /// </summary>
+        [Fact]
+        public void AnImportedAntennaIsListedInTheLibrary()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "srmimport" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(path, new[]
+            {
+                "LONGNAME;Imported " + Path.GetFileNameWithoutExtension(path).Substring(9, 8), "SHORTNAME;IMP", "MANUFACTURER;", "DEVICENAME;", "MODEL;",
+                "SERIALNUMBER;", "CALIBRATIONDATE;", "FMIN;", "FMAX;", "PROPERTY;E-Field", "MNOL;", "CHANNELS;",
+                "Frequency;Antenna factor [dB/m]", "100 MHz;10,5", "200 MHz;12,25"
+            });
+            try
+            {
+                ILibrary library = _shell.ProjectManager.Library;
+                ImportService import = (ImportService)_shell.RootWorkItem.Services.Get<IImportService>();
+                int lineIndex;
+                IItemLongNameBase item = import.Import(ImportItemType.Antenna, library, path, ColumnSeperator.Semicolon, DecimalSeperator.Comma, out lineIndex);
+                Settle();
+
+                Assert.True(library.Contains(item));
+                Assert.Contains(Controls(View<Cfg.Views.AntennaListView>(library)).OfType<AdvTree>().First().Nodes.Cast<Node>(), n => n.Tag == item);
+            }
+            finally
+            {
+                File.Delete(path);
             }
         }
 
