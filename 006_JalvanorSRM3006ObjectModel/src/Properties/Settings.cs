@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Configuration;
 
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous.Interfaces;
@@ -18,6 +19,20 @@ namespace Jalvanor.SRM3006.ObjectModel.Properties
         public static Settings Default
         {
             get { return _defaultInstance; }
+        }
+
+        /// <summary>
+        /// Mono writes a setting whose value was never read or set as an empty value, which reads
+        /// back as "" in place of the default. Each value is set to itself before saving, so the
+        /// value itself is written.
+        /// </summary>
+        protected override void OnSettingsSaving(object sender, CancelEventArgs e)
+        {
+            foreach (SettingsPropertyValue value in PropertyValues)
+            {
+                value.PropertyValue = value.PropertyValue;
+            }
+            base.OnSettingsSaving(sender, e);
         }
 
         /// <summary>
@@ -277,7 +292,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Properties
         /// File name of the library used as fallback.
         /// </summary>
         [UserScopedSetting]
-        [DefaultSettingValue("")]
+        [DefaultSettingValue("DemoLibraryRel1.nralib")]
         public string DefaultFallbackLibrary
         {
             get { return (string)this["DefaultFallbackLibrary"]; }
@@ -299,7 +314,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Properties
         /// File name of the configuration used as fallback.
         /// </summary>
         [UserScopedSetting]
-        [DefaultSettingValue("")]
+        [DefaultSettingValue("DemoConfigurationRel1.nracfg")]
         public string DefaultFallbackConfiguration
         {
             get { return (string)this["DefaultFallbackConfiguration"]; }
@@ -428,10 +443,12 @@ namespace Jalvanor.SRM3006.ObjectModel.Properties
         }
 
         /// <summary>
-        /// The library file used last.
+        /// The library file used last. At first the demo library: a path starting with "." is
+        /// relative to the program folder, and the project manager copies that file into the
+        /// user's data folder and loads the copy.
         /// </summary>
         [UserScopedSetting]
-        [DefaultSettingValue("")]
+        [DefaultSettingValue("./Demo/DemoLibraryRel1.nralib")]
         public string LastUsedLibrary
         {
             get { return (string)this["LastUsedLibrary"]; }
@@ -439,10 +456,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Properties
         }
 
         /// <summary>
-        /// The configuration file used last.
+        /// The configuration file used last. At first the demo configuration, "."-relative as for
+        /// the library.
         /// </summary>
         [UserScopedSetting]
-        [DefaultSettingValue("")]
+        [DefaultSettingValue("./Demo/DemoConfigurationRel1.nracfg")]
         public string LastUsedConfiguration
         {
             get { return (string)this["LastUsedConfiguration"]; }
