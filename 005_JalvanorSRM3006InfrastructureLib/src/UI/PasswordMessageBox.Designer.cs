@@ -81,13 +81,15 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.UI
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = Jalvanor.SRM3006.Infrastructure.Interface.Constants.Globals.ControlBackgroundColor;
             this.CancelButton = this._btnCancel;
+            // The border style is set before the client size: Mono keeps the outer size when the
+            // border changes, which would cut the buttons off at the bottom.
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.ClientSize = new System.Drawing.Size(204, 99);
             this.ControlBox = false;
             this.Controls.Add(this._tbPassword);
             this.Controls.Add(this._lblPassword);
             this.Controls.Add(this._btnAccept);
             this.Controls.Add(this._btnCancel);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Name = "PasswordMessageBox";
             this.ShowInTaskbar = false;
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
