@@ -336,7 +336,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Properties
         /// The directory in which the user last opened a database.
         /// </summary>
         [UserScopedSetting]
-        [DefaultSettingValue("")]
+        [DefaultSettingValue("<DummyPath>")]
         public string SelectedDatabaseDirectory
         {
             get { return (string)this["SelectedDatabaseDirectory"]; }
@@ -347,7 +347,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Properties
         /// The directory in which the user last opened a configuration or library.
         /// </summary>
         [UserScopedSetting]
-        [DefaultSettingValue("")]
+        [DefaultSettingValue("<DummyPath>")]
         public string SelectedConfigurationLibraryDirectory
         {
             get { return (string)this["SelectedConfigurationLibraryDirectory"]; }
@@ -358,7 +358,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Properties
         /// The directory for exported files.
         /// </summary>
         [UserScopedSetting]
-        [DefaultSettingValue("")]
+        [DefaultSettingValue("<DummyPath>")]
         public string SelectedFileExportDirectory
         {
             get { return (string)this["SelectedFileExportDirectory"]; }
@@ -369,7 +369,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Properties
         /// The directory for imported files.
         /// </summary>
         [UserScopedSetting]
-        [DefaultSettingValue("")]
+        [DefaultSettingValue("<DummyPath>")]
         public string SelectedFileImportDirectory
         {
             get { return (string)this["SelectedFileImportDirectory"]; }
@@ -380,7 +380,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Properties
         /// The directory for reports.
         /// </summary>
         [UserScopedSetting]
-        [DefaultSettingValue("")]
+        [DefaultSettingValue("<DummyPath>")]
         public string SelectedFileReportDirectory
         {
             get { return (string)this["SelectedFileReportDirectory"]; }
