@@ -414,6 +414,8 @@ namespace DevComponents.DotNetBar
                 Label tab = new Label();
                 tab.AutoSize = true;
                 tab.BorderStyle = BorderStyle.FixedSingle;
+                // Under Mono an auto-sized bordered Label paints no text through TextRenderer.
+                tab.UseCompatibleTextRendering = true;
                 tab.Padding = new Padding(4, 3, 4, 3);
                 tab.Margin = new Padding(0, 1, 1, 0);
                 tab.Text = dci.Text;
