@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Windows.Forms;
-using Timer = System.Windows.Forms.Timer;
 using DevComponents.DotNetBar;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configuration;
 using Jalvanor.SRM3006.Extras;
@@ -29,37 +28,18 @@ using Xunit;
 namespace Jalvanor.SRM3006.Tests
 {
     /// <summary>
-    /// The program composed as it starts (the form not shown), with the Extras view and its
-    /// presenter, and a recorder of the topics the Extras buttons fire.
+    /// The program composed as it starts (ShellFixture), with the Extras view and its presenter,
+    /// and a recorder of the topics the Extras buttons fire.
     /// </summary>
-    public class ShellFixture : IDisposable
+    public class ExtrasShellFixture : ShellFixture
     {
-        public ShellFixture()
+        public ExtrasShellFixture()
         {
-            GiveTheTestDomainAnEntryAssembly();
-            App = new ShellApplication();
-            // Boxes the start shows (such as a last file that cannot be loaded) are answered with
-            // their default button, as a user clicks OK.
-            using (Timer answer = new Timer())
-            {
-                answer.Interval = 200;
-                answer.Tick += delegate
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
-                    {
-                        box.Close();
-                    }
-                };
-                answer.Start();
-                App.Build();
-            }
-            View = Find<ExtrasMainView>(App.RootWorkItem);
+            View = Find<ExtrasMainView>(RootWorkItem);
             Presenter = (ExtrasMainViewPresenter)typeof(ExtrasMainView).GetField("_presenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(View);
             Presenter.OnViewReady();
-            Topics = App.RootWorkItem.Items.AddNew<TopicRecorder>();
+            Topics = RootWorkItem.Items.AddNew<TopicRecorder>();
         }
-
-        internal ShellApplication App { get; private set; }
 
         public ExtrasMainView View { get; private set; }
 
@@ -70,29 +50,6 @@ namespace Jalvanor.SRM3006.Tests
         public ICommunicationManagerService CommManager
         {
             get { return Presenter.CommManagerService; }
-        }
-
-        /// <summary>
-        /// The project manager names its settings folder after the entry assembly, which the test
-        /// domain lacks; running an empty program in the domain makes that program its entry.
-        /// </summary>
-        private static void GiveTheTestDomainAnEntryAssembly()
-        {
-            if (Assembly.GetEntryAssembly() != null)
-            {
-                return;
-            }
-            string folder = Path.Combine(Path.GetTempPath(), "srmentry" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            AssemblyBuilder assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("SRMTestEntry"), AssemblyBuilderAccess.Save, folder);
-            ModuleBuilder module = assembly.DefineDynamicModule("SRMTestEntry", "SRMTestEntry.exe");
-            TypeBuilder program = module.DefineType("Program", TypeAttributes.Public | TypeAttributes.Class);
-            MethodBuilder main = program.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
-            main.GetILGenerator().Emit(OpCodes.Ret);
-            program.CreateType();
-            assembly.SetEntryPoint(main, PEFileKinds.ConsoleApplication);
-            assembly.Save("SRMTestEntry.exe");
-            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(folder, "SRMTestEntry.exe"));
         }
 
         /// <summary>Calls a non-public method of an object, as its button handler does.</summary>
@@ -125,11 +82,6 @@ namespace Jalvanor.SRM3006.Tests
             return null;
         }
 
-        public void Dispose()
-        {
-            App.RootWorkItem.Terminate();
-            App.Shell.Dispose();
-        }
     }
 
     /// <summary>Records the topics the Extras area fires.</summary>
@@ -153,11 +105,11 @@ namespace Jalvanor.SRM3006.Tests
     /// <summary>
     /// Jobs of the Extras area that need no meter (issue 9: 1, 2, 6, 8, 9).
     /// </summary>
-    public class ExtrasAreaTests : IClassFixture<ShellFixture>
+    public class ExtrasAreaTests : IClassFixture<ExtrasShellFixture>
     {
-        private readonly ShellFixture _shell;
+        private readonly ExtrasShellFixture _shell;
 
-        public ExtrasAreaTests(ShellFixture shell)
+        public ExtrasAreaTests(ExtrasShellFixture shell)
         {
             _shell = shell;
         }
@@ -172,9 +124,9 @@ namespace Jalvanor.SRM3006.Tests
             {
                 using (DefaultSettingsForm form = new DefaultSettingsForm(_shell.Presenter.ProjectManger, null))
                 {
-                    object csv = ShellFixture.Field<object>(form, "_csvExportSettings");
-                    ShellFixture.Field<RadioButton>(csv, "rbTabulatorFormatSeperator").Checked = true;
-                    ShellFixture.Call(form, "_btnOK_Click", form, EventArgs.Empty);
+                    object csv = ExtrasShellFixture.Field<object>(form, "_csvExportSettings");
+                    ExtrasShellFixture.Field<RadioButton>(csv, "rbTabulatorFormatSeperator").Checked = true;
+                    ExtrasShellFixture.Call(form, "_btnOK_Click", form, EventArgs.Empty);
                 }
                 settings.LoadSettings();
                 Assert.Equal(ColumnSeperator.Tab, settings.SelectedCsvColumnSeperator);
@@ -193,10 +145,10 @@ namespace Jalvanor.SRM3006.Tests
         [Fact]
         public void ALanguageChoiceReCaptionsTheExtrasButtons()
         {
-            ButtonItem about = ShellFixture.Field<ButtonItem>(_shell.View, "_btnAbout");
+            ButtonItem about = ExtrasShellFixture.Field<ButtonItem>(_shell.View, "_btnAbout");
             about.Text = "buttonItem1";
 
-            ShellFixture.Call(_shell.Presenter, "ChangeLanguage", "Klingon");
+            ExtrasShellFixture.Call(_shell.Presenter, "ChangeLanguage", "Klingon");
 
             Assert.Contains("OnLanguageChanged", _shell.Topics.Fired);
             Assert.Equal("English", LanguagePicker.Instance.SelectedLanguage);
@@ -208,7 +160,7 @@ namespace Jalvanor.SRM3006.Tests
         [Fact]
         public void TheLicenceKeySectionIsHidden()
         {
-            Assert.False(ShellFixture.Field<ItemContainer>(_shell.View, "_extrasExtensionsSection").Visible);
+            Assert.False(ExtrasShellFixture.Field<ItemContainer>(_shell.View, "_extrasExtensionsSection").Visible);
         }
 
         /// <summary>Job 8: About names the program; read-me and licence say when their file is missing.</summary>
@@ -218,8 +170,8 @@ namespace Jalvanor.SRM3006.Tests
             using (AboutForm about = new AboutForm())
             using (ReadMeForm readMe = new ReadMeForm())
             {
-                Assert.Contains("Version", ShellFixture.Field<LabelX>(about, "_lblVersion").Text);
-                Assert.False(string.IsNullOrEmpty(ShellFixture.Field<TextBox>(readMe, "_tbText").Text));
+                Assert.Contains("Version", ExtrasShellFixture.Field<LabelX>(about, "_lblVersion").Text);
+                Assert.False(string.IsNullOrEmpty(ExtrasShellFixture.Field<TextBox>(readMe, "_tbText").Text));
             }
         }
 
@@ -243,12 +195,12 @@ namespace Jalvanor.SRM3006.Tests
     /// Jobs of the Extras area that talk to the meter's stand-in through the program's
     /// communication service (issue 9: 3, 4, 5, 7).
     /// </summary>
-    public class ExtrasDeviceTests : IClassFixture<ShellFixture>, IClassFixture<MeterStandInFixture>
+    public class ExtrasDeviceTests : IClassFixture<ExtrasShellFixture>, IClassFixture<MeterStandInFixture>
     {
-        private readonly ShellFixture _shell;
+        private readonly ExtrasShellFixture _shell;
         private readonly MeterStandInFixture _meter;
 
-        public ExtrasDeviceTests(ShellFixture shell, MeterStandInFixture meter)
+        public ExtrasDeviceTests(ExtrasShellFixture shell, MeterStandInFixture meter)
         {
             _shell = shell;
             _meter = meter;
@@ -268,12 +220,12 @@ namespace Jalvanor.SRM3006.Tests
         [MeterFact]
         public void TheDeviceInfoIsReadForSaving()
         {
-            VersionInfo version = (VersionInfo)ShellFixture.Call(_shell.Presenter, "ReadDeviceInfoForSave");
+            VersionInfo version = (VersionInfo)ExtrasShellFixture.Call(_shell.Presenter, "ReadDeviceInfoForSave");
             List<DeviceOption> options;
             string error;
             Assert.True(_shell.CommManager.GetAvailableOptions(out options, out error));
 
-            string text = (string)ShellFixture.Call(_shell.Presenter, "BuildDeviceInfo", version, options);
+            string text = (string)ExtrasShellFixture.Call(_shell.Presenter, "BuildDeviceInfo", version, options);
 
             Assert.Contains("SerialNumber: S30060042", text);
             Assert.Contains(options[0].Name + ": ", text);
@@ -289,7 +241,7 @@ namespace Jalvanor.SRM3006.Tests
             worker.WorkerReportsProgress = true;
             worker.WorkerSupportsCancellation = true;
 
-            UpdateError result = (UpdateError)ShellFixture.Call(_shell.Presenter, "TransferUpdatePackageToDevice", new MemoryStream(package), UpdateType.Firmware, worker);
+            UpdateError result = (UpdateError)ExtrasShellFixture.Call(_shell.Presenter, "TransferUpdatePackageToDevice", new MemoryStream(package), UpdateType.Firmware, worker);
 
             Assert.Equal(UpdateError.NoError, result);
             Assert.Contains("Firmware kept: 3072 bytes", _meter.Output);
@@ -362,7 +314,7 @@ namespace Jalvanor.SRM3006.Tests
             using (ShellFixture shell = new ShellFixture())
             {
                 string caption = LanguagePicker.Instance.GetValueForID("ID_MainAddOnsMenuItem");
-                Assert.Contains(caption, shell.App.Shell.MainToolbar.Items.Cast<BaseItem>().Select(i => i.Text));
+                Assert.Contains(caption, shell.Application.Shell.MainToolbar.Items.Cast<BaseItem>().Select(i => i.Text));
                 Assert.Contains(AppDomain.CurrentDomain.GetAssemblies(), a => a.GetName().Name == "AddOnProbe" && !a.IsDynamic);
             }
         }

@@ -1,0 +1,301 @@
+extern alias ConfigurationModule;
+
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Jalvanor.SRM3006.Infrastructure.Interface.Services;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna;
+using Jalvanor.SRM3006.Shell;
+using Microsoft.Practices.CompositeUI;
+using DevComponents.AdvTree;
+using Jalvanor.SRM3006.Infrastructure.Interface;
+using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryServiceTable;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryServiceTable.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Miscellaneous.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
+using Jalvanor.SRM3006.Infrastructure.Library.Services;
+using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
+using Jalvanor.SRM3006.ObjectModel.Utilities.Units;
+using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Interfaces;
+using SRMInterchange;
+using Microsoft.Practices.CompositeUI.EventBroker;
+using Steema.TeeChart;
+using Xunit;
+using Cfg = ConfigurationModule::Jalvanor.SRM3006.Configuration;
+
+namespace Jalvanor.SRM3006.Tests
+{
+    /// <summary>
+    /// The program as it starts (ShellApplication.Build), shared by the Configuration area tests.
+    /// Message boxes that the project manager shows on its own (a demo file that cannot be
+    /// loaded, "save the changes?") are answered "No" by a timer that runs in their modal loop.
+    /// </summary>
+    public class ShellFixture : IDisposable
+    {
+        private readonly Timer _dialogCloser = new Timer();
+
+        public ShellFixture()
+        {
+            _dialogCloser.Interval = 200;
+            _dialogCloser.Tick += CloseModalDialogs;
+            _dialogCloser.Start();
+            // The project manager names its settings after the entry assembly, which the test
+            // host's domain lacks: running an exe's Main in this domain makes it the entry
+            // assembly (the meter's stand-in only prints its usage).
+            if (Assembly.GetEntryAssembly() == null)
+            {
+                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MeterStandIn.exe"), new[] { "--help" });
+            }
+            Application = new ShellApplication();
+            Application.Build();
+        }
+
+        internal ShellApplication Application { get; private set; }
+
+        public WorkItem RootWorkItem
+        {
+            get { return Application.RootWorkItem; }
+        }
+
+        public IProjectManagerService ProjectManager
+        {
+            get { return RootWorkItem.Services.Get<IProjectManagerService>(); }
+        }
+
+        private static void CloseModalDialogs(object sender, EventArgs e)
+        {
+            foreach (Form form in new List<Form>(System.Windows.Forms.Application.OpenForms.Cast<Form>()))
+            {
+                if (form.Modal)
+                {
+                    form.DialogResult = DialogResult.No;
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            _dialogCloser.Stop();
+            Application.RootWorkItem.Terminate();
+            Application.Shell.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The jobs of the Configuration area, driven through the commands and event topics that its
+    /// toolbar buttons drive, in the module's WorkItem as the program composes it.
+    /// </summary>
+    public class ConfigurationAreaTests : IClassFixture<ShellFixture>
+    {
+        private static readonly ICombinedSIUnit MegaHertz = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
+        private static readonly ICombinedSIUnit KiloHertz = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.KiloHertz);
+        private readonly ShellFixture _shell;
+        private readonly WorkItem _module;
+
+        public ConfigurationAreaTests(ShellFixture shell)
+        {
+            _shell = shell;
+            _module = shell.RootWorkItem.WorkItems.FindByType<ControlledWorkItem<Cfg.ModuleController>>().Single();
+        }
+
+        private void Fire(string topic, EventArgs args)
+        {
+            _module.EventTopics[topic].Fire(this, args, _module, PublicationScope.Global);
+            Settle();
+        }
+
+        /// <summary>
+        /// Runs the message loop for a while, so the views' event filters (timers of 100 ms) pass
+        /// on the updates they hold back.
+        /// </summary>
+        private static void Settle()
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(400);
+            while (DateTime.Now < end)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Makes the category current as a click on its tab does, then fires the topic of a
+        /// toolbar button for the library (or the configuration).
+        /// </summary>
+        private void Press(Type category, string topic, bool library)
+        {
+            Fire("OnActiveCategoryChanged", new EventArgs<Type>(category));
+            Fire(topic, new Cfg.Views.ConfigurationMainView.ConfigurationMainView.SelectedLibraryBaseEventArgs(library, !library));
+        }
+
+        private T View<T>(ILibraryBase shows) where T : Cfg.BaseViews.CategoryBaseListView
+        {
+            return _module.SmartParts.FindByType<T>().Single(v => v.SelectedLibraryBase == shows);
+        }
+
+        /// <summary>
+        /// Job 1: New library through the toolbar command, then Save to its file: the file is
+        /// written, the title shows it, marked "*" while it has changes.
+        /// </summary>
+        [Fact]
+        public void NewLibrarySavedShowsItsFileInTheTitle()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "srmcfg" + Guid.NewGuid().ToString("N") + ".nralib");
+            try
+            {
+                _module.Commands["NewLibrary"].Execute();
+                ILibrary library = _shell.ProjectManager.Library;
+                Assert.Equal(0, library.Antennas.Count);
+
+                library.Filename = path;
+                library.AddItem(new ThirdPartyAntenna("Test antenna"));
+                Assert.EndsWith(Path.GetFileName(path) + "*", _shell.Application.Shell.Text);
+
+                _module.Commands["SaveLibrary"].Execute();
+                Assert.True(File.Exists(path));
+                Assert.EndsWith(Path.GetFileName(path), _shell.Application.Shell.Text);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
+        /// Job 2: Add in the library's antenna list adds an antenna that the list shows and
+        /// selects; its calibration points are drawn by the antenna graph view.
+        /// </summary>
+        [Fact]
+        public void AnAddedAntennaIsListedAndItsPointsAreDrawn()
+        {
+            ILibrary library = _shell.ProjectManager.Library;
+            int before = library.Antennas.Count;
+
+            Press(typeof(Cfg.Views.AntennaView), "OnAddItemInLibraryOrConfiguration", true);
+
+            Assert.Equal(before + 1, library.Antennas.Count);
+            IAntenna antenna = (IAntenna)View<Cfg.Views.AntennaListView>(library).GetMarkedItems().Single();
+            Assert.True(library.Contains(antenna));
+            antenna.CalibrationPoints.AddNew();
+            antenna.CalibrationPoints.AddNew();
+            antenna.CalibrationPoints.TryChangeFrequencyValue(antenna.CalibrationPoints[1], 2, UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.GigaHertz));
+            Fire("OnAntennaSelectionChanged", new Cfg.BaseViews.CategoryBaseListView.ItemSelectionChangedEventArgs(new List<IItemLongNameBase> { antenna }, library));
+
+            TChart chart = Controls(_module.SmartParts.FindByType<Cfg.AntennaGraphView>().Single()).OfType<TChart>().Single();
+            Assert.Equal(2, chart.Series[0].Count);
+        }
+
+        private static IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Controls(child))
+                {
+                    yield return grandChild;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Job 3: Add in the library's service list adds a table; the service view shows its
+        /// entries, and the RBW changed through its presenter lands in the entry.
+        /// </summary>
+        [Fact]
+        public void AnAddedServiceTableShowsItsEntriesAndTakesAnRbw()
+        {
+            ILibrary library = _shell.ProjectManager.Library;
+            Press(typeof(Cfg.ServiceView), "OnAddItemInLibraryOrConfiguration", true);
+            IServiceTable table = (IServiceTable)View<Cfg.ServiceListView>(library).GetMarkedItems().Single();
+            IServiceTableEntry entry = new ServiceTableEntry(900, MegaHertz, 901, MegaHertz, 1, MegaHertz, "GSM 1");
+            Assert.True(table.Services.TryAdd(entry));
+            Fire("OnServiceSelectionChanged", new Cfg.BaseViews.CategoryBaseListView.ItemSelectionChangedEventArgs(new List<IItemLongNameBase> { table }, library));
+
+            Cfg.ServiceView view = _module.SmartParts.FindByType<Cfg.ServiceView>().Single();
+            Assert.Contains(Controls(view).OfType<DataGridView>().SelectMany(g => g.Rows.Cast<DataGridViewRow>()),
+                row => row.Cells.Cast<DataGridViewCell>().Any(c => "GSM 1".Equals(c.Value)));
+            string error;
+            Assert.True(_module.Items.FindByType<Cfg.ServiceViewPresenter>().Single().PerformChangeRbwValueForEntry(entry, table, 100, KiloHertz, false, out error));
+            Assert.Equal("100 kHz", entry.ServiceRBW + " " + entry.UnitRBW);
+        }
+
+        /// <summary>
+        /// Job 6: the program's import service (whose wizard the Import button opens) reads an
+        /// antenna file into the current library, and the library's antenna list shows it.
+        /// </summary>
+        [Fact]
+        public void AnImportedAntennaIsListedInTheLibrary()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "srmimport" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(path, new[]
+            {
+                "LONGNAME;Imported " + Path.GetFileNameWithoutExtension(path).Substring(9, 8), "SHORTNAME;IMP", "MANUFACTURER;", "DEVICENAME;", "MODEL;",
+                "SERIALNUMBER;", "CALIBRATIONDATE;", "FMIN;", "FMAX;", "PROPERTY;E-Field", "MNOL;", "CHANNELS;",
+                "Frequency;Antenna factor [dB/m]", "100 MHz;10,5", "200 MHz;12,25"
+            });
+            try
+            {
+                ILibrary library = _shell.ProjectManager.Library;
+                ImportService import = (ImportService)_shell.RootWorkItem.Services.Get<IImportService>();
+                int lineIndex;
+                IItemLongNameBase item = import.Import(ImportItemType.Antenna, library, path, ColumnSeperator.Semicolon, DecimalSeperator.Comma, out lineIndex);
+                Settle();
+
+                Assert.True(library.Contains(item));
+                Assert.Contains(Controls(View<Cfg.Views.AntennaListView>(library)).OfType<AdvTree>().First().Nodes.Cast<Node>(), n => n.Tag == item);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
+        /// Job 4: Lib&lt;-&gt;Conf copies the marked antenna of the library into the
+        /// configuration; the configuration's list copies to the clipboard as a table.
+        /// </summary>
+        [Fact]
+        public void AMarkedAntennaIsCopiedIntoTheConfigurationAndItsListAsATable()
+        {
+            ILibrary library = _shell.ProjectManager.Library;
+            IConfiguration configuration = _shell.ProjectManager.Configuration;
+            IAntenna antenna = library.Antennas.AddNew();
+            antenna.IsDataValid = true;
+            library.RenameItem(antenna, "Copied " + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Fire("OnActiveCategoryChanged", new EventArgs<Type>(typeof(Cfg.Views.AntennaView)));
+            Cfg.Views.AntennaListView libraryList = View<Cfg.Views.AntennaListView>(library);
+            Settle();
+            libraryList.ShowItemsAsMarked(new List<IItemBase> { antenna });
+
+            Press(typeof(Cfg.Views.AntennaView), "OnCopyItemFromLibraryToConfigurationEtViceVersa", true);
+
+            Assert.NotNull(configuration.GetAntenna(antenna.LongName));
+            CopyToClipboardDataTable table = View<Cfg.Views.AntennaListView>(configuration).GetClipboardData().Tables[0];
+            Assert.Contains(table.Rows.Cast<DataRow>(), row => (string)row[0] == antenna.LongName);
+        }
+
+        /// <summary>
+        /// Job 7: Reset layout loads the default layout and re-captions the views in the current
+        /// language.
+        /// </summary>
+        [Fact]
+        public void ResetLayoutKeepsTheListsAndCaptionsThem()
+        {
+            Cfg.Views.AntennaListView list = View<Cfg.Views.AntennaListView>(_shell.ProjectManager.Library);
+            AdvTree tree = Controls(list).OfType<AdvTree>().First();
+            tree.Columns[0].Text = string.Empty;
+
+            Fire("OnResetLayoutConfiguration", EventArgs.Empty);
+
+            Assert.Equal(LanguagePicker.Instance.GetValueForID("ID_AntennaName"), tree.Columns[0].Text);
+            Assert.False(list.IsDisposed);
+        }
+    }
+}
