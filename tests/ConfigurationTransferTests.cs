@@ -1,12 +1,6 @@
 extern alias ConfigurationModule;
 
-using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Windows.Forms;
 using ConfigurationModule::Jalvanor.SRM3006.Configuration;
 using DevComponents.DotNetBar;
 using Jalvanor.SRM3006.Infrastructure.Interface.Services;
@@ -17,7 +11,6 @@ using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryCable.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryServiceTable.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.Interfaces;
-using Jalvanor.SRM3006.Shell;
 using Microsoft.Practices.CompositeUI;
 using Xunit;
 
@@ -27,13 +20,15 @@ namespace Jalvanor.SRM3006.Tests
     /// Job 5 of the Configuration area: the configuration goes to the meter's stand-in and comes
     /// back through the presenter behind the transfer buttons, in the program as it starts.
     /// </summary>
-    public class ConfigurationTransferTests : IClassFixture<MeterStandInFixture>
+    public class ConfigurationTransferTests : IClassFixture<MeterStandInFixture>, IClassFixture<ShellFixture>
     {
         private readonly MeterStandInFixture _meter;
+        private readonly ShellFixture _shell;
 
-        public ConfigurationTransferTests(MeterStandInFixture meter)
+        public ConfigurationTransferTests(MeterStandInFixture meter, ShellFixture shell)
         {
             _meter = meter;
+            _shell = shell;
         }
 
         /// <summary>
@@ -46,107 +41,54 @@ namespace Jalvanor.SRM3006.Tests
         {
             // The program opens the port itself for each transfer.
             _meter.Selector.SelectedInterface.Close();
-            // The project manager names its settings after the entry assembly, which the test
-            // host's domain lacks: running an exe's Main in this domain makes it the entry
-            // assembly (the meter's stand-in only prints its usage).
-            if (Assembly.GetEntryAssembly() == null)
-            {
-                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(MeterStandInFixture.Folder, "MeterStandIn.exe"), new[] { "--help" });
-            }
+            ConfigurationMainViewPresenter presenter = FindPresenter(_shell.RootWorkItem);
+            Assert.NotNull(presenter);
+            ICommunicationManagerService communication = _shell.RootWorkItem.Services.Get<ICommunicationManagerService>();
+            IProjectManagerService projectManager = _shell.ProjectManager;
 
-            // A box the program shows on its own (a demo file that cannot be loaded, an error) is
-            // answered "No" by a timer that runs in its modal loop, so the test cannot hang on it.
-            Timer dialogCloser = new Timer();
-            dialogCloser.Interval = 200;
-            dialogCloser.Tick += CloseModalDialogs;
-            dialogCloser.Start();
-            ShellApplication application = new ShellApplication();
-            application.Build();
-            try
+            // As the combo: fill it from the selector, choose the stand-in's port, apply it.
+            ComboBoxItem combo = new ComboBoxItem();
+            CommunicationInterfaceComboboxHelper.FillCommunicationComboBox(communication.CommunicationSelector, combo);
+            for (int i = 0; i < combo.Items.Count; i++)
             {
-                WorkItem root = application.RootWorkItem;
-                ConfigurationMainViewPresenter presenter = FindPresenter(root);
-                Assert.NotNull(presenter);
-                ICommunicationManagerService communication = root.Services.Get<ICommunicationManagerService>();
-                IProjectManagerService projectManager = root.Services.Get<IProjectManagerService>();
-
-                // As the combo: fill it from the selector, choose the stand-in's port, apply it.
-                ComboBoxItem combo = new ComboBoxItem();
-                CommunicationInterfaceComboboxHelper.FillCommunicationComboBox(communication.CommunicationSelector, combo);
-                for (int i = 0; i < combo.Items.Count; i++)
+                if (combo.Items[i].ToString() == MeterStandInFixture.PcPort)
                 {
-                    if (combo.Items[i].ToString() == MeterStandInFixture.PcPort)
-                    {
-                        combo.SelectedIndex = i;
-                    }
-                }
-                Assert.True(CommunicationInterfaceComboboxHelper.CheckComboBox(combo, communication.CommunicationSelector));
-                CallInternal(presenter, "SelectedInterfaceChanged", communication.CommunicationSelector);
-                Assert.Equal(MeterStandInFixture.PcPort, communication.CommunicationSelector.SelectedInterface.SelectedPort);
-
-                Configuration sent = new Configuration();
-                IAntenna antenna = sent.Antennas.AddNew();
-                antenna.CalibrationPoints.AddNew();
-                antenna.CalibrationPoints.AddNew();
-                ICable cable = sent.Cables.AddNew();
-                cable.CalibrationPoints.AddNew();
-                IServiceTable table = sent.ServiceTables.AddNew();
-                table.Services.AddNew();
-                table.Services.AddNew();
-                projectManager.Configuration = sent;
-
-                List<IMinCheckDto> invalidItems;
-                Assert.False(projectManager.Configuration.CheckMinTableEntriesForTransfer(out invalidItems));
-                Assert.Single(invalidItems);
-
-                cable.CalibrationPoints.AddNew();
-                Assert.True(presenter.CheckIfReadyForTransfer());
-                // Below the view's overwrite warning; a failure would show a box, so the meter is
-                // asked first.
-                Assert.True(communication.CheckConnectedDevice());
-                CallInternal(presenter, "TransferToDevice");
-                Assert.Contains("CBL_DS \"" + cable.ShortName + "\", \"" + cable.LongName + "\"", _meter.Output);
-
-                CallInternal(presenter, "TransferFromDevice");
-                IConfiguration read = projectManager.Configuration;
-                Assert.NotSame(sent, read);
-                Assert.Equal(2, read.GetAntenna(antenna.LongName).CalibrationPoints.Count);
-                Assert.Equal(2, read.GetCable(cable.LongName).CalibrationPoints.Count);
-                Assert.Equal(2, read.GetServiceTable(table.LongName).Services.Count);
-            }
-            finally
-            {
-                dialogCloser.Stop();
-                application.RootWorkItem.Terminate();
-                application.Shell.Dispose();
-            }
-        }
-
-        private static void CloseModalDialogs(object sender, EventArgs e)
-        {
-            foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
-            {
-                if (form.Modal)
-                {
-                    form.DialogResult = DialogResult.No;
+                    combo.SelectedIndex = i;
                 }
             }
-        }
+            Assert.True(CommunicationInterfaceComboboxHelper.CheckComboBox(combo, communication.CommunicationSelector));
+            presenter.SelectedInterfaceChanged(communication.CommunicationSelector);
+            Assert.Equal(MeterStandInFixture.PcPort, communication.CommunicationSelector.SelectedInterface.SelectedPort);
 
-        /// <summary>
-        /// Calls one of the presenter's internal methods that the view's handlers call.
-        /// </summary>
-        private static void CallInternal(ConfigurationMainViewPresenter presenter, string method, params object[] arguments)
-        {
-            MethodInfo info = typeof(ConfigurationMainViewPresenter).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic);
-            try
-            {
-                info.Invoke(presenter, arguments);
-            }
-            catch (TargetInvocationException ex)
-            {
-                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-            }
+            Configuration sent = new Configuration();
+            IAntenna antenna = sent.Antennas.AddNew();
+            antenna.CalibrationPoints.AddNew();
+            antenna.CalibrationPoints.AddNew();
+            ICable cable = sent.Cables.AddNew();
+            cable.CalibrationPoints.AddNew();
+            IServiceTable table = sent.ServiceTables.AddNew();
+            table.Services.AddNew();
+            table.Services.AddNew();
+            projectManager.Configuration = sent;
+
+            List<IMinCheckDto> invalidItems;
+            Assert.False(projectManager.Configuration.CheckMinTableEntriesForTransfer(out invalidItems));
+            Assert.Single(invalidItems);
+
+            cable.CalibrationPoints.AddNew();
+            Assert.True(presenter.CheckIfReadyForTransfer());
+            // Below the view's overwrite warning; a failure would show a box, so the meter is
+            // asked first.
+            Assert.True(communication.CheckConnectedDevice());
+            presenter.TransferToDevice();
+            Assert.Contains("CBL_DS \"" + cable.ShortName + "\", \"" + cable.LongName + "\"", _meter.Output);
+
+            presenter.TransferFromDevice();
+            IConfiguration read = projectManager.Configuration;
+            Assert.NotSame(sent, read);
+            Assert.Equal(2, read.GetAntenna(antenna.LongName).CalibrationPoints.Count);
+            Assert.Equal(2, read.GetCable(cable.LongName).CalibrationPoints.Count);
+            Assert.Equal(2, read.GetServiceTable(table.LongName).Services.Count);
         }
 
         /// <summary>
