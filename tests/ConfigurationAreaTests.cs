@@ -89,10 +89,20 @@ namespace Jalvanor.SRM3006.Tests
     }
 
     /// <summary>
+    /// The test classes that need the program share one ShellFixture: a second ShellApplication in
+    /// the same process fails (the first one's disposed views stay hooked to the object model).
+    /// </summary>
+    [CollectionDefinition("Program")]
+    public class ProgramCollection : ICollectionFixture<ShellFixture>
+    {
+    }
+
+    /// <summary>
     /// The jobs of the Configuration area, driven through the commands and event topics that its
     /// toolbar buttons drive, in the module's WorkItem as the program composes it.
     /// </summary>
-    public class ConfigurationAreaTests : IClassFixture<ShellFixture>
+    [Collection("Program")]
+    public class ConfigurationAreaTests
     {
         private static readonly ICombinedSIUnit MegaHertz = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz);
         private static readonly ICombinedSIUnit KiloHertz = UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.KiloHertz);

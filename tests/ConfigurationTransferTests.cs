@@ -20,7 +20,8 @@ namespace Jalvanor.SRM3006.Tests
     /// Job 5 of the Configuration area: the configuration goes to the meter's stand-in and comes
     /// back through the presenter behind the transfer buttons, in the program as it starts.
     /// </summary>
-    public class ConfigurationTransferTests : IClassFixture<MeterStandInFixture>, IClassFixture<ShellFixture>
+    [Collection("Program")]
+    public class ConfigurationTransferTests : IClassFixture<MeterStandInFixture>
     {
         private readonly MeterStandInFixture _meter;
         private readonly ShellFixture _shell;
