@@ -9,6 +9,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using Jalvanor.SRM3006.Infrastructure.Interface.Services;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna;
+using Jalvanor.SRM3006.Extras;
+using Jalvanor.SRM3006.Extras.Views.ExtrasMainView;
 using Jalvanor.SRM3006.Shell;
 using Microsoft.Practices.CompositeUI;
 using DevComponents.AdvTree;
@@ -55,9 +57,55 @@ namespace Jalvanor.SRM3006.Tests
             }
             Application = new ShellApplication();
             Application.Build();
+            // The Extras view and its presenter, and a recorder of the topics its buttons fire.
+            ExtrasView = Find<ExtrasMainView>(RootWorkItem);
+            ExtrasPresenter = (ExtrasMainViewPresenter)typeof(ExtrasMainView).GetField("_presenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ExtrasView);
+            ExtrasPresenter.OnViewReady();
+            Topics = RootWorkItem.Items.AddNew<TopicRecorder>();
         }
 
         internal ShellApplication Application { get; private set; }
+
+        public ExtrasMainView ExtrasView { get; private set; }
+
+        public ExtrasMainViewPresenter ExtrasPresenter { get; private set; }
+
+        public TopicRecorder Topics { get; private set; }
+
+        public ICommunicationManagerService CommManager
+        {
+            get { return ExtrasPresenter.CommManagerService; }
+        }
+
+        /// <summary>Calls a non-public method of an object, as its button handler does.</summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            MethodInfo info = target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            return info.Invoke(target, args);
+        }
+
+        /// <summary>A non-public field of an object.</summary>
+        public static T Field<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        private static T Find<T>(WorkItem workItem) where T : class
+        {
+            foreach (T found in workItem.SmartParts.FindByType<T>())
+            {
+                return found;
+            }
+            foreach (KeyValuePair<string, WorkItem> child in workItem.WorkItems)
+            {
+                T found = Find<T>(child.Value);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
 
         public WorkItem RootWorkItem
         {

@@ -27,63 +27,6 @@ using Xunit;
 
 namespace Jalvanor.SRM3006.Tests
 {
-    /// <summary>
-    /// The program composed as it starts (ShellFixture), with the Extras view and its presenter,
-    /// and a recorder of the topics the Extras buttons fire.
-    /// </summary>
-    public class ExtrasShellFixture : ShellFixture
-    {
-        public ExtrasShellFixture()
-        {
-            View = Find<ExtrasMainView>(RootWorkItem);
-            Presenter = (ExtrasMainViewPresenter)typeof(ExtrasMainView).GetField("_presenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(View);
-            Presenter.OnViewReady();
-            Topics = RootWorkItem.Items.AddNew<TopicRecorder>();
-        }
-
-        public ExtrasMainView View { get; private set; }
-
-        public ExtrasMainViewPresenter Presenter { get; private set; }
-
-        public TopicRecorder Topics { get; private set; }
-
-        public ICommunicationManagerService CommManager
-        {
-            get { return Presenter.CommManagerService; }
-        }
-
-        /// <summary>Calls a non-public method of an object, as its button handler does.</summary>
-        public static object Call(object target, string method, params object[] args)
-        {
-            MethodInfo info = target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-            return info.Invoke(target, args);
-        }
-
-        /// <summary>A non-public field of an object.</summary>
-        public static T Field<T>(object target, string field)
-        {
-            return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-        }
-
-        private static T Find<T>(WorkItem workItem) where T : class
-        {
-            foreach (T found in workItem.SmartParts.FindByType<T>())
-            {
-                return found;
-            }
-            foreach (KeyValuePair<string, WorkItem> child in workItem.WorkItems)
-            {
-                T found = Find<T>(child.Value);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
-    }
-
     /// <summary>Records the topics the Extras area fires.</summary>
     public class TopicRecorder
     {
@@ -105,11 +48,12 @@ namespace Jalvanor.SRM3006.Tests
     /// <summary>
     /// Jobs of the Extras area that need no meter (issue 9: 1, 2, 6, 8, 9).
     /// </summary>
-    public class ExtrasAreaTests : IClassFixture<ExtrasShellFixture>
+    [Collection("Program")]
+    public class ExtrasAreaTests
     {
-        private readonly ExtrasShellFixture _shell;
+        private readonly ShellFixture _shell;
 
-        public ExtrasAreaTests(ExtrasShellFixture shell)
+        public ExtrasAreaTests(ShellFixture shell)
         {
             _shell = shell;
         }
@@ -122,11 +66,11 @@ namespace Jalvanor.SRM3006.Tests
             ColumnSeperator kept = settings.SelectedCsvColumnSeperator;
             try
             {
-                using (DefaultSettingsForm form = new DefaultSettingsForm(_shell.Presenter.ProjectManger, null))
+                using (DefaultSettingsForm form = new DefaultSettingsForm(_shell.ExtrasPresenter.ProjectManger, null))
                 {
-                    object csv = ExtrasShellFixture.Field<object>(form, "_csvExportSettings");
-                    ExtrasShellFixture.Field<RadioButton>(csv, "rbTabulatorFormatSeperator").Checked = true;
-                    ExtrasShellFixture.Call(form, "_btnOK_Click", form, EventArgs.Empty);
+                    object csv = ShellFixture.Field<object>(form, "_csvExportSettings");
+                    ShellFixture.Field<RadioButton>(csv, "rbTabulatorFormatSeperator").Checked = true;
+                    ShellFixture.Call(form, "_btnOK_Click", form, EventArgs.Empty);
                 }
                 settings.LoadSettings();
                 Assert.Equal(ColumnSeperator.Tab, settings.SelectedCsvColumnSeperator);
@@ -145,10 +89,10 @@ namespace Jalvanor.SRM3006.Tests
         [Fact]
         public void ALanguageChoiceReCaptionsTheExtrasButtons()
         {
-            ButtonItem about = ExtrasShellFixture.Field<ButtonItem>(_shell.View, "_btnAbout");
+            ButtonItem about = ShellFixture.Field<ButtonItem>(_shell.ExtrasView, "_btnAbout");
             about.Text = "buttonItem1";
 
-            ExtrasShellFixture.Call(_shell.Presenter, "ChangeLanguage", "Klingon");
+            ShellFixture.Call(_shell.ExtrasPresenter, "ChangeLanguage", "Klingon");
 
             Assert.Contains("OnLanguageChanged", _shell.Topics.Fired);
             Assert.Equal("English", LanguagePicker.Instance.SelectedLanguage);
@@ -160,7 +104,7 @@ namespace Jalvanor.SRM3006.Tests
         [Fact]
         public void TheLicenceKeySectionIsHidden()
         {
-            Assert.False(ExtrasShellFixture.Field<ItemContainer>(_shell.View, "_extrasExtensionsSection").Visible);
+            Assert.False(ShellFixture.Field<ItemContainer>(_shell.ExtrasView, "_extrasExtensionsSection").Visible);
         }
 
         /// <summary>Job 8: About names the program; read-me and licence say when their file is missing.</summary>
@@ -170,8 +114,8 @@ namespace Jalvanor.SRM3006.Tests
             using (AboutForm about = new AboutForm())
             using (ReadMeForm readMe = new ReadMeForm())
             {
-                Assert.Contains("Version", ExtrasShellFixture.Field<LabelX>(about, "_lblVersion").Text);
-                Assert.False(string.IsNullOrEmpty(ExtrasShellFixture.Field<TextBox>(readMe, "_tbText").Text));
+                Assert.Contains("Version", ShellFixture.Field<LabelX>(about, "_lblVersion").Text);
+                Assert.False(string.IsNullOrEmpty(ShellFixture.Field<TextBox>(readMe, "_tbText").Text));
             }
         }
 
@@ -181,7 +125,7 @@ namespace Jalvanor.SRM3006.Tests
         {
             _shell.Topics.Fired.Clear();
 
-            _shell.Presenter.ResetLayoutAll();
+            _shell.ExtrasPresenter.ResetLayoutAll();
 
             // The Configuration area reloads its default layout and re-captions it
             // (OnLanguageChanged) before the recorder hears OnResetLayoutConfiguration.
@@ -195,12 +139,13 @@ namespace Jalvanor.SRM3006.Tests
     /// Jobs of the Extras area that talk to the meter's stand-in through the program's
     /// communication service (issue 9: 3, 4, 5, 7).
     /// </summary>
-    public class ExtrasDeviceTests : IClassFixture<ExtrasShellFixture>, IClassFixture<MeterStandInFixture>
+    [Collection("Program")]
+    public class ExtrasDeviceTests : IClassFixture<MeterStandInFixture>
     {
-        private readonly ExtrasShellFixture _shell;
+        private readonly ShellFixture _shell;
         private readonly MeterStandInFixture _meter;
 
-        public ExtrasDeviceTests(ExtrasShellFixture shell, MeterStandInFixture meter)
+        public ExtrasDeviceTests(ShellFixture shell, MeterStandInFixture meter)
         {
             _shell = shell;
             _meter = meter;
@@ -220,12 +165,12 @@ namespace Jalvanor.SRM3006.Tests
         [MeterFact]
         public void TheDeviceInfoIsReadForSaving()
         {
-            VersionInfo version = (VersionInfo)ExtrasShellFixture.Call(_shell.Presenter, "ReadDeviceInfoForSave");
+            VersionInfo version = (VersionInfo)ShellFixture.Call(_shell.ExtrasPresenter, "ReadDeviceInfoForSave");
             List<DeviceOption> options;
             string error;
             Assert.True(_shell.CommManager.GetAvailableOptions(out options, out error));
 
-            string text = (string)ExtrasShellFixture.Call(_shell.Presenter, "BuildDeviceInfo", version, options);
+            string text = (string)ShellFixture.Call(_shell.ExtrasPresenter, "BuildDeviceInfo", version, options);
 
             Assert.Contains("SerialNumber: S30060042", text);
             Assert.Contains(options[0].Name + ": ", text);
@@ -241,7 +186,7 @@ namespace Jalvanor.SRM3006.Tests
             worker.WorkerReportsProgress = true;
             worker.WorkerSupportsCancellation = true;
 
-            UpdateError result = (UpdateError)ExtrasShellFixture.Call(_shell.Presenter, "TransferUpdatePackageToDevice", new MemoryStream(package), UpdateType.Firmware, worker);
+            UpdateError result = (UpdateError)ShellFixture.Call(_shell.ExtrasPresenter, "TransferUpdatePackageToDevice", new MemoryStream(package), UpdateType.Firmware, worker);
 
             Assert.Equal(UpdateError.NoError, result);
             Assert.Contains("Firmware kept: 3072 bytes", _meter.Output);
