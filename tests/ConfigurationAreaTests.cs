@@ -219,6 +219,11 @@ namespace Jalvanor.SRM3006.Tests
                 _module.Commands["SaveLibrary"].Execute();
                 Assert.True(File.Exists(path));
                 Assert.EndsWith(Path.GetFileName(path), _shell.Application.Shell.Text);
+
+                // Saving over the existing file checks that it is writable first.
+                library.AddItem(new ThirdPartyAntenna("Second antenna"));
+                _module.Commands["SaveLibrary"].Execute();
+                Assert.EndsWith(Path.GetFileName(path), _shell.Application.Shell.Text);
             }
             finally
             {

@@ -1294,8 +1294,17 @@ namespace Jalvanor.SRM3006.ObjectModel.Persistency
         return false;
       }
 
-      // Requires System.Security.AccessControl namespace
-      AuthorizationRuleCollection rules = fileInformation.GetAccessControl().GetAccessRules(true, true, typeof(SecurityIdentifier));
+      AuthorizationRuleCollection rules;
+      try
+      {
+        // Requires System.Security.AccessControl namespace
+        rules = fileInformation.GetAccessControl().GetAccessRules(true, true, typeof(SecurityIdentifier));
+      }
+      catch (PlatformNotSupportedException)
+      {
+        // Mono has no Windows access rules; there the read-only attribute tested above decides.
+        return true;
+      }
 
       // The rules are scanned in the order returned, and the first rule for this user that carries
       // the full Write bits decides the result. Only rules naming the user's own SID are matched.
