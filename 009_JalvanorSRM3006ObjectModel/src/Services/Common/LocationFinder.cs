@@ -19,10 +19,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.Common
 				try
 				{
 					string[] values = line.Split('\t');
-					// Columns are longitude, latitude, name, tab-separated with invariant-culture
+					// Columns are latitude, longitude, name, tab-separated with invariant-culture
 					// numbers. A match needs exact double equality.
-					if (Double.Parse(values[0], CultureInfo.InvariantCulture) == longitude
-						&& Double.Parse(values[1], CultureInfo.InvariantCulture) == latitude)
+					if (Double.Parse(values[0], CultureInfo.InvariantCulture) == latitude
+						&& Double.Parse(values[1], CultureInfo.InvariantCulture) == longitude)
 					{
 							outlocation = values[2];
 							break;
@@ -56,8 +56,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.Common
 				try
 				{
 					string[] values = line.Split('\t');
-					_longitude = Double.Parse(values[0], CultureInfo.InvariantCulture);
-					_latitude = Double.Parse(values[1], CultureInfo.InvariantCulture);
+					_latitude = Double.Parse(values[0], CultureInfo.InvariantCulture);
+					_longitude = Double.Parse(values[1], CultureInfo.InvariantCulture);
 					distance = CalculateDistance(latitude, longitude, _latitude, _longitude);
 					// With <=, a later site at an equal distance replaces an earlier one.
 					if (distance <= minDist)

@@ -36,20 +36,20 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
                 if (null == spec)
                     return false;
 
-                str.Append("Fmin [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.Fmin, _provider) + Environment.NewLine);
-                str.Append("Fmax [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.Fmax, _provider) + Environment.NewLine);
-                str.Append("RBW [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.Rbw, _provider) + Environment.NewLine);
-                str.Append("VBW" + _sep + CsvDbImportExportValueConverter.GetVbwModeString(spec.SetupSpectrum.VbwMode) + Environment.NewLine);
-                str.Append("VBW [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.Vbw, _provider) + Environment.NewLine);
-                str.Append("Avg.Method" + _sep + CsvDbImportExportValueConverter.GetAverageMethodString(spec.SetupSpectrum.AveragingMethod.AvgMethod) + Environment.NewLine);
+                str.Append("Fmin [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.Fmin, _provider) + "\r\n");
+                str.Append("Fmax [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.Fmax, _provider) + "\r\n");
+                str.Append("RBW [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.Rbw, _provider) + "\r\n");
+                str.Append("VBW" + _sep + CsvDbImportExportValueConverter.GetVbwModeString(spec.SetupSpectrum.VbwMode) + "\r\n");
+                str.Append("VBW [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.Vbw, _provider) + "\r\n");
+                str.Append("Avg.Method" + _sep + CsvDbImportExportValueConverter.GetAverageMethodString(spec.SetupSpectrum.AveragingMethod.AvgMethod) + "\r\n");
                 // TimeAvg and Navg use the current culture's ToString rather than the supplied
                 // format provider, unlike the converted rows around them.
-                str.Append("Time Avg. [s]" + _sep + spec.SetupSpectrum.AveragingMethod.TimeAvg.ToString() + Environment.NewLine);
-                str.Append("Navg" + _sep + spec.SetupSpectrum.AveragingMethod.NoOfSamplesForAverage.ToString() + Environment.NewLine);
+                str.Append("Time Avg. [s]" + _sep + spec.SetupSpectrum.AveragingMethod.TimeAvg.ToString() + "\r\n");
+                str.Append("Navg" + _sep + spec.SetupSpectrum.AveragingMethod.NoOfSamplesForAverage.ToString() + "\r\n");
                 // The Yref label carries the measurement unit, while YRange is always labelled in
                 // dB.
-                str.Append("Yref " + CsvDbImportExportValueConverter.AddUnitString(spec.SetupSpectrum.MeasurementUnit) + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.YData.YRef, _provider) + Environment.NewLine);
-                str.Append("YRange [dB]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.YData.YRange, _provider) + Environment.NewLine);
+                str.Append("Yref " + CsvDbImportExportValueConverter.AddUnitString(spec.SetupSpectrum.MeasurementUnit) + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.YData.YRef, _provider) + "\r\n");
+                str.Append("YRange [dB]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.YData.YRange, _provider) + "\r\n");
 
                 output = str.ToString();
                 return true;
@@ -74,12 +74,12 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
                 if (null == spec)
                     return false;
 
-                str.Append("Sweep Counter" + _sep + spec.TraceCollection.TraceCollectionParams.SweepCounter + Environment.NewLine);
-                str.Append("Sweep Time [ms]" + _sep + spec.TraceCollection.TraceCollectionParams.SweepTime + Environment.NewLine);
-                str.Append("Avg Progress [%]" + _sep + spec.TraceCollection.TraceCollectionParams.AverageProgress + Environment.NewLine);
-                str.Append("No Savg" + _sep + spec.TraceCollectionSpectrum.TraceCollectionParamsSpectrum.NumberSpatialAverages + Environment.NewLine);
-                str.Append("df [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.TraceCollectionSpectrum.TraceCollectionParamsSpectrum.DeltaFrequency, _provider) + Environment.NewLine);
-                str.Append("Number Used Result Types" + _sep + spec.TraceCollectionSpectrum.Count + Environment.NewLine);
+                str.Append("Sweep Counter" + _sep + spec.TraceCollection.TraceCollectionParams.SweepCounter + "\r\n");
+                str.Append("Sweep Time [ms]" + _sep + spec.TraceCollection.TraceCollectionParams.SweepTime + "\r\n");
+                str.Append("Avg Progress [%]" + _sep + spec.TraceCollection.TraceCollectionParams.AverageProgress + "\r\n");
+                str.Append("No Savg" + _sep + spec.TraceCollectionSpectrum.TraceCollectionParamsSpectrum.NumberSpatialAverages + "\r\n");
+                str.Append("df [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.TraceCollectionSpectrum.TraceCollectionParamsSpectrum.DeltaFrequency, _provider) + "\r\n");
+                str.Append("Number Used Result Types" + _sep + spec.TraceCollectionSpectrum.Count + "\r\n");
 
                 output = str.ToString();
                 return true;
@@ -111,16 +111,16 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
 
                 var numberTraces = coll.Count;
 
-                str.Append(GetTraceTypeLine(coll, numberTraces) + Environment.NewLine);
-                str.Append(GetTraceOverdrivenLine(coll, numberTraces) + Environment.NewLine);
-                str.Append(GetNumberTraceValuesLine(coll, numberTraces) + Environment.NewLine);
-                str.Append(GetTabHeaderLine(spec, numberTraces) + Environment.NewLine);
+                str.Append(GetTraceTypeLine(coll, numberTraces) + "\r\n");
+                str.Append(GetTraceOverdrivenLine(coll, numberTraces) + "\r\n");
+                str.Append(GetNumberTraceValuesLine(coll, numberTraces) + "\r\n");
+                str.Append(GetTabHeaderLine(spec, numberTraces) + "\r\n");
                 // Traces may differ in length; the table runs to the longest one and shorter
                 // traces leave empty cells.
                 var max = GetMaxNumberTraceValues(coll);
                 for (var i = 0; i < max; i++)
                 {
-                    str.Append(GetTabTraceValueLine(spec, numberTraces, i) + Environment.NewLine);
+                    str.Append(GetTabTraceValueLine(spec, numberTraces, i) + "\r\n");
                 }
 
                 output = str.ToString();

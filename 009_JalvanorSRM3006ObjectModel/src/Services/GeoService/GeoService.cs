@@ -154,14 +154,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.GeoService
                 // executing assembly.
                 if (_mapServices == null) // fill list with mapservices
                 {
-                    string mapsPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-                    // CodeBase is a file URI; after GetDirectoryName the scheme prefix appears as
-                    // "file:\" and is stripped to leave a plain path.
-                    if (mapsPath.StartsWith("file:\\"))
-                    {
-                        mapsPath = mapsPath.Remove(0, "file:\\".Length);
-                    }
-                    mapsPath += @"\MapServices.csv";
+                    // CodeBase is a file URI; its local path is the assembly's path on every platform.
+                    string mapsPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
+                    mapsPath = Path.Combine(mapsPath, "MapServices.csv");
                     PathToMapServiceFile = mapsPath; // create list _mapServices     
                 }
 

@@ -74,7 +74,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
       // line returned is still the one read before the rewind.
       if (_crlfLength == 0)
       {
-        _crlfLength = reader.CurrentEncoding.GetByteCount(Environment.NewLine);
+        _crlfLength = reader.CurrentEncoding.GetByteCount(ModelCsv.CsvDbImportExportValueConverter.NewLine);
         string reference = _currentLine;
         NextLinePosition = 0;
         string secondline = reader.ReadLine();

@@ -494,7 +494,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
     {
       IDictionary<IDatabaseIdxRow, string> lResult = new Dictionary<IDatabaseIdxRow, string>();
       // stores all possible file that needs to be parsed, i.e the file with an header.csv and subheader.csv(s)
-      string[] lProbableCsvFiles = System.IO.Directory.GetFiles(aDirectory, "*r.csv");
+      string[] lProbableCsvFiles = System.IO.Directory.GetFiles(aDirectory, "*.csv");
       // encoding Windows-1252 (Western) used for csv stream reading. Can be changed in CreateReader()
       System.IO.StreamReader lReader = null;
         
