@@ -1,8 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using Jalvanor.SRM3006.Infrastructure.Library.Services;
+using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Screenshots.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configuration;
@@ -147,6 +154,167 @@ namespace Jalvanor.SRM3006.Tests
                 Thread.Sleep(100);
             }
             Assert.Contains("XModem cancelled", _meter.Output);
+        }
+    }
+
+    /// <summary>
+    /// The meter's memory, its live screen and its keys through the program's communication
+    /// service, as the program registers it (the Database area that calls these is not in the
+    /// repository). Each test closes the port the service leaves open after a live screen or key.
+    /// </summary>
+    [Collection("Program")]
+    public class DeviceMemoryTests : IClassFixture<MeterStandInFixture>, IDisposable
+    {
+        private readonly MeterStandInFixture _meter;
+        private readonly CommunicationManagerService _service;
+
+        public DeviceMemoryTests(ShellFixture shell, MeterStandInFixture meter)
+        {
+            _meter = meter;
+            _service = (CommunicationManagerService)shell.CommManager;
+            if (_meter.Selector == null)
+            {
+                return;
+            }
+            _meter.Selector.SelectedInterface.Close();
+            ICommunicationInterface comPort = _service.CommunicationSelector.CommunicationInterfaces.Find(c => c.SupportsPortsSelection);
+            comPort.SelectPort(MeterStandInFixture.PcPort);
+            _service.CommunicationSelector.SelectCommunicationInterface(comPort);
+        }
+
+        public void Dispose()
+        {
+            _service.CloseInterface();
+        }
+
+        /// <summary>A picture or sound the stand-in makes (MeterStandIn.GeneratedData).</summary>
+        private static byte[] StandIn(string method, params object[] args)
+        {
+            return (byte[])Type.GetType("MeterStandIn.GeneratedData, MeterStandIn").GetMethod(method).Invoke(null, args);
+        }
+
+        /// <summary>
+        /// The list of measurements and screenshots; the sub-measurement infos and the values of
+        /// one measurement; another read completely.
+        /// </summary>
+        [MeterFact]
+        public void TheMeasurementsAreListedAndTheirValuesRead()
+        {
+            CommunicationResult result = new CommunicationResult();
+            IDatabaseBase memory = _service.ReadInfoMeasurements(ref result);
+            Assert.True(result.Result);
+            Assert.Equal(new[] { "Roof top north", "Roof top south", "Office" }, Enumerable.Range(0, memory.Measurements.Count).Select(i => memory.Measurements[i].Comment));
+            Assert.Equal(2, memory.Screenshots.Count);
+            IMeasurementNewTzm first = memory.Measurements[0];
+            Assert.Equal(new DateTime(2024, 3, 12, 10, 15, 0), first.StoringDate);
+
+            Assert.True(_service.ReadDeviceIdxInfoSubNodes(first).Result);
+            ISubMeasurementSpectrumTzm sub = (ISubMeasurementSpectrumTzm)first.GetSubmeasurement(2);
+            Assert.Equal(new DateTime(2024, 3, 12, 10, 15, 1), sub.StoringDate);
+            Assert.True(_service.ReadSubMeasurement(sub).Result);
+            // The stand-in's trace (101 values) starts at -95 dBm and peaks at value number
+            // 20 + (17 * index + 23 * sub) mod 60.
+            AssertTrace(sub, 23, -43f);
+
+            List<IMeasurementNewTzm> failed;
+            IMeasurementNewTzm office = memory.Measurements[2];
+            Assert.True(_service.ReadMeasurementsComplete(new List<IMeasurementNewTzm> { office }, out failed).Result);
+            Assert.Empty(failed);
+            AssertTrace(office.GetSubmeasurement(1), 34, -39.35f);
+        }
+
+        private static void AssertTrace(ISubMeasurementTzm sub, int peakAt, float peak)
+        {
+            List<float> values = ((ISubMeasurementSpectrumTzm)sub).TraceCollection.GetTrace(TraceType.Act).TraceValues.Select(v => v.TraceBaseValue).ToList();
+            Assert.Equal(101, values.Count);
+            Assert.Equal(-95f, values[0]);
+            Assert.Equal(peak, values.Max());
+            Assert.Equal(peakAt, values.IndexOf(peak));
+        }
+
+        /// <summary>A screenshot's picture and a measurement's voice comment.</summary>
+        [MeterFact]
+        public void AScreenshotsPictureAndAVoiceCommentAreRead()
+        {
+            CommunicationResult result = new CommunicationResult();
+            IDatabaseBase memory = _service.ReadInfoMeasurements(ref result);
+
+            IMeasurementNewScreenshotTzm screenshot = memory.Screenshots[0];
+            Assert.True(_service.ReadScreenshot(screenshot).Result);
+            Bitmap read = (Bitmap)((ISubMeasurementScreenshotTzm)screenshot.GetSubmeasurement(screenshot.NumberSubindices)).Screenshot;
+            Bitmap expected = new Bitmap(new MemoryStream(StandIn("Screen", 1, new DateTime(2024, 3, 12, 10, 16, 0))));
+            Assert.Equal(expected.Size, read.Size);
+            for (int x = 0; x < expected.Width; x++)
+            {
+                for (int y = 0; y < expected.Height; y++)
+                {
+                    Assert.Equal(expected.GetPixel(x, y), read.GetPixel(x, y));
+                }
+            }
+
+            IMeasurementNewTzm first = memory.Measurements[0];
+            Assert.True(_service.ReadVoiceComment(first).Result);
+            MemoryStream sound = new MemoryStream();
+            first.VoiceCommentSoundData.CopyTo(sound);
+            Assert.Equal(StandIn("VoiceComment", 1), sound.ToArray());
+        }
+
+        /// <summary>
+        /// The live screen in the text protocol (LIVESCREEN? 0) reaches the caller in the command
+        /// list of OnSuccess: the picture of the meter's screen for the second it answered.
+        /// </summary>
+        [MeterFact]
+        public void TheLiveScreenReachesTheCallerThroughOnSuccess()
+        {
+            List<CommunicationManagerEventArgs> replies = new List<CommunicationManagerEventArgs>();
+            EventHandler<CommunicationManagerEventArgs> record = (sender, e) => replies.Add(e);
+            _service.OnSuccess += record;
+            CommunicationResult result = new CommunicationResult();
+            try
+            {
+                _service.GetLiveScreenshot(ref result, true, false);
+            }
+            finally
+            {
+                _service.OnSuccess -= record;
+            }
+
+            ICommand live = replies.Last().CommandList[0];
+            Assert.Equal("LIVESCREEN? 0;", live.Tx);
+            Assert.True(Enumerable.Range(0, 60).Select(s => BitConverter.ToString(StandIn("Screen", 0, new DateTime(2024, 1, 1, 0, 0, s))).Replace("-", "")).Any(hex => live.Rx == hex.Length / 2 + "," + hex + ",0"));
+        }
+
+        /// <summary>
+        /// A key and a knob turn reach the meter and keep the port open for the next; a key the
+        /// meter refuses is reported through OnError and closes the port.
+        /// </summary>
+        [MeterFact]
+        public void KeysReachTheMeterAndARefusedKeyIsAFailure()
+        {
+            List<string> events = new List<string>();
+            EventHandler<CommunicationManagerEventArgs> success = (sender, e) => events.Add("success " + e.CommandList[0].Tx);
+            EventHandler<CommunicationManagerEventArgs> error = (sender, e) => events.Add("error " + e.CommandList[0].Tx);
+            _service.OnSuccess += success;
+            _service.OnError += error;
+            ICommandListCreator keys = new CommandListCreatorFactory().GetCreatorforKeyValue();
+            CommunicationResult result = new CommunicationResult();
+            try
+            {
+                _service.SendKeys(ref result, keys.SendKey("OK"));
+                _service.SendKeys(ref result, keys.SendKnob("LEFT"));
+                Assert.True(_service.CommunicationSelector.SelectedInterface.IsOpen);
+                _service.SendKeys(ref result, keys.SendKey("PAUSE"));
+            }
+            finally
+            {
+                _service.OnSuccess -= success;
+                _service.OnError -= error;
+            }
+
+            Assert.Contains("<< SEND_KEY OK;", _meter.Output);
+            Assert.Contains("<< SEND_ROT_KNOB LEFT;", _meter.Output);
+            Assert.Equal(new[] { "success SEND_KEY OK;", "success SEND_ROT_KNOB LEFT;", "error SEND_KEY PAUSE;" }, events);
+            Assert.False(_service.CommunicationSelector.SelectedInterface.IsOpen);
         }
     }
 }

@@ -205,8 +205,8 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         /// <summary>
-        /// Job 7: settings without a host name (nothing read yet) are refused; read settings
-        /// written back are read again.
+        /// Job 7: settings without a host name (nothing read yet) are refused and not written;
+        /// read settings written back are read again.
         /// </summary>
         [MeterFact]
         public void NetworkSettingsAreReadAndWritten()
@@ -219,8 +219,12 @@ namespace Jalvanor.SRM3006.Tests
             IpServerSettings unreadServer = new IpServerSettings();
             unreadServer.Set(IpServerType.Remote, 4242, 0, SocketMode.Dyn, 0);
             Assert.False(_shell.CommManager.SetNetworkConfiguration(unread, unreadServer, out error));
+            Assert.Equal(LanguagePicker.Instance.GetValueForID("ID_ErrorNoIDASettingValues"), error);
 
+            // The meter keeps its own settings.
             Assert.True(_shell.CommManager.GetNetworkConfiguration(out ipConfig, out server, out error));
+            Assert.Equal("169.254.30.6", ipConfig.IpAddress);
+            Assert.Equal(55555u, server.PortNumber);
             IpConfigAll changed = new IpConfigAll();
             changed.Set(ipConfig.Hostname, ipConfig.Adapter, ipConfig.MacAddress, DHCP.Off, "169.254.7.8", "255.255.0.0", "");
             IpServerSettings changedServer = new IpServerSettings();

@@ -53,6 +53,12 @@ namespace MeterStandIn
         private const string HostName = "SELNONO-3006";
         private const string DomainName = "local";
 
+        // The keys and knob turns the meter takes (the names of the PC program's SRMKeys); it
+        // refuses others.
+        private static readonly string[] Keys = { "HSK1", "HSK2", "HSK3", "HSK4", "HSK5", "HSK6", "VSK1", "VSK2", "VSK3", "VSK4", "VSK5", "VSK6",
+            "ZERO", "ONE", "TWO", "THREE", "FOUR", "FIVE", "SIX", "SEVEN", "EIGHT", "NINE", "OK", "DOT", "ESC", "MENU", "HOLD", "SAVE", "LEFT", "RIGHT" };
+        private static readonly string[] KnobTurns = { "LEFT", "RIGHT" };
+
         // Configuration items, keyed by long name (dir. antennas by coding), value = parameter text
         // in the order of the get reply.
         private readonly Dictionary<string, string> _antennas = new Dictionary<string, string>();
@@ -158,8 +164,9 @@ namespace MeterStandIn
                     _measuring = false;
                     return Reply();
                 case "SEND_KEY":
+                    return Array.IndexOf(Keys, args.ToUpperInvariant()) >= 0 ? Reply() : Error(InvalidParameter);
                 case "SEND_ROT_KNOB":
-                    return Reply();
+                    return Array.IndexOf(KnobTurns, args.ToUpperInvariant()) >= 0 ? Reply() : Error(InvalidParameter);
 
                 // Date and time
                 case "DATE?":

@@ -1163,11 +1163,11 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
 
             try
             {
-                bool result = manager.SetNetworkSettings(aIpConfigAll, aIpServerSettings, null, null);
+                bool result = aIpConfigAll.Hostname != null && manager.SetNetworkSettings(aIpConfigAll, aIpServerSettings, null, null);
                 if (!result)
                     errorMessage = ObjectModel.Miscellaneous.LanguagePicker.Instance.GetValueForID("ID_ErrorWritingNetworkSettings") + ErrorDetails;
                 // A null hostname in the settings passed in forces false with its own message.
-                // This check runs after the write has been attempted.
+                // Such settings (nothing was read) are not written (see result above).
                 if (aIpConfigAll.Hostname == null)
                 {
                     errorMessage = ObjectModel.Miscellaneous.LanguagePicker.Instance.GetValueForID("ID_ErrorNoIDASettingValues");

@@ -735,11 +735,12 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication
         }
 
         /// <summary>
-        /// Sends the given key and knob commands to the device.
+        /// Sends the given key and knob commands to the device; a key the device refuses is an
+        /// error.
         /// </summary>
         public bool SendKeys(ICalReminder calReminder, IDateTimeAdjuster dateTimeAdjuster, ICommandList keys)
         {
-            return ExecuteList(keys);
+            return ExecuteList(keys, true);
         }
 
         #endregion Remote screen and keys
@@ -835,6 +836,15 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication
         /// </summary>
         private bool ExecuteList(ICommandList list)
         {
+            return ExecuteList(list, false);
+        }
+
+        /// <summary>
+        /// Runs a command list on the selected interface and raises OnSuccess or OnError; with
+        /// checkReplies, a reply that did not validate (such as an error code) is an error.
+        /// </summary>
+        private bool ExecuteList(ICommandList list, bool checkReplies)
+        {
             if (list == null || CommunicationInterface == null)
             {
                 NotifyError("No command list or no communication interface.", list);
@@ -847,7 +857,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication
             bool result;
             try
             {
-                result = executer.StartExecuting();
+                result = executer.StartExecuting() && (!checkReplies || IsListValid(list, null));
             }
             finally
             {
