@@ -1,11 +1,13 @@
 // Stand-in for the DotNetBar library (Bar, docking: DotNetBarManager, DockSite,
 // PanelDockContainer, Document*Container, BarUtilities), written from the callers only.
 // A Bar is either a toolbar (a strip of item views) or a dock container (tabs of
-// DockContainerItems). Bars stay where the designer put them; there is no floating or auto-hide.
+// DockContainerItems). Bars stay where the designer or a loaded layout put them; there is no
+// floating or auto-hide.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -74,8 +76,9 @@ namespace DevComponents.DotNetBar
     #region Bar
 
     /// <summary>
-    /// A toolbar or a dock container. As a toolbar it shows its items left to right; as a dock
-    /// container it shows a tab per DockContainerItem and the selected item's control.
+    /// A toolbar or a dock container. As a toolbar it shows its items left to right, in as many
+    /// rows as its width needs; as a dock container it shows a tab per DockContainerItem and the
+    /// selected item's control.
     /// </summary>
     public class Bar : Control, ISupportInitialize
     {
@@ -97,7 +100,7 @@ namespace DevComponents.DotNetBar
             _items = new SubItemsCollection(this);
             _strip = new FlowLayoutPanel();
             _strip.Dock = DockStyle.Fill;
-            _strip.WrapContents = false;
+            _strip.WrapContents = true;
             _strip.Padding = new Padding(2);
             _strip.BackColor = Color.Transparent;
             _strip.Click += delegate { OnClick(EventArgs.Empty); };
@@ -369,11 +372,7 @@ namespace DevComponents.DotNetBar
                     }
                 }
                 _strip.ResumeLayout(true);
-                if (Dock == DockStyle.Top || Dock == DockStyle.Bottom)
-                {
-                    // A toolbar grows to show its items in full.
-                    Height = Math.Max(Height, _strip.PreferredSize.Height);
-                }
+                FitToolbarHeight();
             }
             else
             {
@@ -384,6 +383,25 @@ namespace DevComponents.DotNetBar
                 RebuildTabs();
             }
             ResumeLayout(true);
+        }
+
+        /// <summary>Refits a toolbar's rows to the new width.</summary>
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            FitToolbarHeight();
+        }
+
+        /// <summary>
+        /// A toolbar docked at the top or bottom wraps its items onto as many rows as its width
+        /// needs and takes the height that shows them all.
+        /// </summary>
+        private void FitToolbarHeight()
+        {
+            if (_layoutType == eLayoutType.Toolbar && !_initializing && Width > 0 && (Dock == DockStyle.Top || Dock == DockStyle.Bottom))
+            {
+                Height = _strip.GetPreferredSize(new Size(Width, 0)).Height;
+            }
         }
 
         private void RebuildTabs()
@@ -640,8 +658,8 @@ namespace DevComponents.DotNetBar
     }
 
     /// <summary>
-    /// Holds the dock sites of a form or user control and saves and loads which bars and tabs
-    /// are visible and selected.
+    /// Holds the dock sites of a form or user control and saves and loads their sizes and which
+    /// bars and tabs are visible and selected.
     /// </summary>
     public class DotNetBarManager : Component
     {
@@ -713,13 +731,24 @@ namespace DevComponents.DotNetBar
         public eDotNetBarStyle Style { get; set; }
 
         /// <summary>
-        /// Writes, per bar, which tabs are visible and which is selected.
+        /// Writes the size of each dock site along a form edge and, per bar, which tabs are visible
+        /// and which is selected.
         /// </summary>
         public void SaveLayout(string fileName)
         {
             XmlDocument doc = new XmlDocument();
             XmlElement root = doc.CreateElement("layout");
             doc.AppendChild(root);
+            foreach (DockSite site in new DockSite[] { LeftDockSite, RightDockSite, TopDockSite, BottomDockSite })
+            {
+                if (site != null)
+                {
+                    XmlElement siteElement = doc.CreateElement("site");
+                    siteElement.SetAttribute("name", site.Name);
+                    siteElement.SetAttribute("size", (IsSideSite(site) ? site.Width : site.Height).ToString(CultureInfo.InvariantCulture));
+                    root.AppendChild(siteElement);
+                }
+            }
             foreach (Bar bar in GetBars())
             {
                 XmlElement barElement = doc.CreateElement("bar");
@@ -761,6 +790,23 @@ namespace DevComponents.DotNetBar
             {
                 return;
             }
+            foreach (XmlElement siteElement in doc.GetElementsByTagName("site"))
+            {
+                DockSite site = Array.Find(new DockSite[] { LeftDockSite, RightDockSite, TopDockSite, BottomDockSite },
+                    delegate(DockSite s) { return s != null && s.Name == siteElement.GetAttribute("name"); });
+                int size;
+                if (site != null && int.TryParse(siteElement.GetAttribute("size"), NumberStyles.Integer, CultureInfo.InvariantCulture, out size))
+                {
+                    if (IsSideSite(site))
+                    {
+                        site.Width = size;
+                    }
+                    else
+                    {
+                        site.Height = size;
+                    }
+                }
+            }
             List<Bar> bars = GetBars();
             foreach (XmlElement barElement in doc.GetElementsByTagName("bar"))
             {
@@ -783,6 +829,11 @@ namespace DevComponents.DotNetBar
                     }
                 }
             }
+        }
+
+        private static bool IsSideSite(DockSite site)
+        {
+            return site.Dock == DockStyle.Left || site.Dock == DockStyle.Right;
         }
 
         private List<Bar> GetBars()

@@ -713,7 +713,7 @@ namespace DevComponents.DotNetBar
         /// <summary>Creates the item with an empty list.</summary>
         public ComboBoxItem()
         {
-            _comboBox = new ComboBox();
+            _comboBox = new ItemComboBox();
             _comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             _comboBox.Width = 100;
             _comboBox.SelectedIndexChanged += delegate { EventHandler h = SelectedIndexChanged; if (h != null) { h(this, EventArgs.Empty); } };
@@ -798,6 +798,18 @@ namespace DevComponents.DotNetBar
         protected override Control CreateView()
         {
             return _comboBox;
+        }
+
+        /// <summary>
+        /// The list box of the item. It keeps the width the item is given (ComboWidth) when the
+        /// view that holds the bar scales its controls to another font size.
+        /// </summary>
+        private class ItemComboBox : ComboBox
+        {
+            protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+            {
+                base.ScaleControl(factor, specified & ~BoundsSpecified.Width);
+            }
         }
 
         protected override void Dispose(bool disposing)
