@@ -290,6 +290,68 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         /// <summary>
+        /// After Add with another antenna selected, only the new antenna is selected in the list
+        /// and the antenna editor has it, as soon as Add returns.
+        /// </summary>
+        [Fact]
+        public void AfterAddOnlyTheNewAntennaIsSelectedAndEdited()
+        {
+            ILibrary library = _shell.ProjectManager.Library;
+            IAntenna old = library.Antennas.AddNew();
+            old.IsDataValid = true;
+            Fire("OnActiveCategoryChanged", new EventArgs<Type>(typeof(Cfg.Views.AntennaView)));
+            Cfg.Views.AntennaListView list = View<Cfg.Views.AntennaListView>(library);
+            list.ShowItemsAsMarked(new List<IItemBase> { old }, true);
+            Settle();
+            List<IAntenna> before = Enumerable.Range(0, library.Antennas.Count).Select(i => library.Antennas[i]).ToList();
+
+            _module.EventTopics["OnAddItemInLibraryOrConfiguration"].Fire(this, new Cfg.Views.ConfigurationMainView.ConfigurationMainView.SelectedLibraryBaseEventArgs(true, false), _module, PublicationScope.Global);
+
+            IAntenna added = Enumerable.Range(0, library.Antennas.Count).Select(i => library.Antennas[i]).Except(before).Single();
+            Assert.Same(added, Controls(list).OfType<AdvTree>().First().SelectedNodes.Cast<Node>().Single().Tag);
+            Assert.Same(added, ShellFixture.Field<IAntenna>(_module.Items.FindByType<Cfg.Views.AntennaViewPresenter>().Single(), "_actualItem"));
+            Settle();
+        }
+
+        /// <summary>
+        /// Service table entries added, a range change refused, then two rows removed at once:
+        /// both go, and the table stays the one the service view edits.
+        /// </summary>
+        [Fact]
+        public void TwoServiceEntriesAreRemovedAtOnceAfterARefusedRangeChange()
+        {
+            ILibrary library = _shell.ProjectManager.Library;
+            Press(typeof(Cfg.ServiceView), "OnAddItemInLibraryOrConfiguration", true);
+            IServiceTable table = (IServiceTable)View<Cfg.ServiceListView>(library).GetMarkedItems().Single();
+            Cfg.ServiceViewPresenter presenter = _module.Items.FindByType<Cfg.ServiceViewPresenter>().Single();
+            IServiceTableEntry[] entries =
+            {
+                new ServiceTableEntry(900, MegaHertz, 901, MegaHertz, 1, MegaHertz, "GSM 1"),
+                new ServiceTableEntry(902, MegaHertz, 903, MegaHertz, 1, MegaHertz, "GSM 2"),
+                new ServiceTableEntry(904, MegaHertz, 905, MegaHertz, 1, MegaHertz, "GSM 3")
+            };
+            foreach (IServiceTableEntry entry in entries)
+            {
+                // As the add dialog adds them, one at a time.
+                Assert.True(table.Services.TryAdd(entry));
+                Settle();
+            }
+            string error;
+            Assert.False(presenter.ChangeServicePointFrequencyRange(entries[0], table, 900, MegaHertz, 903, MegaHertz, out error));
+            Settle();
+
+            Cfg.ServiceView view = _module.SmartParts.FindByType<Cfg.ServiceView>().Single();
+            foreach (DataGridViewRow row in ShellFixture.Field<Control>(view, "tableGrid").Controls.OfType<DataGridView>().Single().Rows)
+            {
+                row.Selected = row.Tag == entries[0] || row.Tag == entries[2];
+            }
+            view.DeleteEntryPoint();
+
+            Assert.Equal(new[] { entries[1] }, Enumerable.Range(0, table.Services.Count).Select(i => table.Services[i]));
+            Assert.Same(table, ShellFixture.Field<IServiceTable>(presenter, "actualItem"));
+        }
+
+        /// <summary>
         /// Job 6: the program's import service (whose wizard the Import button opens) reads an
         /// antenna file into the current library, and the library's antenna list shows it.
         /// </summary>

@@ -468,7 +468,9 @@ namespace Jalvanor.SRM3006.Configuration.BaseViews
             {
                 if(keepMarkedItems)
                 {
-                    this.ShowItemsAsMarked(marketItems);
+                    // True: the view events are detached here already; false would attach them
+                    // once more on its way out, so every later selection was reported twice.
+                    this.ShowItemsAsMarked(marketItems, true);
                 }
                 else
                 {
@@ -512,9 +514,8 @@ namespace Jalvanor.SRM3006.Configuration.BaseViews
         /// <param name="coll">Entry collection</param>
         public virtual void FillItemList<T>(IItemLongNameBaseCollection<T> coll) where T : IItemLongNameBase
         {            
-            // The base version only selects the first entry. Overrides add the nodes for their
-            // category.
-            this.SelectFirstItem();
+            // Overrides add the nodes for their category. They call this before adding any, so it
+            // selects nothing: UpdateItemList marks the entries and reports the selection once.
         }
 
         /// <summary>
@@ -590,7 +591,8 @@ namespace Jalvanor.SRM3006.Configuration.BaseViews
         /// <param name="throwSectionChangedEvents">Do not throw a section changed event if false.</param>
         public void ShowItemsAsMarked(List<IItemBase> items, bool throwSectionChangedEvents)
         {
-            // A null or empty list changes nothing. An existing selection is not cleared here.
+            // A null or empty list, or one that no node shows, changes nothing. Otherwise the
+            // marked entries replace the selection.
             if (items == null || items.Count <= 0)
                 return;
 
@@ -599,6 +601,7 @@ namespace Jalvanor.SRM3006.Configuration.BaseViews
             if (!throwSectionChangedEvents)
                 this.DeRegisterViewEvents();
 
+            bool first = true;
             foreach (Node node in this._itemList.Nodes)
             {
                 IItemBase rtd = node.Tag as IItemBase;
@@ -606,7 +609,12 @@ namespace Jalvanor.SRM3006.Configuration.BaseViews
                 // not an IItemBase are never marked.
                 if (rtd != null && items.Contains(rtd))
                 {
-                   this._itemList.SelectNode(node, eTreeAction.Code);
+                   // SelectNode replaces the selection, so the further entries join it.
+                   if (first)
+                       this._itemList.SelectNode(node, eTreeAction.Code);
+                   else
+                       this._itemList.SelectedNodes.Add(node, eTreeAction.Code);
+                   first = false;
                 }
             }
 

@@ -993,8 +993,8 @@ namespace DevComponents.AdvTree
         #region Selection
 
         /// <summary>
-        /// Selects a node. With MultiSelect a node selected by code joins the selection; otherwise
-        /// it replaces it. Null clears the selection.
+        /// Selects a node: it replaces the selection, also with MultiSelect (SelectedNodes.Add
+        /// joins a node to it). Null clears the selection.
         /// </summary>
         public void SelectNode(Node node, eTreeAction action)
         {
@@ -1003,16 +1003,7 @@ namespace DevComponents.AdvTree
                 ChangeSelection(new List<Node>(), null, action);
                 return;
             }
-            List<Node> selection = new List<Node>();
-            if (_multiSelect && action == eTreeAction.Code)
-            {
-                selection.AddRange(_selectedNodes);
-            }
-            if (!selection.Contains(node))
-            {
-                selection.Add(node);
-            }
-            ChangeSelection(selection, node, action);
+            ChangeSelection(new List<Node> { node }, node, action);
         }
 
         internal void AddToSelection(Node node, eTreeAction action)
@@ -1064,8 +1055,11 @@ namespace DevComponents.AdvTree
             }
             if (changed)
             {
-                Node primary = selection.Contains(_selectedNode) ? _selectedNode : (selection.Count > 0 ? selection[selection.Count - 1] : null);
-                ChangeSelection(selection, primary, eTreeAction.Code);
+                // Removed nodes leave the selection without a selection event; the callers clear
+                // SelectedNodes themselves after clearing the nodes.
+                _selectedNodes.ReplaceSilently(selection);
+                _selectedNode = selection.Contains(_selectedNode) ? _selectedNode : (selection.Count > 0 ? selection[selection.Count - 1] : null);
+                Invalidate();
             }
         }
 
