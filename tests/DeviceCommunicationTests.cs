@@ -172,14 +172,7 @@ namespace Jalvanor.SRM3006.Tests
         {
             _meter = meter;
             _service = (CommunicationManagerService)shell.CommManager;
-            if (_meter.Selector == null)
-            {
-                return;
-            }
-            _meter.Selector.SelectedInterface.Close();
-            ICommunicationInterface comPort = _service.CommunicationSelector.CommunicationInterfaces.Find(c => c.SupportsPortsSelection);
-            comPort.SelectPort(MeterStandInFixture.PcPort);
-            _service.CommunicationSelector.SelectCommunicationInterface(comPort);
+            _meter.SelectPortIn(_service.CommunicationSelector);
         }
 
         public void Dispose()

@@ -149,16 +149,7 @@ namespace Jalvanor.SRM3006.Tests
         {
             _shell = shell;
             _meter = meter;
-            if (_meter.Selector == null)
-            {
-                return;
-            }
-            // The program opens the port for each exchange; the fixture's own opening is closed.
-            _meter.Selector.SelectedInterface.Close();
-            ICommunicationInterfaceSelector selector = _shell.CommManager.CommunicationSelector;
-            ICommunicationInterface comPort = selector.CommunicationInterfaces.Find(c => c.SupportsPortsSelection);
-            comPort.SelectPort(MeterStandInFixture.PcPort);
-            selector.SelectCommunicationInterface(comPort);
+            _meter.SelectPortIn(_shell.CommManager.CommunicationSelector);
         }
 
         /// <summary>Job 3: the device info the presenter reads and writes to DeviceInfo&lt;serial&gt;.txt.</summary>

@@ -77,6 +77,22 @@ namespace Jalvanor.SRM3006.Tests
 
         public CommunicationManager Manager { get; private set; }
 
+        /// <summary>
+        /// Hands the meter's port to the program's selector, which opens it for each exchange; the
+        /// fixture's own opening is closed.
+        /// </summary>
+        public void SelectPortIn(ICommunicationInterfaceSelector selector)
+        {
+            if (Selector == null)
+            {
+                return;
+            }
+            Selector.SelectedInterface.Close();
+            ICommunicationInterface comPort = selector.CommunicationInterfaces.Find(c => c.SupportsPortsSelection);
+            comPort.SelectPort(PcPort);
+            selector.SelectCommunicationInterface(comPort);
+        }
+
         /// <summary>What the stand-in printed so far.</summary>
         public string Output
         {

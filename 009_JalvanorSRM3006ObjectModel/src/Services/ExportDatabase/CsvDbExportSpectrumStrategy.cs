@@ -36,20 +36,20 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
                 if (null == spec)
                     return false;
 
-                str.Append("Fmin [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.Fmin, _provider) + "\r\n");
-                str.Append("Fmax [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.Fmax, _provider) + "\r\n");
-                str.Append("RBW [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.Rbw, _provider) + "\r\n");
-                str.Append("VBW" + _sep + CsvDbImportExportValueConverter.GetVbwModeString(spec.SetupSpectrum.VbwMode) + "\r\n");
-                str.Append("VBW [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.Vbw, _provider) + "\r\n");
-                str.Append("Avg.Method" + _sep + CsvDbImportExportValueConverter.GetAverageMethodString(spec.SetupSpectrum.AveragingMethod.AvgMethod) + "\r\n");
+                str.Append("Fmin [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.Fmin, _provider) + CsvDbImportExportValueConverter.NewLine);
+                str.Append("Fmax [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.Fmax, _provider) + CsvDbImportExportValueConverter.NewLine);
+                str.Append("RBW [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.Rbw, _provider) + CsvDbImportExportValueConverter.NewLine);
+                str.Append("VBW" + _sep + CsvDbImportExportValueConverter.GetVbwModeString(spec.SetupSpectrum.VbwMode) + CsvDbImportExportValueConverter.NewLine);
+                str.Append("VBW [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.Vbw, _provider) + CsvDbImportExportValueConverter.NewLine);
+                str.Append("Avg.Method" + _sep + CsvDbImportExportValueConverter.GetAverageMethodString(spec.SetupSpectrum.AveragingMethod.AvgMethod) + CsvDbImportExportValueConverter.NewLine);
                 // TimeAvg and Navg use the current culture's ToString rather than the supplied
                 // format provider, unlike the converted rows around them.
-                str.Append("Time Avg. [s]" + _sep + spec.SetupSpectrum.AveragingMethod.TimeAvg.ToString() + "\r\n");
-                str.Append("Navg" + _sep + spec.SetupSpectrum.AveragingMethod.NoOfSamplesForAverage.ToString() + "\r\n");
+                str.Append("Time Avg. [s]" + _sep + spec.SetupSpectrum.AveragingMethod.TimeAvg.ToString() + CsvDbImportExportValueConverter.NewLine);
+                str.Append("Navg" + _sep + spec.SetupSpectrum.AveragingMethod.NoOfSamplesForAverage.ToString() + CsvDbImportExportValueConverter.NewLine);
                 // The Yref label carries the measurement unit, while YRange is always labelled in
                 // dB.
-                str.Append("Yref " + CsvDbImportExportValueConverter.AddUnitString(spec.SetupSpectrum.MeasurementUnit) + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.YData.YRef, _provider) + "\r\n");
-                str.Append("YRange [dB]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.YData.YRange, _provider) + "\r\n");
+                str.Append("Yref " + CsvDbImportExportValueConverter.AddUnitString(spec.SetupSpectrum.MeasurementUnit) + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.YData.YRef, _provider) + CsvDbImportExportValueConverter.NewLine);
+                str.Append("YRange [dB]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSpectrum.YData.YRange, _provider) + CsvDbImportExportValueConverter.NewLine);
 
                 output = str.ToString();
                 return true;
@@ -74,12 +74,12 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
                 if (null == spec)
                     return false;
 
-                str.Append("Sweep Counter" + _sep + spec.TraceCollection.TraceCollectionParams.SweepCounter + "\r\n");
-                str.Append("Sweep Time [ms]" + _sep + spec.TraceCollection.TraceCollectionParams.SweepTime + "\r\n");
-                str.Append("Avg Progress [%]" + _sep + spec.TraceCollection.TraceCollectionParams.AverageProgress + "\r\n");
-                str.Append("No Savg" + _sep + spec.TraceCollectionSpectrum.TraceCollectionParamsSpectrum.NumberSpatialAverages + "\r\n");
-                str.Append("df [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.TraceCollectionSpectrum.TraceCollectionParamsSpectrum.DeltaFrequency, _provider) + "\r\n");
-                str.Append("Number Used Result Types" + _sep + spec.TraceCollectionSpectrum.Count + "\r\n");
+                str.Append("Sweep Counter" + _sep + spec.TraceCollection.TraceCollectionParams.SweepCounter + CsvDbImportExportValueConverter.NewLine);
+                str.Append("Sweep Time [ms]" + _sep + spec.TraceCollection.TraceCollectionParams.SweepTime + CsvDbImportExportValueConverter.NewLine);
+                str.Append("Avg Progress [%]" + _sep + spec.TraceCollection.TraceCollectionParams.AverageProgress + CsvDbImportExportValueConverter.NewLine);
+                str.Append("No Savg" + _sep + spec.TraceCollectionSpectrum.TraceCollectionParamsSpectrum.NumberSpatialAverages + CsvDbImportExportValueConverter.NewLine);
+                str.Append("df [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.TraceCollectionSpectrum.TraceCollectionParamsSpectrum.DeltaFrequency, _provider) + CsvDbImportExportValueConverter.NewLine);
+                str.Append("Number Used Result Types" + _sep + spec.TraceCollectionSpectrum.Count + CsvDbImportExportValueConverter.NewLine);
 
                 output = str.ToString();
                 return true;
@@ -111,16 +111,16 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
 
                 var numberTraces = coll.Count;
 
-                str.Append(GetTraceTypeLine(coll, numberTraces) + "\r\n");
-                str.Append(GetTraceOverdrivenLine(coll, numberTraces) + "\r\n");
-                str.Append(GetNumberTraceValuesLine(coll, numberTraces) + "\r\n");
-                str.Append(GetTabHeaderLine(spec, numberTraces) + "\r\n");
+                str.Append(GetTraceTypeLine(coll, numberTraces) + CsvDbImportExportValueConverter.NewLine);
+                str.Append(GetTraceOverdrivenLine(coll, numberTraces) + CsvDbImportExportValueConverter.NewLine);
+                str.Append(GetNumberTraceValuesLine(coll, numberTraces) + CsvDbImportExportValueConverter.NewLine);
+                str.Append(GetTabHeaderLine(spec, numberTraces) + CsvDbImportExportValueConverter.NewLine);
                 // Traces may differ in length; the table runs to the longest one and shorter
                 // traces leave empty cells.
                 var max = GetMaxNumberTraceValues(coll);
                 for (var i = 0; i < max; i++)
                 {
-                    str.Append(GetTabTraceValueLine(spec, numberTraces, i) + "\r\n");
+                    str.Append(GetTabTraceValueLine(spec, numberTraces, i) + CsvDbImportExportValueConverter.NewLine);
                 }
 
                 output = str.ToString();
