@@ -352,6 +352,36 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         /// <summary>
+        /// With Service tables shown in the shell at its own size, the header grid shows the short
+        /// and long name rows whole, and the storage name stands below it, within the shell's width.
+        /// </summary>
+        [Fact]
+        public void TheServiceTableHeaderShowsBothNameRowsAboveTheStorageName()
+        {
+            Form shell = _shell.Application.Shell;
+            shell.Show();
+            try
+            {
+                Press(typeof(Cfg.ServiceView), "OnAddItemInLibraryOrConfiguration", true);
+                Cfg.ServiceView view = _module.SmartParts.FindByType<Cfg.ServiceView>().Single();
+                // As a click on its tab does.
+                Controls(shell).OfType<Cfg.ConfigurationDockingManager>().Single().Activate(view.Text);
+                Settle();
+                Control header = ShellFixture.Field<Control>(view, "headerGrid");
+                Control storageName = ShellFixture.Field<Control>(view, "_lblStorageName");
+
+                Assert.Equal(2, header.Controls.OfType<DataGridView>().Single().DisplayedRowCount(false));
+                Assert.True(storageName.Top >= header.Bottom);
+                // The view fits the shell, so the centred storage name can be seen.
+                Assert.InRange(view.Width, 1, shell.ClientSize.Width);
+            }
+            finally
+            {
+                shell.Hide();
+            }
+        }
+
+        /// <summary>
         /// Job 6: the program's import service (whose wizard the Import button opens) reads an
         /// antenna file into the current library, and the library's antenna list shows it.
         /// </summary>

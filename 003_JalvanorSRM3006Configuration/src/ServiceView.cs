@@ -1319,7 +1319,7 @@ namespace Jalvanor.SRM3006.Configuration
             tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 20F));
             tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 20F));
-            tableLayoutPanel1.Controls.Add(_lblStorageName, 1, 1);
+            tableLayoutPanel1.Controls.Add(_lblStorageName, 1, 2);
             tableLayoutPanel1.Controls.Add(headerGrid, 1, 1);
             tableLayoutPanel1.Controls.Add(tableGrid, 1, 3);
             tableLayoutPanel1.Dock = DockStyle.Fill;

@@ -10,7 +10,8 @@ namespace Jalvanor.SRM3006.Configuration
     internal static class ItemGridViewSizeHelper
     {
         /// <summary>
-        /// Width of all visible columns (and the row headers, when shown) and height of the title,
+        /// Width of all visible columns (fill columns at their minimum, and the row headers, when
+        /// shown) and height of the title,
         /// the column headers and the given row heights, plus the borders.
         /// </summary>
         internal static Size GetNeededSize(Label title, DataGridView grid, int rowsHeight)
@@ -20,7 +21,8 @@ namespace Jalvanor.SRM3006.Configuration
             {
                 if (column.Visible)
                 {
-                    width += column.Width;
+                    // A fill column takes the room that is left, so it needs only its minimum.
+                    width += column.InheritedAutoSizeMode == DataGridViewAutoSizeColumnMode.Fill ? column.MinimumWidth : column.Width;
                 }
             }
             if (grid.RowHeadersVisible)
@@ -33,10 +35,8 @@ namespace Jalvanor.SRM3006.Configuration
             {
                 height += grid.ColumnHeadersHeight;
             }
-            if (title.Visible)
-            {
-                height += title.Height;
-            }
+            // The title is always shown; Visible is false while a parent is hidden.
+            height += title.Height;
 
             // Border of the grid on both sides.
             return new Size(width + 2, height + 2);
