@@ -10,9 +10,8 @@ namespace Jalvanor.SRM3006.Configuration
     internal static class ItemGridViewSizeHelper
     {
         /// <summary>
-        /// Width of all visible columns (fill columns at their minimum, and the row headers, when
-        /// shown) and height of the title,
-        /// the column headers and the given row heights, plus the borders.
+        /// Width of all visible columns (fill columns at their minimum) and the row headers, when
+        /// shown; height of the title, the column headers and the given row heights; plus borders.
         /// </summary>
         internal static Size GetNeededSize(Label title, DataGridView grid, int rowsHeight)
         {
