@@ -359,6 +359,7 @@ namespace Jalvanor.SRM3006.Configuration
       ComboBox comboBox = (ComboBox)e.Control;
       if (comboBox != null)
       {
+        comboBox.SelectedIndexChanged -= editingUnitComboBox_SelectedIndexChanged;
         comboBox.SelectedIndexChanged += editingUnitComboBox_SelectedIndexChanged;
       }
     }
@@ -391,6 +392,7 @@ namespace Jalvanor.SRM3006.Configuration
       ComboBox comboBox = (ComboBox)e.Control;
       if (comboBox != null)
       {
+        comboBox.SelectedIndexChanged -= editingLineComboBox_SelectedIndexChanged;
         comboBox.SelectedIndexChanged += editingLineComboBox_SelectedIndexChanged;
       }
     }
