@@ -22,6 +22,11 @@ namespace Jalvanor.SRM3006.Configuration
         /// OnUpdateAntennaItemList.
         /// </summary>
         private readonly EventFilter<CategoryBaseListView.UpdateItemListEventArgs<IAntenna>> _updateItemListEventFilter;
+
+        /// <summary>
+        /// The antenna collection whose events are currently hooked, or null.
+        /// </summary>
+        private IAntennaCollection _registeredAntennas;
              
 
         public AntennaListViewPresenter()
@@ -81,20 +86,22 @@ namespace Jalvanor.SRM3006.Configuration
 
         private void RegisterEvents()
         {
-            SelectedLibraryBase.Antennas.OnItemCollectionAdd += Antennas_OnItemCollectionAdd;
-            SelectedLibraryBase.Antennas.OnItemCollectionRemove += Antennas_OnItemCollectionRemove;
-            SelectedLibraryBase.Antennas.OnItemChanged += Antennas_OnItemChanged;
+            _registeredAntennas = SelectedLibraryBase.Antennas;
+            _registeredAntennas.OnItemCollectionAdd += Antennas_OnItemCollectionAdd;
+            _registeredAntennas.OnItemCollectionRemove += Antennas_OnItemCollectionRemove;
+            _registeredAntennas.OnItemChanged += Antennas_OnItemChanged;
         }
 
         private void DeRegisterEvents()
         {
-            // Called before a library may exist, so a null library is allowed here.
-            if (SelectedLibraryBase == null)
+            // Called before any collection may be hooked, so a missing one is allowed here.
+            if (_registeredAntennas == null)
                 return;
 
-            SelectedLibraryBase.Antennas.OnItemCollectionAdd -= Antennas_OnItemCollectionAdd;
-            SelectedLibraryBase.Antennas.OnItemCollectionRemove -= Antennas_OnItemCollectionRemove;
-            SelectedLibraryBase.Antennas.OnItemChanged -= Antennas_OnItemChanged;
+            _registeredAntennas.OnItemCollectionAdd -= Antennas_OnItemCollectionAdd;
+            _registeredAntennas.OnItemCollectionRemove -= Antennas_OnItemCollectionRemove;
+            _registeredAntennas.OnItemChanged -= Antennas_OnItemChanged;
+            _registeredAntennas = null;
         }
 
         private void Antennas_OnItemCollectionAdd(IItemBaseCollection<IAntenna> collection, ItemEventArgs e)
