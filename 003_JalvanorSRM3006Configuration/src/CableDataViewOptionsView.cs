@@ -232,6 +232,7 @@ namespace Jalvanor.SRM3006.Configuration {
                 return;
             ComboBox c = e.Control as ComboBox;
             if (c != null) {
+                c.SelectedIndexChanged -= new System.EventHandler(editingUnitComboBox_SelectedIndexChanged);
                 c.SelectedIndexChanged += new System.EventHandler(editingUnitComboBox_SelectedIndexChanged);
             }
         }
@@ -260,6 +261,7 @@ namespace Jalvanor.SRM3006.Configuration {
         private void styleOptionDataGridViewX1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e) {
             ComboBox c = e.Control as ComboBox;
             if (c != null) {
+                c.SelectedIndexChanged -= new System.EventHandler(editingLineComboBox_SelectedIndexChanged);
                 c.SelectedIndexChanged += new System.EventHandler(editingLineComboBox_SelectedIndexChanged);
             }
         }
