@@ -21,6 +21,11 @@ namespace Jalvanor.SRM3006.Configuration
         /// </summary>
         private readonly EventFilter<CategoryBaseListView.UpdateItemListEventArgs<ICable>> _updateItemListEventFilter;
 
+        /// <summary>
+        /// The cable collection whose events are currently hooked, or null.
+        /// </summary>
+        private ICableCollection _registeredCables;
+
         public CableListViewPresenter()
         {
             // Every list refresh goes through this filter, and only its FilteredEventRaised
@@ -76,6 +81,7 @@ namespace Jalvanor.SRM3006.Configuration
         {
             // Each handler is added exactly once per FillItemList, because DeRegisterEvents always
             // runs first; without that pairing a refill would add duplicate handlers.
+            _registeredCables = SelectedLibraryBase.Cables;
             SelectedLibraryBase.Cables.OnItemCollectionAdd += new CollectionAddHandler<ICable>(Cables_OnItemCollectionAdd);
             SelectedLibraryBase.Cables.OnItemCollectionRemove += new CollectionRemoveHandler<ICable>(Cables_OnItemCollectionRemove);
             SelectedLibraryBase.Cables.OnItemChanged += new ItemChangedEventHandler(Cables_OnItemChanged);
@@ -86,11 +92,15 @@ namespace Jalvanor.SRM3006.Configuration
         /// </summary>
         private void DeRegisterEvents()
         {
+            // The handlers sit on the collection hooked last, which may belong to a library that is
+            // no longer selected.
+            if (_registeredCables == null) return;
             // Removing with a new delegate works because delegate equality compares the target and
             // the method, not the instance.
-            SelectedLibraryBase.Cables.OnItemCollectionAdd -= new CollectionAddHandler<ICable>(Cables_OnItemCollectionAdd);
-            SelectedLibraryBase.Cables.OnItemCollectionRemove -= new CollectionRemoveHandler<ICable>(Cables_OnItemCollectionRemove);
-            SelectedLibraryBase.Cables.OnItemChanged -= new ItemChangedEventHandler(Cables_OnItemChanged);
+            _registeredCables.OnItemCollectionAdd -= new CollectionAddHandler<ICable>(Cables_OnItemCollectionAdd);
+            _registeredCables.OnItemCollectionRemove -= new CollectionRemoveHandler<ICable>(Cables_OnItemCollectionRemove);
+            _registeredCables.OnItemChanged -= new ItemChangedEventHandler(Cables_OnItemChanged);
+            _registeredCables = null;
         }
 
         private void Cables_OnItemChanged(object obj, ItemEventArgs args)
