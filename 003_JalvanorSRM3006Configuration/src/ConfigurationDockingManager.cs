@@ -906,7 +906,7 @@ namespace Jalvanor.SRM3006.Configuration {
         /// that is not shown leaves the title alone.
         /// </summary>
         private void ChangeBarText(Type itemType, ILibraryBase libbase, Match match, DockContainerItem containerItem) {
-            if (itemType == null) {
+            if (itemType == null || ActiveSmartPart == null) {
                 return;
             }
 
@@ -1461,6 +1461,7 @@ namespace Jalvanor.SRM3006.Configuration {
         #region IWorkspace Members
 
         public void RaiseSmartPartActivated(WorkspaceEventArgs e) {
+            InvokeSmartPartActivated(e);
             Control c = e.SmartPart as Control;
 
             if (c == null) {
