@@ -392,9 +392,9 @@ namespace Jalvanor.SRM3006.Configuration
                     _settings.VerticalValMax = 60;
                     break;
                 default:
-                    // For other device types the minimum 10 is larger than the maximum 0.
-                    _settings.VerticalValMin = 10;
-                    _settings.VerticalValMax = 0;
+                    // For other device types the range is 0 to 10.
+                    _settings.VerticalValMin = 0;
+                    _settings.VerticalValMax = 10;
                     break;
             }
         }
