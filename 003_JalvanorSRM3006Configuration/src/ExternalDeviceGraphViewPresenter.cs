@@ -50,6 +50,7 @@ namespace Jalvanor.SRM3006.Configuration
             // Only a single selection is drawn. No selection, or several, clears the view and the
             // current item.
             if (e.Items.Count > 1 || e.Items.Count <= 0) {
+                DeRegisterItem(oldItem);
                 View.ShowItem(null, null);
                 actualItem = null;
                 return;
