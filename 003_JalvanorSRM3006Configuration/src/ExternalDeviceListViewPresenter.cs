@@ -23,6 +23,13 @@ namespace Jalvanor.SRM3006.Configuration
         /// </summary>
         private readonly EventFilter<CategoryBaseListView.UpdateItemListEventArgs<IExternalDevice>> _updateItemListEventFilter;
 
+        private delegate void DeRegisterHandler();
+
+        /// <summary>
+        /// Detaches the handlers from the collection they were attached to.
+        /// </summary>
+        private DeRegisterHandler _deRegisterEvents;
+
         #endregion Fields
 
         #region Constructors (1)
@@ -86,20 +93,26 @@ namespace Jalvanor.SRM3006.Configuration
 
         private void RegisterEvents()
         {
-            SelectedLibraryBase.ExternalDevices.OnItemCollectionAdd += ExternalDevices_OnItemCollectionAdd;
-            SelectedLibraryBase.ExternalDevices.OnItemCollectionRemove += ExternalDevices_OnItemCollectionRemove;
-            SelectedLibraryBase.ExternalDevices.OnItemChanged += ExternalDevices_OnItemChanged;            
+            var devices = SelectedLibraryBase.ExternalDevices;
+            devices.OnItemCollectionAdd += ExternalDevices_OnItemCollectionAdd;
+            devices.OnItemCollectionRemove += ExternalDevices_OnItemCollectionRemove;
+            devices.OnItemChanged += ExternalDevices_OnItemChanged;            
+            _deRegisterEvents = () =>
+            {
+                devices.OnItemCollectionAdd -= ExternalDevices_OnItemCollectionAdd;
+                devices.OnItemCollectionRemove -= ExternalDevices_OnItemCollectionRemove;
+                devices.OnItemChanged -= ExternalDevices_OnItemChanged;
+            };
         }
 
         private void DeRegisterEvents()
         {
-            // With no library selected there is nothing to detach. This makes the call at the
+            // With no handlers attached there is nothing to detach. This makes the call at the
             // start of FillItemList harmless.
-            if (SelectedLibraryBase == null)
+            if (_deRegisterEvents == null)
                 return;
-            SelectedLibraryBase.ExternalDevices.OnItemCollectionAdd -= ExternalDevices_OnItemCollectionAdd;
-            SelectedLibraryBase.ExternalDevices.OnItemCollectionRemove -= ExternalDevices_OnItemCollectionRemove;
-            SelectedLibraryBase.ExternalDevices.OnItemChanged -= ExternalDevices_OnItemChanged;
+            _deRegisterEvents();
+            _deRegisterEvents = null;
         }
 
         /// <summary>
