@@ -22,6 +22,11 @@ namespace Jalvanor.SRM3006.Configuration
         /// </summary>
         private readonly EventFilter<CategoryBaseListView.UpdateItemListEventArgs<IServiceTable>> _updateItemListEventFilter;
 
+        /// <summary>
+        /// Collection whose events are currently registered, or null.
+        /// </summary>
+        private IServiceTableCollection _registeredServiceTables;
+
         public ServiceListViewPresenter() 
         {
             _updateItemListEventFilter = new EventFilter 
@@ -75,6 +80,8 @@ namespace Jalvanor.SRM3006.Configuration
         /// </summary>
         protected override void FillItemList()
         {
+            DeRegisterEvents();
+
             // With no library selected nothing is filled and no collection events are subscribed.
             if (SelectedLibraryBase == null)
                     return;
@@ -86,8 +93,7 @@ namespace Jalvanor.SRM3006.Configuration
             // Marks the first entry after a fresh fill.
             base.View.ShowEntryAsMarked(0, true);
 
-            // Events are only added here, never removed first, so each fill on a library adds one
-            // more set of handlers to its collection.
+            // Events of the previously registered collection were removed at the start of the fill.
             RegisterEvents();
         }
 
@@ -98,6 +104,7 @@ namespace Jalvanor.SRM3006.Configuration
         void RegisterEvents()
         {
             //Handling of list events
+            _registeredServiceTables = this.SelectedLibraryBase.ServiceTables;
             this.SelectedLibraryBase.ServiceTables.OnItemChanged += new Jalvanor.SRM3006.ObjectModel.Common.Interfaces.ItemChangedEventHandler(ServiceTables_OnItemChanged);
             // Additions and removals each get a handler that rebuilds the list.
             this.SelectedLibraryBase.ServiceTables.OnItemCollectionAdd += new CollectionAddHandler<IServiceTable>(ServiceTables_OnItemCollectionAdd);
@@ -109,11 +116,13 @@ namespace Jalvanor.SRM3006.Configuration
         /// </summary>
         void DeRegisterEvents()
         {
-            // Removal works only while SelectedLibraryBase still refers to the collection that was
-            // registered; there is no null check here.
-            this.SelectedLibraryBase.ServiceTables.OnItemChanged -= new Jalvanor.SRM3006.ObjectModel.Common.Interfaces.ItemChangedEventHandler(ServiceTables_OnItemChanged);
-            this.SelectedLibraryBase.ServiceTables.OnItemCollectionAdd -= new CollectionAddHandler<IServiceTable>(ServiceTables_OnItemCollectionAdd);
-            this.SelectedLibraryBase.ServiceTables.OnItemCollectionRemove -= new CollectionRemoveHandler<IServiceTable>(ServiceTables_OnItemCollectionRemove);
+            // Removal uses the collection that was registered, even if the library has changed since.
+            if (_registeredServiceTables == null)
+                return;
+            _registeredServiceTables.OnItemChanged -= new Jalvanor.SRM3006.ObjectModel.Common.Interfaces.ItemChangedEventHandler(ServiceTables_OnItemChanged);
+            _registeredServiceTables.OnItemCollectionAdd -= new CollectionAddHandler<IServiceTable>(ServiceTables_OnItemCollectionAdd);
+            _registeredServiceTables.OnItemCollectionRemove -= new CollectionRemoveHandler<IServiceTable>(ServiceTables_OnItemCollectionRemove);
+            _registeredServiceTables = null;
         }
 
         /// <summary>
