@@ -99,11 +99,12 @@ namespace Jalvanor.SRM3006.Configuration
         {
             IServiceTable lastItem = this.actualItem;
             // Anything other than exactly one selected item, including an empty selection, clears
-            // the view and drops the current table. The table that was selected before is not
-            // unsubscribed on this path, so its changes still reach the object model filter.
+            // the view and drops the current table. The table that was selected before is
+            // unsubscribed on this path, so its changes no longer reach the object model filter.
             if (e.Items.Count != 1)
             {
                 this.View.ShowItem(null);
+                this.DeRegisterItem(lastItem);
                 this.actualItem = null;
                 return;
             }
