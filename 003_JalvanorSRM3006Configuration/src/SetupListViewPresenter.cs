@@ -24,6 +24,11 @@ namespace Jalvanor.SRM3006.Configuration
         /// </summary>
         private readonly EventFilter<CategoryBaseListView.UpdateItemListEventArgs<ISetup>> _updateItemListEventFilter;
 
+        /// <summary>
+        /// Collection that currently carries the handlers attached by RegisterEvents.
+        /// </summary>
+        private ISetupCollection _registeredSetups;
+
         #endregion Fields
 
         #region Constructors (1)
@@ -73,29 +78,34 @@ namespace Jalvanor.SRM3006.Configuration
         {
             // With no library selected, the list is left as it is and no collection handlers are
             // attached.
+            DeRegisterEvents();
             if (SelectedLibraryBase == null)
                 return;
             base.FillItemList();
             // A full refill drops existing marks and selects nothing, then entry 0 is marked.
             UpdateItemList(SelectedLibraryBase.Setups, false, null);
             View.ShowEntryAsMarked(0, true);
-            // Handlers go on the collection of the library selected now. DeRegisterEvents must run
-            // while the same library is selected to detach them.
+            // Handlers go on the collection of the library selected now. DeRegisterEvents detaches
+            // them from that collection.
             RegisterEvents();
         }
 
         private void RegisterEvents()
         {
-            SelectedLibraryBase.Setups.OnItemChanged += Setups_OnItemChanged;
-            SelectedLibraryBase.Setups.OnItemCollectionAdd += Setups_OnItemCollectionAdd;
-            SelectedLibraryBase.Setups.OnItemCollectionRemove += Setups_OnItemCollectionRemove;
+            _registeredSetups = SelectedLibraryBase.Setups;
+            _registeredSetups.OnItemChanged += Setups_OnItemChanged;
+            _registeredSetups.OnItemCollectionAdd += Setups_OnItemCollectionAdd;
+            _registeredSetups.OnItemCollectionRemove += Setups_OnItemCollectionRemove;
         }
 
         private void DeRegisterEvents()
         {
-            SelectedLibraryBase.Setups.OnItemChanged -= Setups_OnItemChanged;
-            SelectedLibraryBase.Setups.OnItemCollectionAdd -= Setups_OnItemCollectionAdd;
-            SelectedLibraryBase.Setups.OnItemCollectionRemove -= Setups_OnItemCollectionRemove;
+            if (_registeredSetups == null)
+                return;
+            _registeredSetups.OnItemChanged -= Setups_OnItemChanged;
+            _registeredSetups.OnItemCollectionAdd -= Setups_OnItemCollectionAdd;
+            _registeredSetups.OnItemCollectionRemove -= Setups_OnItemCollectionRemove;
+            _registeredSetups = null;
         }
 
         /// <summary>
