@@ -31,6 +31,7 @@ namespace Jalvanor.SRM3006.Configuration
         /// SetResetValues first runs, these hold 0 and null.
         /// </summary>
         private string _defaultSelectedUnit;
+        private ILevelUnit _defaultLevelUnit;
         private double _defaultVertValueMin;
         private double _defaultVertValueMax;
         private double _defaultFreqValMin;
@@ -154,6 +155,7 @@ namespace Jalvanor.SRM3006.Configuration
         internal void SetResetValues()
         {
             _defaultSelectedUnit = _settings.SelectedUnit;
+            _defaultLevelUnit = _settings.StandardFieldUnit;
             _defaultVertValueMin = _settings.VerticalValMin;
             _defaultVertValueMax = _settings.VerticalValMax;
             _defaultFreqValMin = _settings.FreqValMin;
@@ -172,6 +174,7 @@ namespace Jalvanor.SRM3006.Configuration
             _settings.LineWidth2 = 1;
 
             _settings.SelectedUnit = _defaultSelectedUnit;
+            _settings.StandardFieldUnit = _defaultLevelUnit;
             _settings.VerticalValMin = _defaultVertValueMin;
             _settings.VerticalValMax = _defaultVertValueMax;
             _settings.FreqValMin = _defaultFreqValMin;
@@ -270,13 +273,15 @@ namespace Jalvanor.SRM3006.Configuration
 
             // Level bounds are compared and stored in the settings' level unit, which is the same
             // object for min and max.
-            var actLevel = SrmUnitConverter.Convert(entry.LimitValueAtStop, entry.LimitValueAtStopUnit, minCalUnit);
+            var actLevel = Math.Min(SrmUnitConverter.Convert(entry.LimitValueAtStart, entry.LimitValueAtStartUnit, minCalUnit),
+                SrmUnitConverter.Convert(entry.LimitValueAtStop, entry.LimitValueAtStopUnit, minCalUnit));
             if(actLevel < minCalVal)
             {
                 minCalVal = actLevel;
             }
 
-            actLevel = SrmUnitConverter.Convert(entry.LimitValueAtStop, entry.LimitValueAtStopUnit, maxCalUnit);
+            actLevel = Math.Max(SrmUnitConverter.Convert(entry.LimitValueAtStart, entry.LimitValueAtStartUnit, maxCalUnit),
+                SrmUnitConverter.Convert(entry.LimitValueAtStop, entry.LimitValueAtStopUnit, maxCalUnit));
             if (actLevel > maxCalVal)
             {
                 maxCalVal = actLevel;
