@@ -872,33 +872,37 @@ namespace Jalvanor.SRM3006.Configuration
             this.SetScrollBarSettings();
 
             // The series were filled in the shown frequency unit, but the bottom axis is captioned
-            // in MHz, so each X value is divided by 1e6 here. This matches only when the shown
-            // unit is hertz, as it is with no view options; 50e6 Hz becomes 50 and is plotted at
-            // 50 MHz.
+            // in MHz, so each X value is divided by the size of one MHz in the shown unit; with
+            // hertz 50e6 Hz becomes 50 and is plotted at 50 MHz.
+            double toMegaHertz = ObjectModel.Utilities.Units.SrmUnitConverter.Convert(1.0,
+                UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.MegaHertz), ShownFrequencyUnit);
             for(int i = 0; i < fastLine1.XValues.Count; i++)
             {
-                fastLine1.XValues.Value[i] /= 1e6;
+                fastLine1.XValues.Value[i] /= toMegaHertz;
             }
 
             for(int i = 0; i < line1.XValues.Count; i++)
             {
-                line1.XValues.Value[i] /= 1e6;
+                line1.XValues.Value[i] /= toMegaHertz;
             }
 
             for(int i = 0; i < fastLine2.XValues.Count; i++)
             {
-                fastLine2.XValues.Value[i] /= 1e6;
+                fastLine2.XValues.Value[i] /= toMegaHertz;
             }
 
             for(int i = 0; i < line2.XValues.Count; i++)
             {
-                line2.XValues.Value[i] /= 1e6;
+                line2.XValues.Value[i] /= toMegaHertz;
             }
 
-            // The axis range is scaled by the same 1e6 as the data so the points stay inside it.
+            // A fixed axis range is scaled by the same factor as the data so the points stay inside it.
             // It must come after the loops and before the axis scaling helpers, which read this
             // range.
-            this.tChart1.Axes.Bottom.SetMinMax(this.tChart1.Axes.Bottom.Minimum / 1e6, this.tChart1.Axes.Bottom.Maximum / 1e6);
+            if(_shownFreqMinUnit != null && _shownFreqMaxUnit != null)
+                this.tChart1.Axes.Bottom.SetMinMax(this.tChart1.Axes.Bottom.Minimum / toMegaHertz, this.tChart1.Axes.Bottom.Maximum / toMegaHertz);
+            else
+                this.tChart1.Axes.Bottom.Automatic = true;
 
             Jalvanor.SRM3006.Configuration.ViewHelper.GraphViewHelper.AxesScals(tChart1.Axes.Bottom, true);
             StandardGraphViewLeftAxisScals();
