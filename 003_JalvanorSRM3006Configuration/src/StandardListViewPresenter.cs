@@ -24,6 +24,7 @@ namespace Jalvanor.SRM3006.Configuration
     public class StandardListViewPresenter : CategoryBaseListViewPresenter
     {
         private readonly EventFilter<CategoryBaseListView.UpdateItemListEventArgs<IStandard>> _updateItemListEventFilter;
+        private ILibraryBase _registeredLibraryBase;
 
         public StandardListViewPresenter()
         {
@@ -54,22 +55,24 @@ namespace Jalvanor.SRM3006.Configuration
         protected override void FillItemList()
         {
             // Nothing is shown or subscribed while no library or configuration is selected.
+            DeRegisterEvents();
             if (SelectedLibraryBase == null)
                 return;
             base.FillItemList();
             UpdateItemList(SelectedLibraryBase.Standards, false, null);
             // Marks the entry at index 0 straight after the list has been refilled.
             View.ShowEntryAsMarked(0,true);
-            // Subscribes after the first fill, so each further fill adds the handlers again.
+            // Subscribes after each fill, once the previous subscription has been removed.
             RegisterEvents();
         }
 
 
         private void RegisterEvents()
         {
-            SelectedLibraryBase.Standards.OnItemChanged += new ItemChangedEventHandler(Standards_OnItemChanged);
-            SelectedLibraryBase.Standards.OnItemCollectionAdd += new CollectionAddHandler<IStandard>(Standards_OnItemCollectionAdd);
-            SelectedLibraryBase.Standards.OnItemCollectionRemove += new CollectionRemoveHandler<IStandard>(Standards_OnItemCollectionRemove);
+            _registeredLibraryBase = SelectedLibraryBase;
+            _registeredLibraryBase.Standards.OnItemChanged += new ItemChangedEventHandler(Standards_OnItemChanged);
+            _registeredLibraryBase.Standards.OnItemCollectionAdd += new CollectionAddHandler<IStandard>(Standards_OnItemCollectionAdd);
+            _registeredLibraryBase.Standards.OnItemCollectionRemove += new CollectionRemoveHandler<IStandard>(Standards_OnItemCollectionRemove);
         }
 
         /// <summary>
@@ -78,9 +81,12 @@ namespace Jalvanor.SRM3006.Configuration
         /// </summary>
         private void DeRegisterEvents()
         {
-            SelectedLibraryBase.Standards.OnItemChanged -= new ItemChangedEventHandler(Standards_OnItemChanged);
-            SelectedLibraryBase.Standards.OnItemCollectionAdd -= new CollectionAddHandler<IStandard>(Standards_OnItemCollectionAdd);
-            SelectedLibraryBase.Standards.OnItemCollectionRemove -= new CollectionRemoveHandler<IStandard>(Standards_OnItemCollectionRemove);
+            if (_registeredLibraryBase == null)
+                return;
+            _registeredLibraryBase.Standards.OnItemChanged -= new ItemChangedEventHandler(Standards_OnItemChanged);
+            _registeredLibraryBase.Standards.OnItemCollectionAdd -= new CollectionAddHandler<IStandard>(Standards_OnItemCollectionAdd);
+            _registeredLibraryBase.Standards.OnItemCollectionRemove -= new CollectionRemoveHandler<IStandard>(Standards_OnItemCollectionRemove);
+            _registeredLibraryBase = null;
         }
 
         private void Standards_OnItemCollectionRemove(ObjectModel.Common.Interfaces.IItemBaseCollection<IStandard> collection, ObjectModel.Common.ItemEventArgs e)
