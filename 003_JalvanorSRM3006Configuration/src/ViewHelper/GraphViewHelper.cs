@@ -550,9 +550,9 @@ namespace Jalvanor.SRM3006.Configuration.ViewHelper
             }
             else if (decadeValues.Count >= 2)
             {
-                // With a zero minimum, the axis is clamped to the first and last decade, since a
+                // With a zero minimum, the axis starts at the first decade, since a
                 // log axis cannot start at 0.
-                axis.SetMinMax(decadeValues[0], decadeValues[decadeValues.Count - 1]);
+                axis.SetMinMax(decadeValues[0], axis.Maximum);
 
             }
 
@@ -574,7 +574,7 @@ namespace Jalvanor.SRM3006.Configuration.ViewHelper
             {
                 if (axisValue[i] < 0.01)
                 {
-                    axis.Labels.Items.Add(axisValue[i], axisValue[i].ToString("0.000"));
+                    axis.Labels.Items.Add(axisValue[i], axisValue[i].ToString("0.0#######"));
                 }
                 else if (axisValue[i] > 1000)
                 {
