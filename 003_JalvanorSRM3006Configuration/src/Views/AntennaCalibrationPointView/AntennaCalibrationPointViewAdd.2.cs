@@ -162,9 +162,9 @@ namespace Jalvanor.SRM3006.Configuration.Views.AntennaCalibrationPointView
             }
 
             // The unit is decided by the antenna's factor unit: cable-type units are saved as
-            // decibel attenuation, all others as dB per metre. IsCable is read before the null
-            // test, so AntennaFactorUnit must not be null here.
-            calUnit = (_actualAntenna.AntennaFactorUnit.IsCable && _actualAntenna.AntennaFactorUnit != null) ?
+            // decibel attenuation, all others as dB per metre. A missing factor unit falls back
+            // to dB per metre.
+            calUnit = (_actualAntenna.AntennaFactorUnit != null && _actualAntenna.AntennaFactorUnit.IsCable) ?
                UnitFlyweightFactory.Instance.GetCableAttenuationUnit(CableFactorUnitKeys.AttenuationDecibel) :
                UnitFlyweightFactory.Instance.GetCommonAntennaUnit(AntennaFactorUnitKeys.DecibelPerM);
 
