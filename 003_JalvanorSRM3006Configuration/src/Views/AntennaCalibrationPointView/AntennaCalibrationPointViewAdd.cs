@@ -171,10 +171,10 @@ namespace Jalvanor.SRM3006.Configuration.Views.AntennaCalibrationPointView
                 tbFactorValue.Text =
                     GetCalValueForSpecificUnit(
 						 ActualEntry.CalValue.ToString(),
-						 ActualEntry.AntennaFactorUnit,
+						 shownUnit,
 						 tbFrequencyValue.Text,
 						 cbFrequencyUnit.SelectedItem,
-                         shownUnit).ToString();
+                         ActualEntry.AntennaFactorUnit).ToString();
                 // The label is set again after the entry has been shown, so it matches the final
                 // input type.
                 ShowFactorLabelForSpecificUnit();
