@@ -27,6 +27,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
         public AskForTableForm()
         {
             InitializeComponent();
+            LocalizeThis();
         }
         #endregion
 
