@@ -85,11 +85,12 @@ namespace Jalvanor.SRM3006.Configuration.Views
             var tmpShownItem = _actualItem;
 
             // With no selection or a multi-selection, the view is cleared and _actualItem is set
-            // to null. The old item keeps its OnItemChanged subscription, and the library base and
+            // to null. The old item loses its OnItemChanged subscription, and the library base and
             // storage text are left as they were.
             if (e.Items.Count != 1)
             {
                 ShowItem(null);
+                DeRegisterItem(tmpShownItem);
                 _actualItem = null;
                 return;
             }
