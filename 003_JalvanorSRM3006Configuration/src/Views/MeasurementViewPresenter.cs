@@ -107,11 +107,12 @@ namespace Jalvanor.SRM3006.Configuration.Views
             IMeasurementRoutine aItem = this.actualItem;
 
             // Zero or several selected items clear the view and the current routine. The old
-            // routine is not deregistered here, and the stored library and storage text are left
+            // routine is deregistered, and the stored library and storage text are left
             // unchanged.
             if (e.Items.Count != 1)
             {
                 View.ShowItem(null);
+                this.DeRegisterItem(aItem);
                 this.actualItem = null;
                 return;
             }
@@ -271,15 +272,14 @@ namespace Jalvanor.SRM3006.Configuration.Views
                 return false;
             }
 
-            // Unlike the Try variants, this method returns true even when the forced change fails.
-            // errorText is still filled, so callers can only detect a failure by inspecting
-            // errorText.
+            // Like the Try variants, this method returns false when the forced change fails.
+            // errorText is then filled with the last error of the setup sequences.
             if (this.actualItem.SetupSequences.ForceChangeStoringCondition(entry, condition, measureTime, numberOfRuns))
             {
                 return true;
             }
             errorText = ((ITryParsePattern)(this.actualItem.SetupSequences)).GetLastError();
-            return true;
+            return false;
         }
 
         internal bool ChangeInfoText(String InfoText, ISetupSequenceEntry entry, out string errorText)
