@@ -181,13 +181,13 @@ namespace Jalvanor.SRM3006.Configuration.Views.ServiceAddRangeDialogView
       }
 
       // Anhand Eingabe -> Liste der hinzuzufügenden Servicetablezeilen erzeugen und hinzufügen
-      float channelIndex = inputStartChannel;
-      while (channelIndex <= inputStopChannel)
+      decimal channelIndex = (decimal) inputStartChannel;
+      while (channelIndex <= (decimal) inputStopChannel)
       {
         // The first exception ends the whole range, but entries added before it stay in the table.
         try
         {
-          AddService(channelIndex);
+          AddService((float) channelIndex);
         }
         catch (Exception)
         {
@@ -200,7 +200,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.ServiceAddRangeDialogView
           break;
         }
 
-        channelIndex += increment;
+        channelIndex += (decimal) increment;
       }
     }
 
