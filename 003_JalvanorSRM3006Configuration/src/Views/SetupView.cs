@@ -34,18 +34,18 @@ namespace Jalvanor.SRM3006.Configuration.Views
         /// The table grid is always built with this many rows before trimming. Every per-mode row
         /// index plus its trace offsets must stay below this count.
         /// </summary>
-        private const int MaxRowCountTableGrid = 22;
+        private const int MaxRowCountTableGrid = 23;
 
         /// <summary>
         /// These are the row counts kept per mode by ShowOnlyNeededRows. Rows beyond the count are
         /// cut from the end, so each count must cover that mode's last used row. Example for
         /// Safety: result traces start at 13, and offsets 0 to 6 reach row 19, so 20 rows.
         /// </summary>
-        private const int RowCountSpectrum = 22;
+        private const int RowCountSpectrum = 23;
         private const int RowCountSafety = 20;
         private const int RowCountUmts = 16;
-        private const int RowCountLevel = 8;
-        private const int RowCountScope = 8;
+        private const int RowCountLevel = 11;
+        private const int RowCountScope = 11;
         private const int RowCountLte = 18;
 
         private SetupViewPresenter _presenter;
@@ -166,7 +166,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
         private const int RowIndexFirstItemIQAnalyzer = 8;
         /// <summary>
         /// IQ Analyzer shows no result trace rows either. It is not listed in ShowOnlyNeededRows,
-        /// so it keeps all 22 rows.
+        /// so it keeps all 23 rows.
         /// </summary>
         private const int RowIndexFirstResultTypeIQAnalyzer = -1;
 
@@ -188,7 +188,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
         private const int RowIndexRoomLengthDirectional = 11;
         private const int RowIndexRoomAzimuthDirectional = 12;
         /// <summary>
-        /// Directional is not listed in ShowOnlyNeededRows or GetResultTypeOffset. It keeps all 22
+        /// Directional is not listed in ShowOnlyNeededRows or GetResultTypeOffset. It keeps all 23
         /// rows and has no trace block.
         /// </summary>
         private const int RowIndexFirstItemDirectional = 13;
@@ -207,7 +207,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
         private const int RowIndexFirstItemLte = 7;
         /// <summary>
         /// LTE result traces start at 7 + 4 = 11. LTE is not listed in ShowOnlyNeededRows, so it
-        /// keeps all 22 rows.
+        /// keeps all 23 rows.
         /// </summary>
         private const int RowIndexFirstResultTypeLte = 7 + 4;
 
