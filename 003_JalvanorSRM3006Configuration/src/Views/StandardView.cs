@@ -1621,7 +1621,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             if (!_presenter.IsEditAllowed())
                 return;
             int index;
-            if (tableView.Rows.Count == 0)
+            if (tableView.SelectedRows.Count == 0)
                 index = 0;
             else
                 index = tableView.SelectedRows[0].Index;
