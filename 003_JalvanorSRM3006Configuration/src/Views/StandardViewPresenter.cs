@@ -116,6 +116,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             {
 
                 ShowItem(null,null);
+                DeRegisterItem(previousCurve);
                 actualItem = null;
                 return;
 
