@@ -291,8 +291,8 @@ namespace SELNONO_NetworkConfiguration
             }
             set
             {
-                // Text that is out of range or not a number is silently ignored; the old text and
-                // value stay.
+                // Text that is above Maximum or not a number is silently ignored; the old text and
+                // value stay. Text below Minimum is clamped up to Minimum.
                 if (ValidateText(value))
                 {
                     ParseTextToValue(value);
@@ -678,10 +678,9 @@ namespace SELNONO_NetworkConfiguration
 
             if (byte.TryParse(Text, out tmpValue))
             {
-                // Input is checked against the current range here, so typing "300" or a value
-                // below Minimum is rejected as it is typed.
-                if ((tmpValue <= m_Maximum) &&
-                    (tmpValue >= Minimum))
+                // Input is checked against Maximum here, so typing "300" is rejected as it is
+                // typed; a value below Minimum is clamped when the text is committed.
+                if (tmpValue <= m_Maximum)
                 {
                     return true;
                 }
