@@ -103,7 +103,10 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         /// </summary>
         public void NewConfiguration()
         {
-			CheckConfigurationShouldBeSaved();
+			if (CheckConfigurationShouldBeSaved() == DialogResult.Cancel)
+			{
+			    return; //abort
+			}
 
             if (OnBeforeNewConfiguration != null)
             {
@@ -128,7 +131,10 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         /// </summary>
         public void NewLibrary()
         {
-			CheckLibraryShouldBeSaved();
+			if (CheckLibraryShouldBeSaved() == DialogResult.Cancel)
+			{
+			    return; //abort
+			}
 
             if (OnBeforeNewLibray != null)
             {
@@ -153,7 +159,10 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         /// </summary>
         public void LoadConfiguration()
         {
-			CheckConfigurationShouldBeSaved();
+			if (CheckConfigurationShouldBeSaved() == DialogResult.Cancel)
+			{
+			    return; //abort
+			}
             string defaultExt = new ConfigurationWriter().DefaultExtension;
 			string filter = CreateFilter(LanguagePicker.Instance.GetValueForID("ID_ConfigurationFile"), defaultExt);
 			string title = LanguagePicker.Instance.GetValueForID("ID_ChooseConfiguration");
@@ -173,7 +182,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         public DialogResult CheckConfigurationShouldBeSaved()
         {
             // Stays None when nothing needs saving. Cancel is only returned; this method itself
-            // never stops the caller, so the following step still runs.
+            // never stops the caller, which decides whether to continue.
             DialogResult prompt = DialogResult.None;
             //check if configuration is already saved
             if (String.IsNullOrEmpty(Configuration.Filename))
@@ -204,7 +213,10 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         /// </summary>
         public void LoadLibrary()
         {
-			CheckLibraryShouldBeSaved();
+			if (CheckLibraryShouldBeSaved() == DialogResult.Cancel)
+			{
+			    return; //abort
+			}
 
             string defaultExt = new LibraryWriter().DefaultExtension;
             string filter = CreateFilter(LanguagePicker.Instance.GetValueForID("ID_LibraryFile"), defaultExt);
