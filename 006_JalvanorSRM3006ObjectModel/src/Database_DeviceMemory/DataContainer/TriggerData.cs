@@ -205,7 +205,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer
                 this.LastError = LanguagePicker.Instance.GetValueForID("ID_InvalidValueForTimeSpan");
             }
 
-            return true;
+            return valid;
         }
 
         private bool CheckValidTimeResolution(double timeResolution)
@@ -228,7 +228,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer
                 this.LastError = LanguagePicker.Instance.GetValueForID("ID_InvalidValueForTimeResolution");
             }
 
-            return true;
+            return valid;
         }
         #endregion --- private ---
     }
