@@ -160,14 +160,14 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
             var reader = GetSubMeasurementReader(sub);
             if (reader == null)
             {
-                // Successor is used without a null check here, unlike the other reads.
-                return Successor.ReadSubMeasurement(sub);
+                // Successor is checked for null here, like the other reads.
+                return this.Successor != null && Successor.ReadSubMeasurement(sub);
             }
 
             reader.SetDatabaseFilename(_dbFilename);
             // The type reader gets the current filename first, because it is created fresh for
             // each call and has no file set yet.
-            return reader.ReadSubMeasurement(sub) || Successor.ReadSubMeasurement(sub);
+            return reader.ReadSubMeasurement(sub) || (this.Successor != null && Successor.ReadSubMeasurement(sub));
         }
 
         #endregion
@@ -520,7 +520,15 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
         {
             if (reader != null)
             {
-                reader.Close();
+                try
+                {
+                    reader.Close();
+                }
+                catch (CryptographicException)
+                {
+                    // A file rejected before its end leaves the decrypting stream unfinished; its
+                    // close then fails on the padding, which must not escape the read.
+                }
             }
 
             if (fs != null)
