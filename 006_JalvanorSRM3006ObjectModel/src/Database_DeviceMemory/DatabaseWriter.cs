@@ -90,7 +90,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
 
         private bool WriteSubmeasurements(IMeasurementNewTzm m)
         {
-            for (var i = 1; i < m.NumberSubindices; ++i)
+            for (var i = 1; i <= m.NumberSubindices; ++i)
             {
                 var sub = m.GetSubmeasurement(i);
                 if (!WriteSubMeasurement(sub))
@@ -134,7 +134,14 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
             WriteMeasurementsInOverview(writer, database);
             writer.WriteEndDocument();
             writer.Flush();
-            WriteEncrypted(ms, _filename);
+            try
+            {
+                WriteEncrypted(ms, _filename);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
             return true;
         }
 
@@ -155,7 +162,14 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
             WriteSubMeasurementsInOverview(writer, measurement);
             writer.WriteEndDocument();
             writer.Flush();
-            WriteEncrypted(ms, filename);
+            try
+            {
+                WriteEncrypted(ms, filename);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
             return true;
         }
 
@@ -357,8 +371,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
                 crytoStream.Write(temp, 0, temp.Length);
                 crytoStream.FlushFinalBlock();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.WriteException(ex);
+                throw;
             }
             finally
             {
