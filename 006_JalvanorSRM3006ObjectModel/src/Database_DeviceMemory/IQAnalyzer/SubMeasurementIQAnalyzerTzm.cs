@@ -215,8 +215,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.IQAnalyzer
         #region ##### IEquatable #####
 
         /// <summary>
-        /// Base.Equals already compares all the scope fields. On top of that, only the IQ trace
-        /// collection is compared here.
+        /// Base.Equals already compares all the scope fields. On top of that, the IQ settings and
+        /// the IQ trace collection are compared here.
         /// </summary>
         public override bool Equals(ISubMeasurementTzm other)
         {
@@ -232,6 +232,18 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.IQAnalyzer
             if (osms.Vbw != this.Vbw)
                 return false;
             if (osms.Vbwmode != this.Vbwmode)
+                return false;
+            if (osms.Nfft != _nfft || osms.FftOverlap != _fftOverlap)
+                return false;
+            if (osms.YrefSpectrogram != this.YrefSpectrogram || osms.YrangeSpectrogram != this.YrangeSpectrogram)
+                return false;
+            if (osms.YrefMagnitude != this.YrefMagnitude || osms.YrangeMagnitude != this.YrangeMagnitude)
+                return false;
+            if (osms.MagnitudeUnit != _unitMagn || osms.MeasurementRangeMagnitude != _measurementRangeMagnitude)
+                return false;
+            if (osms.VbwStartValueMagnitude != _vbwStartValueMagnitude || osms.TriggerLevelMagnitude != _triggerLevelMagnitude)
+                return false;
+            if (osms.PersistenceRangeMode != _persistenceRangeMode || osms.PersistenceRangeValue != _persistenceRangeValue)
                 return false;
             if (!osms.TraceCollection.Equals(_traceCollection))
                 return false;
