@@ -369,7 +369,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Lte
             ISubMeasurementLteInternal clone = base.Clone() as ISubMeasurementLteInternal;
             if (clone == null)
             {
-                return Clone();
+                return null;
             }
             // The mutable sub-objects are cloned so the copy does not share averaging, noise-cap
             // or correction state with the source; CellSync and CpLength are assigned directly.
@@ -381,8 +381,15 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Lte
             // Routed through SetFrequencyCenter because the interface gives no property setter; it
             // cannot throw while TrySetFrequencyCenter always succeeds.
             clone.SetFrequencyCenter(this.FrequencyCenter);
-            // NoOfSignals, Rbw and CommonValues are not copied, so the clone keeps the constructor
-            // defaults for them.
+            // NoOfSignals, Rbw and CommonValues are copied through the concrete type; CommonValues
+            // gets its own list holding the same items.
+            SubMeasurementLteTzm lteClone = clone as SubMeasurementLteTzm;
+            if (lteClone != null)
+            {
+                lteClone._noOfSignals = this._noOfSignals;
+                lteClone._rbw = this._rbw;
+                lteClone._commonValues = new List<ITraceCommonLteValueTzm>(this._commonValues);
+            }
             clone.TraceCollection = this.TraceCollection.Clone() as ITraceCollectionLteTzm;
 
             return clone;
