@@ -308,10 +308,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
             {
                 return (other.GetSubmeasurement(MinSubindex) == null);
             }
-            // Walks subindices 1 to Count, assuming the stored submeasurements occupy the lowest
-            // subindices; a gap, for example subindices 1 and 3 with Count 2, leaves subindex 3
-            // unchecked.
-            for (int i = 0; i < _subMeasurements.Count; i++)
+            // Walks subindices 1 to NumberSubindices, which both sides share, so a gap between
+            // stored subindices leaves no subindex unchecked.
+            for (int i = 0; i < NumberSubindices; i++)
             {
                 ISubMeasurementTzm original = GetSubmeasurement(i + MinSubindex);
                 ISubMeasurementTzm cloned = other.GetSubmeasurement(i + MinSubindex);
