@@ -84,7 +84,14 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
             {
                 if(reader != null)
                 {
-                    reader.Close();
+                    try
+                    {
+                        reader.Close();
+                    }
+                    catch (Exception)
+                    {
+                        res = false;
+                    }
                 }
 
                 // The file stream is closed before the crypto stream that wraps it, so the crypto
@@ -97,8 +104,15 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
 
                 if (cs != null)
                 {
-                    cs.Close();
-                    cs.Dispose();
+                    try
+                    {
+                        cs.Close();
+                        cs.Dispose();
+                    }
+                    catch (Exception)
+                    {
+                        res = false;
+                    }
                 }
             }
 
