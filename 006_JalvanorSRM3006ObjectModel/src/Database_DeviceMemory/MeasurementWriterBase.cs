@@ -131,9 +131,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
             }
 
             var fileName = DbReaderWriterHelperVersion1.GetSubMeasurementFileName(OverviewFileName, sub);
-            // OpenOrCreate does not truncate: if the existing file is longer than the new
-            // encrypted data, its trailing bytes remain after the write.
-            FileStream fileStream = new FileStream(fileName, FileMode.OpenOrCreate);
+            // Create truncates an existing file, so no trailing bytes of an older, longer file
+            // remain after the write.
+            FileStream fileStream = new FileStream(fileName, FileMode.Create);
             CryptoStream encryptStream = new CryptoStream(fileStream, DbCrypto.GetEncrypter(), CryptoStreamMode.Write);
 
             var outData = ms.ToArray();
@@ -177,10 +177,16 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
         {
             writer.WriteStartElement("TraceCollection");
 
-            FillSpecificTraceHeader(writer, sub);
+            if (!FillSpecificTraceHeader(writer, sub))
+            {
+                return false;
+            }
 
             writer.WriteStartElement("Traces");
-            FillTraceData(writer, sub);
+            if (!FillTraceData(writer, sub))
+            {
+                return false;
+            }
 
             writer.WriteEndElement();   // Traces
             writer.WriteEndElement(); // TraceCollection
