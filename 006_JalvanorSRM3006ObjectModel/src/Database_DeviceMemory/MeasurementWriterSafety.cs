@@ -111,6 +111,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
 			if (!this.WriteSpecificTraceHeaderData(writer, trace))
 			{
 				//failed writing specific data
+				writer.WriteEndElement();
 				return;
 			}
 
