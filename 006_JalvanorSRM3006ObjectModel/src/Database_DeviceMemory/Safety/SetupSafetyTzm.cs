@@ -158,8 +158,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Safety
                 SetupSafetyTzm clone = null;
                 try
                 {
-                    // AveragingMethod, NoiseCapData and YData are deep-copied, while Rbw is not
-                    // copied at all and stays 0 in the clone.
+                    // AveragingMethod, NoiseCapData and YData are deep-copied, and Rbw is copied
+                    // by value.
                     clone = new SetupSafetyTzm
                     {
                         AveragingMethod = (AveragingMethodTzm)m_AveragingMethod.Clone(),
@@ -168,6 +168,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Safety
                         IgnoringGaps = m_IgnoringGaps,
                         NoiseCapData = (NoiseCapData)m_NoiseCapData.Clone(),
                         RbwMode = (RbwModes)m_RbwMode,
+                        m_Rbw = m_Rbw,
                         YData = (YDataTzm)m_YData.Clone()
                     };
 
