@@ -202,7 +202,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Safety
 			if (clone == null)
 				return clone;
 
-			clone.TraceCollection = _traceCollection.Clone() as ITraceCollectionSafetyTzm;
+			ITraceCollectionSafetyTzm cloneTraces = _traceCollection.Clone() as ITraceCollectionSafetyTzm;
+			SubMeasurementSafetyEvaluationTzm cloneParent = clone as SubMeasurementSafetyEvaluationTzm;
+			if (cloneTraces != null && cloneParent != null)
+				cloneTraces.Parent = cloneParent;
+			clone.TraceCollection = cloneTraces;
 			clone.IgnoringGaps = IgnoringGaps;
 			clone.RbwMode = RbwMode;
 			clone.SetRbw(Rbw);
