@@ -57,6 +57,12 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope
         {
             // On failure the error text is copied from the y-data object into LastError, so the
             // Set variant can throw it.
+            if (_yDataSpectrogram == null)
+            {
+                this.LastError = "Spectrogram y data has not been assigned.";
+                return false;
+            }
+
             bool success = _yDataSpectrogram.TrySetYData(aYrefSpectrogram, aYrangeSpectrogram);
 
             if (success == false)
