@@ -227,8 +227,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope
             sms.SetRbw(Rbw);
             sms.SetVbw(Vbwmode, Vbw);
             // This replaces the collection that the new instance made in its constructor. The
-            // cloned collection's Parent is not set to the clone here.
+            // cloned collection's Parent is set to the clone here.
             sms.TraceCollection = TraceCollection.Clone() as ITraceCollectionScopeTzm;            
+            sms.TraceCollection.Parent = (SubMeasurementScopeTzm)sms;
             sms.YData = YData.Clone() as YDataTzm;
             sms.TriggerData = TriggerData.Clone() as TriggerData;
             // A fresh instance starts with an empty overdriven list, so adding each entry gives an
