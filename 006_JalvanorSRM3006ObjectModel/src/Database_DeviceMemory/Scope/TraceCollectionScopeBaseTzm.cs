@@ -25,7 +25,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope
         /// </summary>
         protected override ITraceCollectionTzm<T, U> CreateNew()
         {
-            return new TraceCollectionScopeBaseTzm<T, U>();
+            // Built as this instance's own type, so a clone of a derived collection keeps that type.
+            return (ITraceCollectionTzm<T, U>)System.Activator.CreateInstance(GetType());
         }
 
         #endregion
@@ -62,23 +63,23 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope
 
         public override object Clone()
         {
-            // The cast is to the concrete scope collection, so clones of other generic
-            // instantiations make this return null.
-            var clone = base.Clone() as TraceCollectionScopeTzm;
+            // The cast is to the generic scope collection, so clones of any instantiation
+            // are handled.
+            var clone = base.Clone() as TraceCollectionScopeBaseTzm<T, U>;
             if (clone == null)
             {
                 return clone;
             }
             // Traces are cloned one by one and added to the clone. If any trace fails to clone,
             // the whole clone is discarded and null is returned.
-            foreach (ITraceScopeTzm trace in Traces)
+            foreach (T trace in Traces)
             {
-                var newtrace = trace.Clone() as ITraceScopeTzm;
-                if (newtrace == null)
+                object newtrace = trace.Clone();
+                if (!(newtrace is T))
                 {
                     return null;
                 }
-                clone.AddTrace(newtrace);
+                clone.AddTrace((T)newtrace);
             }
             clone.SetMaxNumberOfValues(_maxNumberOfValues);
             clone.Triggerstate = _triggerState;
