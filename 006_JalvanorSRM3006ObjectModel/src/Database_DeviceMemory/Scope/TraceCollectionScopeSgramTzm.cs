@@ -51,6 +51,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope
             if (collection == null)
                 return null;
 
+            collection._overdriven = _overdriven;
+            collection._traceType = _traceType;
+            collection._maxNumberOfValues = _maxNumberOfValues;
+
             foreach (ITraceScopeSgramTzm trace in Traces)
             {
                 ITraceScopeSgramTzm traceClone = trace.Clone() as ITraceScopeSgramTzm;
