@@ -320,10 +320,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication
                 }
             }
 
-            // After all attempts fail, the command still counts as successful unless the last
-            // attempt timed out. So a send failure or a validation failure alone does not stop the
-            // list.
-            if (_messageTimedOut == false)
+            // After all attempts fail, the command still counts as successful if the device
+            // answered the last attempt, so a reply that does not validate alone does not stop the
+            // list (the callers check the replies). A send failure, a timeout, a removed USB device
+            // or a self-test error is reported to the caller.
+            if (_newMessageReceived && command.ErrorCode != ErrorCode.SelftestError)
             {
                 successFlag = true;
             }
