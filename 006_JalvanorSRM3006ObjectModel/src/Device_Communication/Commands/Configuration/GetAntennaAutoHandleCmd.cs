@@ -235,7 +235,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configurati
                 }
 
                 float mnol;
-                mnol = float.Parse(Fields[MNOL]);
+                mnol = float.Parse(Fields[MNOL], System.Globalization.NumberStyles.Float, CommunicationFormatProvider.NumberFormatProvider);
                 if (!_externalDevice.TrySetMNOL(mnol))
                 {
                     return Failed(MNOL);
@@ -244,7 +244,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configurati
                 int indexOffset = (2 * nrCalPointsOn) + 4;
                 if ((MNOL + indexOffset) < Fields.Length)
                 {
-                    mnol = float.Parse(Fields[(MNOL + indexOffset)]);
+                    mnol = float.Parse(Fields[(MNOL + indexOffset)], System.Globalization.NumberStyles.Float, CommunicationFormatProvider.NumberFormatProvider);
                     if (!_externalDevice.TrySetMNOLOff(mnol))
                     {
                         return Failed(MNOL + indexOffset);
