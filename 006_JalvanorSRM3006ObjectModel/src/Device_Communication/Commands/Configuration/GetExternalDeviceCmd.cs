@@ -218,10 +218,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configurati
                 }
 
                 float mnol;
-                // float.Parse uses the current culture and throws on bad input, unlike the
-                // calibration values, which use the communication format provider; the catch below
+                // float.Parse uses the communication format provider, like the calibration values,
+                // and throws on bad input; the catch below
                 // turns the exception into a failed MNOL.
-                mnol = float.Parse(Fields[MNOL]);
+                mnol = float.Parse(Fields[MNOL], System.Globalization.NumberStyles.Float, CommunicationFormatProvider.NumberFormatProvider);
                 if (!_externalDevice.TrySetMNOL(mnol))
                 {
                     return Failed(MNOL);
@@ -230,7 +230,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configurati
                 int indexOffset = (2 * nrCalPointsOn) + 4;
                 if ((MNOL + indexOffset) < Fields.Length)
                 {
-                    mnol = float.Parse(Fields[(MNOL + indexOffset)]);
+                    mnol = float.Parse(Fields[(MNOL + indexOffset)], System.Globalization.NumberStyles.Float, CommunicationFormatProvider.NumberFormatProvider);
                     if (!_externalDevice.TrySetMNOLOff(mnol))
                     {
                         return Failed(MNOL + indexOffset);
