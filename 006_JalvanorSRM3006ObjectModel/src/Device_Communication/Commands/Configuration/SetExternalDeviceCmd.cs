@@ -167,7 +167,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configurati
 
         private void BuildMnolOn(IExternalDevice externalDevice)
         {
-            _paraString = externalDevice.MNOL.ToString();
+            _paraString = externalDevice.MNOL.ToString(CommunicationFormatProvider.NumberFormatProvider);
             _cmdSet.Add(_paraString);
         }
 
@@ -194,7 +194,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configurati
 
         private void BuildMnolOff(IExternalDevice externalDevice)
         {
-            _paraString = externalDevice.MNOLOff.ToString();
+            _paraString = externalDevice.MNOLOff.ToString(CommunicationFormatProvider.NumberFormatProvider);
             _cmdSet.Add(_paraString);
         }
 
