@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryTransmitterTable;
@@ -97,10 +98,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configurati
             var lCBW = SrmUnitConverter.Convert(aTransmitterTableEntry.TransmitterCBW, aTransmitterTableEntry.UnitCBW, Hertz);
 
             aStringBuilder.Append(lnewline + "[" + aIndex + "]" + lnewline);
-            // The numbers go through default string concatenation, so their decimal separator
-            // follows the current culture.
-            aStringBuilder.Append("Fcent=" + Fcent + lnewline);
-            aStringBuilder.Append("Cbw=" + lCBW + lnewline);
+            // The numbers are formatted with the invariant culture, so their decimal separator
+            // is always a point.
+            aStringBuilder.Append(String.Format(CultureInfo.InvariantCulture, "Fcent={0}", Fcent) + lnewline);
+            aStringBuilder.Append(String.Format(CultureInfo.InvariantCulture, "Cbw={0}", lCBW) + lnewline);
             aStringBuilder.Append("Name=\"" + aTransmitterTableEntry.TransmitterName + "\"" + lnewline);
 
             switch (aTransmitterTableEntry.Polarization)
