@@ -859,7 +859,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
             }
 
             float yRange;
-            if (!float.TryParse(Fields[YrangeIndexLevel], out yRange))
+            if (!float.TryParse(Fields[YrangeIndexLevel], NumberStyles.Float, CommunicationFormatProvider.NumberFormatProvider,
+                out yRange))
             {
                 return Failed(YrangeIndexLevel);
             }
@@ -1045,7 +1046,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
             }
 
             float yRange;
-            if (!float.TryParse(Fields[YrangeIndexSafety], out yRange))
+            if (!float.TryParse(Fields[YrangeIndexSafety], NumberStyles.Float, CommunicationFormatProvider.NumberFormatProvider,
+                out yRange))
             {
                 return Failed(YrangeIndexSafety);
             }
@@ -1143,7 +1145,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
             }
 
             float yRange;
-            if (!float.TryParse(Fields[YrangeIndexSafety_Con], out yRange))
+            if (!float.TryParse(Fields[YrangeIndexSafety_Con], NumberStyles.Float, CommunicationFormatProvider.NumberFormatProvider,
+                out yRange))
             {
                 return Failed(YrangeIndexSafety_Con);
             }
@@ -1218,7 +1221,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
             }
 
             float yRange;
-            if (!float.TryParse(Fields[YrangeIndexScope], out yRange))
+            if (!float.TryParse(Fields[YrangeIndexScope], NumberStyles.Float, CommunicationFormatProvider.NumberFormatProvider,
+                out yRange))
             {
                 return Failed(YrangeIndexScope);
             }
@@ -1367,7 +1371,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
             }
 
             float yRange;
-            if (!float.TryParse(Fields[YrangeIndexSpectrum], out yRange))
+            if (!float.TryParse(Fields[YrangeIndexSpectrum], NumberStyles.Float, CommunicationFormatProvider.NumberFormatProvider,
+                out yRange))
             {
                 return Failed(YrangeIndexSpectrum);
             }
@@ -1441,7 +1446,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
             }
             float yRange;
 
-            if (!float.TryParse(Fields[YrangeIndexUmts], out yRange))
+            if (!float.TryParse(Fields[YrangeIndexUmts], NumberStyles.Float, CommunicationFormatProvider.NumberFormatProvider,
+                out yRange))
             {
                 return Failed(YrangeIndexUmts);
             }
@@ -1816,7 +1822,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
 
             int tabServiceNameIndex, tabRbwIndex, tabFMinIndex, tabFMaxIndex, tabGroupIndexIndex;
             // Each common entry has five fields: service name, RBW, fMin, fMax, group index. After
-            // the loop the offset is (n - 1) * 5. With no entries it stays 0.
+            // the loop the offset is (n - 1) * 5. With no entries it is -5.
             const int numCommonTraceFields = 5;
             for (int i = 0; i < noOfValuesCommon; i++)
             {
@@ -1850,6 +1856,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
                 }
                 var common = new TraceCommonSafety_ConValueTzm(Fields[tabServiceNameIndex], rbw, fMin, fMax, groupIndex);
                 safetyCon.CommonValues.Add(common);
+            }
+            if (noOfValuesCommon == 0)
+            {
+                offsetSafetyCondensed = -numCommonTraceFields;
             }
 
             // The trace count follows the last common entry. For example, with 2 entries the
@@ -2224,9 +2234,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
                 // Jump from this trace's header to the next trace's header: all signal blocks plus
                 // the five header fields. For example, with 2 signals of 3 values each,
                 // valuesInOneTrace = 2 * (3 + 4) = 14, so the next trace type sits 19 fields
-                // further on. The stride uses the value count of the last signal read for every
-                // signal of the trace.
-                int valuesInOneTrace = tempNoOfSignals * (noOfValues * offsetValue + offsetType);
+                // further on. The stride is the distance the signal indices moved over all signal
+                // blocks of the trace.
+                int valuesInOneTrace = signalTypeIndex - typeIndex - offsetLast;
                 typeIndex = typeIndex + valuesInOneTrace + offsetLast;
                 ovrIndex = ovrIndex + valuesInOneTrace + offsetLast;
                 analogTotalIndex = analogTotalIndex + valuesInOneTrace + offsetLast;
