@@ -10,7 +10,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.SystemAndDe
         {
             // The request carries only the time of day in 24-hour form, e.g. 14:05:09 gives "TIME
             // 14:05:09;".
-            Tx = "TIME " + time.ToString("HH:mm:ss")+EndOfCommand;
+            Tx = "TIME " + time.ToString("HH':'mm':'ss")+EndOfCommand;
         }
 
         public override bool validate()
