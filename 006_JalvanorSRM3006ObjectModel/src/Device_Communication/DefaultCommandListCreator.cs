@@ -165,8 +165,14 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication
             }
 
             // If a per-category builder caught an ArgumentException it returns null, so LastError
-            // is set and the following AddRange receives null.
+            // is set and the whole transfer list is null.
             var execList = CreateTransferToDeviceList(_configuration);
+
+            if (execList == null)
+            {
+                session.LastError = GetLastError();
+                return false;
+            }
 
             execList.AddRange(GetFinalizeTransferCommandList(session));
 
@@ -194,14 +200,27 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication
             var returnValue = new CommandList();
 
             returnValue.AddRange(GetCommandsToClearAll());
-            returnValue.AddRange(GetCommandsToSetAntennas(configuration));
-            returnValue.AddRange(GetCommandsToSetCables(configuration));
-            returnValue.AddRange(GetCommandsToSetExternalDevices(configuration));
-            returnValue.AddRange(GetCommandsToSetServiceTables(configuration));
-            returnValue.AddRange(GetCommandsToSetSetups(configuration));
-            returnValue.AddRange(GetCommandsToSetMeasurementRoutines(configuration));
+            if (!AddRangeIfBuilt(returnValue, GetCommandsToSetAntennas(configuration))
+                || !AddRangeIfBuilt(returnValue, GetCommandsToSetCables(configuration))
+                || !AddRangeIfBuilt(returnValue, GetCommandsToSetExternalDevices(configuration))
+                || !AddRangeIfBuilt(returnValue, GetCommandsToSetServiceTables(configuration))
+                || !AddRangeIfBuilt(returnValue, GetCommandsToSetSetups(configuration))
+                || !AddRangeIfBuilt(returnValue, GetCommandsToSetMeasurementRoutines(configuration)))
+            {
+                return null;
+            }
 
             return returnValue;
+        }
+
+        private static bool AddRangeIfBuilt(CommandList target, ICommandList source)
+        {
+            if (source == null)
+            {
+                return false;
+            }
+            target.AddRange(source);
+            return true;
         }
 
         /// <summary>
