@@ -153,10 +153,14 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem
 
 	        int indexNull = deviceString.IndexOf('\0');
             int indexSemicolon = deviceString.IndexOf(';');
+            if (indexNull < 0)
+            {
+                indexNull = deviceString.Length;
+            }
 
             // If there is no ';' (IndexOf returns -1), this branch gives a length of 0, so the
-            // string becomes empty and the check fails. If there is no '\0' but a ';' is present,
-            // Substring is given -1 and throws.
+            // string becomes empty and the check fails. If there is no '\0', the end of the
+            // buffer is used in its place.
             if (indexSemicolon < indexNull)
             {
                 length = indexSemicolon + 1;
