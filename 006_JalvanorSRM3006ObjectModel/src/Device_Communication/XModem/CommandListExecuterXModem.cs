@@ -249,6 +249,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem
                     }
                     else
                     {
+                        if (j == 0)
+                        {
+                            result = UpdateError.NoResponse;
+                        }
+
                         Logger.Write("Rx timed-out");
                     }
                 }
@@ -455,8 +460,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem
             this._eventArgs.Timer = this._actualCmd.TimeoutRead;
             this._messageTimedOut = false;
 
-            // Unlike the other sequences, the timeout timer is not started before this write; it
-            // only starts after the first received data restarts it below.
+            // As in the other sequences, the timeout timer is started before this write; received
+            // data restarts it below.
+            this._timeoutTimer.Start();
             if (!this._commInterface.Write(this._actualCmd.Tx))
             {
                 return UpdateError.WriteError;
