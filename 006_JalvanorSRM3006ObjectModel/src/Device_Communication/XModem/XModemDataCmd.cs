@@ -183,7 +183,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem
 
             if (Rx[index] == cancel)
             {
-                return UpdateError.NoError;
+                return UpdateError.NoResponse;
             }
 
             if (Rx[index] == nak)
