@@ -32,6 +32,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem
             rxFildAllText = System.Text.Encoding.ASCII.GetString(Rx, 0, Rx.Length);
 
             int endOffset = rxFildAllText.IndexOf('\0');
+            if (endOffset < 0)
+            {
+                endOffset = rxFildAllText.Length;
+            }
             int semicolonOffset = rxFildAllText.IndexOf(';');
 
             if ((semicolonOffset >= 0) && (semicolonOffset < endOffset))
