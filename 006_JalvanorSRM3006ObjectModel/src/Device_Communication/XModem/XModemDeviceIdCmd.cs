@@ -39,9 +39,13 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem
             rxFildAllText = System.Text.Encoding.ASCII.GetString(Rx, 0, Rx.Length);
 
             // The reply is cut at the first ';' if it comes before the first '\0', otherwise at
-            // the first '\0'. For example, "AB;C\0" becomes "AB;". Rx must contain a '\0', or
-            // Substring gets -1 and throws.
+            // the first '\0'. For example, "AB;C\0" becomes "AB;". If Rx contains no '\0', the
+            // whole buffer counts as the reply.
             int endOffset = rxFildAllText.IndexOf('\0');
+            if (endOffset < 0)
+            {
+                endOffset = rxFildAllText.Length;
+            }
             int semicolonOffset = rxFildAllText.IndexOf(';');
 
             if ((semicolonOffset >= 0) && (semicolonOffset < endOffset))
