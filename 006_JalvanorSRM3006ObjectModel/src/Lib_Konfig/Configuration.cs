@@ -33,8 +33,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig
     /// </summary>
     private StringBuilder itemsWithError = new StringBuilder();
     /// <summary>
-    /// Invalid items queued for removal; the list is never cleared, so entries gathered by earlier
-    /// filter calls are removed again.
+    /// Invalid items queued for removal; the list is cleared at the start of each filter call.
     /// </summary>
     private List<IItemLongNameBase> _errorItems = new List<IItemLongNameBase>();
 
@@ -136,6 +135,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig
       // the invalid ones.
       ILibraryBase cancellationConfiguration = (ILibraryBase)configuration.Clone();
       //remove items with error
+      _errorItems.Clear();
       foreach (IAntenna ant in configuration.Antennas)
       {
         clearConfigFromErrorItems(ant);
@@ -155,6 +155,14 @@ namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig
       foreach (IStandard standard in configuration.Standards)
       {
         clearConfigFromErrorItems(standard);
+      }
+      foreach (IExternalDevice device in configuration.ExternalDevices)
+      {
+        clearConfigFromErrorItems(device);
+      }
+      foreach (IMeasurementRoutine routine in configuration.MeasurementRoutines)
+      {
+        clearConfigFromErrorItems(routine);
       }
 
       // Removal happens after the loops, since changing a collection while enumerating it throws.
