@@ -63,9 +63,8 @@ namespace Jalvanor.SRM3006.ObjectModel.PM
             this._database = factory.DefaultDatabase();            
             this._actualUser = new NormalUser();
 
-            // Child OnItemChanged handlers are attached only here, against the default items; a
-            // Library or Configuration assigned later through the setters is not subscribed, so
-            // its changes are not forwarded.
+            // Child OnItemChanged handlers are attached here, against the default items; the
+            // Library and Configuration setters move their handler to a newly assigned object.
             this.RegisterModelEvents(); 
         
         }
@@ -108,7 +107,11 @@ namespace Jalvanor.SRM3006.ObjectModel.PM
                 if (value == _library)
                     return;
 
+                if (this._library != null)
+                    this._library.OnItemChanged -= new ItemChangedEventHandler(Library_OnItemChanged);
                 this._library = value;
+                if (this._library != null)
+                    this._library.OnItemChanged += new ItemChangedEventHandler(Library_OnItemChanged);
                 // The delegate is read twice; the null check and the call can see different values
                 // if a handler is removed between them on another thread.
                 if (LibraryFileChangedEvent != null)
@@ -129,7 +132,11 @@ namespace Jalvanor.SRM3006.ObjectModel.PM
                 if (value == _configuration)
                     return;
 
+                if (this._configuration != null)
+                    this._configuration.OnItemChanged -= new ItemChangedEventHandler(Configuration_OnItemChanged);
                 this._configuration = value;
+                if (this._configuration != null)
+                    this._configuration.OnItemChanged += new ItemChangedEventHandler(Configuration_OnItemChanged);
                 if(ConfigurationFileChangedEvent!=null)
                     ConfigurationFileChangedEvent(this,new EventArgs());
             }
