@@ -358,7 +358,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Persistency.ImportLibraryBase
         {
             isAuto = false;
             if (lineContent.Length <= TableColRbw)
+            {
+                isAuto = true;
                 return true; // Found missing Rbw i.e. to be auto calculated
+            }
             if (!ImportHelper.TryConvertToDouble(decSeperator, lineContent[TableColRbw], out serviceRbw))
             {
                 // Check if we can acquire Auto keyword
