@@ -223,7 +223,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Persistency.ImportLibraryBase
         private bool ReadTransmitterTableHeader(string line, char[] seperator)
         {
             //muss ohne Leerzeichen erfolgen: "name;centerfrequency[hz]; cbw[hz]" -> was bei HIDA-Archiven passiert ist
-            if (!line.ToUpper().Replace(" ", String.Empty).Equals("NAME;CENTERFREQUENCY[HZ];CBW[HZ]"))
+            if (!string.Join(";", line.ToUpper().Replace(" ", String.Empty).Split(seperator)).Equals("NAME;CENTERFREQUENCY[HZ];CBW[HZ]"))
             {
                 return false;
             }
