@@ -1273,7 +1273,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Persistency
       WindowsIdentity currentUserRights = WindowsIdentity.GetCurrent();
       // A missing target directory means the file cannot be created, so the check fails before any
       // file test.
-      String directoryName = Path.GetDirectoryName(filename);
+      String directoryName = Path.GetDirectoryName(Path.GetFullPath(filename));
       if (!Directory.Exists(directoryName))
       {
         return false;
