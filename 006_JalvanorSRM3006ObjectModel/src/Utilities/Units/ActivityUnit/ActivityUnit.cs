@@ -19,8 +19,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Utilities.Units.ActivityUnit
         /// </returns>
         public bool Equals(IActivityUnit other)
         {
-            // Equality is by concrete type only. A null other throws instead of returning false.
-            return this.GetType().Equals(other.GetType());
+            // Equality is by concrete type only. A null other returns false.
+            return other != null && this.GetType().Equals(other.GetType());
         }
 
         #endregion
