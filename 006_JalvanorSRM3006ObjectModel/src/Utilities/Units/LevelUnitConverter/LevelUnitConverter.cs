@@ -51,7 +51,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Utilities.Units.LevelUnitConverter
             Type type = from.GetType();
             double ret = 0.0;
 
-            if (type == typeof(UnitWattPerSquareMeter))
+            if (type == typeof(UnitWattPerSquareMeter) || type == typeof(UnitRawValue))
             {
                 ret = value;
             }
