@@ -40,8 +40,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Utilities.Units.SoundLevelUnit
     }
 
     /// <summary>
-    /// An unknown target unit gives 0.0, and so does a raw value target, since that type is not
-    /// matched here.
+    /// An unknown target unit gives 0.0.
     /// </summary>
     private static double GetUnitValueFromBaseValue(double value, ISoundLevelUnit from)
     {
@@ -57,6 +56,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Utilities.Units.SoundLevelUnit
         // Math.Log is the natural logarithm, so this inverts the exponential in
         // GetBaseValueInUnit.
         retValue = SrmUnitConverter.kdB * System.Math.Log(value);
+      }
+      else if (type == typeof(UnitRawValue))
+      {
+        retValue = value;
       }
 
       return retValue;          
