@@ -73,6 +73,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
                 // On any failure one placeholder entry (code 0, not selected) is appended. The
                 // lists may then also hold entries gathered before the failure.
                 String _message = exception.Message;
+                if (_codes == null) _codes = new List<Int16>();
+                if (_isSelected == null) _isSelected = new List<Boolean>();
                 _codes.Add(0);
                 _isSelected.Add(false);
             }
