@@ -63,7 +63,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
 				}
 				
 				// sort for Dataset-Ids inside the above groups
-				if ((aDatabaseIdxRow.DatasetIdAsDatasetId.Index < idxRow.DatasetIdAsDatasetId.Index)
+				if ((_groupRank(aDatabaseIdxRow.MeasurementFrameDataTypeAsEnum) == _groupRank(idxRow.MeasurementFrameDataTypeAsEnum))
+				 && (aDatabaseIdxRow.DatasetIdAsDatasetId.Index < idxRow.DatasetIdAsDatasetId.Index)
 				 && (aDatabaseIdxRow.DatasetIdAsDatasetId.Index != idxRow.DatasetIdAsDatasetId.Index))
 				{
 					_insertOrAdd(aDatabaseIdxRow, index);
@@ -95,6 +96,20 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
 			else {
 				base.Add(aDatabaseIdxRow);
 			}
+		}
+
+		private static int _groupRank(MeasurementFrameDataType aType)
+		{
+			if (aType == MeasurementFrameDataType.Data) {
+				return 0;
+			}
+			if (aType == MeasurementFrameDataType.Location) {
+				return 1;
+			}
+			if (aType == default(MeasurementFrameDataType)) {
+				return 2;
+			}
+			return 3;
 		}
 
 		#endregion
