@@ -412,6 +412,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
             cDatabaseIdxRow.DevSerialNumber = aDatabaseIdxRow.DevSerialNumber;
             cDatabaseIdxRow.DoubletIndex = aDatabaseIdxRow.DoubletIndex;
             cDatabaseIdxRow.MeasurementFrameDataType = aDatabaseIdxRow.MeasurementFrameDataType;
+            cDatabaseIdxRow.IsMeasurementFrameOk = aDatabaseIdxRow.IsMeasurementFrameOk;
             cDatabaseIdxRow.MeasurementType = aDatabaseIdxRow.MeasurementType;
             cDatabaseIdxRow.NumberOfSubindices = aDatabaseIdxRow.NumberOfSubindices;
             cDatabaseIdxRow.StoredAsPartOfMeasurementSet = aDatabaseIdxRow.StoredAsPartOfMeasurementSet;
