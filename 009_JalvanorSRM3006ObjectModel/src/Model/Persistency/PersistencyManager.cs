@@ -481,7 +481,15 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
                                         + DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension + _msgCreatIndexFilePart3);
                             mbv.ShowDialog();
                             createNewDatabaseIdx(DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension);
-                            fsDatabaseIdx = File.Open(DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension, FileMode.Open, FileAccess.ReadWrite);
+                            if (_fsDatabaseIdxActive != null && _fsDatabaseIdxActive.Name == Path.GetFullPath(DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension))
+                            {
+                                fsDatabaseIdx = _fsDatabaseIdxActive;
+                                fsDatabaseIdx.Position = 0;
+                            }
+                            else
+                            {
+                                fsDatabaseIdx = File.Open(DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension, FileMode.Open, FileAccess.ReadWrite);
+                            }
                         }
                         else
                         {
@@ -968,7 +976,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
                             int i = _databaseIdxSrc.DatabaseIdxList.IndexOf(databaseIdxRowDst) + 1;
                             for (int y = 0; y < databaseIdxRowDst.DatasetHeaderLong.DatasetHeader.NumberOfSubindices; y++)
                             {
-                                if (i <= _databaseIdxSrc.DatabaseIdxList.Count)
+                                if (i < _databaseIdxSrc.DatabaseIdxList.Count)
                                 {
                                     IDatabaseIdxRow databaseIdxRowDst2;
                                     try
@@ -2542,7 +2550,15 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
                                                  + DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension + _msgCreatIndexFilePart3);
                         msg.ShowDialog();
                         createNewDatabaseIdx(DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension);
-                        aFsDatabaseIdx = File.Open(DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension, FileMode.Open, aFileAccess);
+                        if (_fsDatabaseIdxActive != null && _fsDatabaseIdxActive.Name == Path.GetFullPath(DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension))
+                        {
+                            aFsDatabaseIdx = _fsDatabaseIdxActive;
+                            aFsDatabaseIdx.Position = 0;
+                        }
+                        else
+                        {
+                            aFsDatabaseIdx = File.Open(DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension, FileMode.Open, aFileAccess);
+                        }
                     }
                     else
                     {
