@@ -54,8 +54,8 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.AttachedInfo
                             gpsInfo = gpsInfo.Substring(pos + 1);
                         }
                         // This drops one leading line break left after the name and colon. It
-                        // assumes the remaining text is not empty.
-                        if (gpsInfo[0] == '\n')
+                        // does nothing when the remaining text is empty.
+                        if (gpsInfo.Length > 0 && gpsInfo[0] == '\n')
                         {
                             gpsInfo = gpsInfo.Substring(1);
                         }
