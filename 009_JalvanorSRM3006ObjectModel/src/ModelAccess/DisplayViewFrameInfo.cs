@@ -150,7 +150,7 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess
                         }
                     case MeasurementType.SafetyCon:
                         {
-                            return (_subMeasurement as ISubMeasurementSafety).SetupSafety.Rbw;
+                            return (_subMeasurement as ISubMeasurementSafetyCon).SetupSafetyCon.Rbw;
                         }
                     case MeasurementType.Scope:
                         {
