@@ -26,7 +26,7 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.Evaluation
       if( _integrationModel.IsOn != aIsOn )
         changing += "IsOn,";
       if( _integrationModel.TraceType != aTraceType )
-        changing += "IsOn,";
+        changing += "TraceType,";
       if( _integrationModel.FintMin != aFintMin )
         changing += "FintMin,";
       if( _integrationModel.FintMax != aFintMax )
