@@ -90,6 +90,7 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.Evaluation
         public TraceMarker(ITraceMarkerModel aTraceMarkerModel)
             : base(aTraceMarkerModel)
         {
+            _name = aTraceMarkerModel.Name;
         }
 
         #endregion
