@@ -119,9 +119,8 @@ namespace Jalvanor.SRM3006.ObjectModel.ModelAccess.ViewOptions
         public void Init(SRMUnit aResultUnitLevel, IDisplayRange aInitialDisplayRange, ISubMeasurement aSubMeasurement)
         {
             _viewOptionsModel.Init(aResultUnitLevel, aInitialDisplayRange, aSubMeasurement);
-            // The collection is cleared before resubscribing, so the loop that follows has no keys
-            // to attach to.
-            _traceAttributes.Clear();
+            // The trace set is rebuilt from the model's trace dictionary before resubscribing.
+            _traceAttributes = new TraceAttributesCollection(_viewOptionsModel.TraceAttributes);
             foreach (TraceTypes tt in _traceAttributes.Keys)
             {
                 ((TraceAttributes)_traceAttributes[tt]).Changed += TraceAttributes_Changed;
