@@ -102,9 +102,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.Common
 				fdLon = 2.0 * Math.PI - fdLon;
 
 			//Calculation of tourdist in meters.
-			double centralAngle = Math.Acos(Math.Sin(latitude2) * Math.Sin(latitude1) +
+			double centralAngle = Math.Acos(Math.Min(1.0, Math.Max(-1.0, Math.Sin(latitude2) * Math.Sin(latitude1) +
 										Math.Cos(latitude2) * Math.Cos(latitude1) *
-										Math.Cos(fdLon));
+										Math.Cos(fdLon))));
 			// Central angle times circumference over 2π gives the arc; for example, π/2 yields a
 			// quarter of 40041454.9 m.
 			finalMeters = (EarthRadiusInMeters * centralAngle) / (2.0 * Math.PI);
