@@ -1577,7 +1577,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
                 // traces after it stay in their own columns.
                 if (traceValIndex >= coll[cnt].Count)
                 {
-                    output += _sep + _sep + _sep;
+                    output += _sep;
                 }
                 else
                 {
