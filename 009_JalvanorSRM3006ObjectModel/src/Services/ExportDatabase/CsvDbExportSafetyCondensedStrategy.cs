@@ -41,9 +41,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
                 strBuild.Append("RBW Mode" + _sep + CsvDbImportExportValueConverter.GetRbwModeString(spec.SetupSafetyCon.RbwMode) + "\r\n");
                 strBuild.Append("RBW [Hz]" + _sep + CsvDbImportExportValueConverter.WriteValue(spec.SetupSafetyCon.Rbw,_provider) + "\r\n");
                 strBuild.Append("Avg.Method" + _sep + CsvDbImportExportValueConverter.GetAverageMethodString(spec.SetupSafetyCon.AveragingMethod.AvgMethod) + "\r\n");
-                // Time average, Navg and the noise cap factor are concatenated with default
-                // ToString, not the export provider, so their decimal mark follows the current
-                // culture rather than the chosen separator.
+                // Time average, Navg and the noise cap factor are whole numbers concatenated with
+                // default ToString, as in the other export strategies and as the import reads them.
                 strBuild.Append("Time Avg. [s]" + _sep + spec.SetupSafetyCon.AveragingMethod.TimeAvg + "\r\n");
                 strBuild.Append("Navg" + _sep + spec.SetupSafetyCon.AveragingMethod.NoOfSamplesForAverage + "\r\n");
                 strBuild.Append("kNoiseCapFactor [dB]" + _sep + spec.SetupSafetyCon.NoiseSuppression.NoiseSuppressionRatio + "\r\n");
@@ -365,11 +364,13 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
             // note: titles must be written prior
             for (int indTrace = 0; indTrace < numberTraces; indTrace++)
             {
-                // The bound is Count, not Count - 2, so on a shorter trace the rows up to its
-                // Count still print its Others and Total entries as regular values.
-                if (traceValIndex >= coll[indTrace].Count)
+                // The bound is Count - 2, so a shorter trace's Others and Total entries are not
+                // printed as regular values.
+                if (traceValIndex >= coll[indTrace].Count - 2)
                 {
+                    // The first trace block also has the GroupName column.
                     pStr = pStr + _sep + _sep;
+                    if (indTrace == 0) { pStr += _sep; }
                 }
                 else
                 {
