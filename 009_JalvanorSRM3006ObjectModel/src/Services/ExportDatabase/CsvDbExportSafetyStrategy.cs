@@ -276,10 +276,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
             var coll = spec.TraceCollectionSafety;
             for (var tr = 0; tr < numberTraces; tr++)
             {
-                // The check is against Count, not Count - 2, but the loop only runs up to the
-                // longest trace's Count - 2. So for that trace the others and total elements never
-                // reach the table, while for a shorter trace they can land in its table columns.
-                if (traceValIndex < coll[tr].Count)
+                // The check is against Count - 2, so the others and total elements never reach
+                // the table columns of any trace.
+                if (traceValIndex < coll[tr].Count - 2)
                 {
                     line += _sep;
                     // Service columns come from ServiceInfoList at the same index as the value
@@ -296,10 +295,13 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
                 }
                 else
                 {
-                    // Six separators keep the row's columns in step. When the first result type is
-                    // short, this padding is narrower than the four service columns plus value and
-                    // flag.
-                    line += _sep + _sep + _sep + _sep + _sep + _sep;
+                    // The padding keeps the row's columns in step: two separators for value and
+                    // flag, plus four for the service columns of the first result type.
+                    line += _sep + _sep;
+                    if (tr == 0)
+                    {
+                        line += _sep + _sep + _sep + _sep;
+                    }
                 }
             }
             return line;
