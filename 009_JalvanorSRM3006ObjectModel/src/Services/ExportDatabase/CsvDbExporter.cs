@@ -379,7 +379,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
                     finalData = start + "\r\n" + csvOutput + end + "\r\n";
                     // Here foldername is opened as the path of the combined file itself, not as a
                     // directory. Every call appends to that one file.
-                    WriteOneFileCsvOutput(foldername, finalData);
+                    if (!WriteOneFileCsvOutput(foldername, finalData))
+                    {
+                        return false;
+                    }
                 }
                 else
                 {
@@ -497,7 +500,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
                     finalData = start + "\r\n" + csvOutput + end + "\r\n";
                     // The markers are concatenated around the CSV text. The text must already end
                     // in CRLF so that the End marker starts on its own line.
-                    WriteOneFileCsvOutput(foldername, finalData);
+                    if (!WriteOneFileCsvOutput(foldername, finalData))
+                    {
+                        return false;
+                    }
                 }
                 else
                 {
