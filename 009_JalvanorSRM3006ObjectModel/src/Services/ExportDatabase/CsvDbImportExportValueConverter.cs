@@ -377,13 +377,13 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ExportDatabase
         }
 
         /// <summary>
-        /// NumberStyles.Number allows a sign, a decimal point, thousands separators and surrounding
-        /// white space, but no exponent. Text in exponent form therefore makes this return false.
+        /// NumberStyles.Number with AllowExponent allows a sign, a decimal point, thousands separators,
+        /// surrounding white space and an exponent, so text in exponent form from WriteValue is read.
         /// The caller must handle a false result because no exception is thrown.
         /// </summary>
         public static bool ReadValue(string str, IFormatProvider provider, out double value)
         {
-            return double.TryParse(str, NumberStyles.Number, provider, out value);
+            return double.TryParse(str, NumberStyles.Number | NumberStyles.AllowExponent, provider, out value);
         }
 
         /// <summary>
