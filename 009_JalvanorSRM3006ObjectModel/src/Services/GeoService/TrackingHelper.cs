@@ -32,9 +32,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.GeoService
                 absLongitudeDifference = 2 * Math.PI - absLongitudeDifference;
 
             // Spherical law of cosines; rounding can push the argument slightly above 1 for
-            // identical points, which makes Acos return NaN.
-            double angle = Math.Acos((Math.Sin(latitude2Radians) * Math.Sin(latitude1Radians)) +
-             (Math.Cos(latitude2Radians) * Math.Cos(latitude1Radians) * Math.Cos(absLongitudeDifference)));
+            // identical points, so it is held within [-1, 1] before Acos.
+            double angle = Math.Acos(Math.Max(-1.0, Math.Min(1.0, (Math.Sin(latitude2Radians) * Math.Sin(latitude1Radians)) +
+             (Math.Cos(latitude2Radians) * Math.Cos(latitude1Radians) * Math.Cos(absLongitudeDifference)))));
 
             // Arc length is circumference times angle over a full turn, e.g. an angle of pi/2
             // gives about 10010 km.
