@@ -523,10 +523,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
           lHeaderInfoDict["MeasurementFrameDataType"] = lMeasurementFrameDataType;
 
           string lLine;
-          // An empty file, or one not starting with "Index", ends the whole scan and returns only
-          // the files read so far, not just skips this one.
-          if ((lLine = lReader.ReadLine()) == null) return lResult;
-          if (!lLine.StartsWith("Index")) return lResult;
+          // An empty file, or one not starting with "Index", is skipped and the scan goes on with
+          // the next file.
+          if ((lLine = lReader.ReadLine()) == null) continue;
+          if (!lLine.StartsWith("Index")) continue;
           char lSep = lLine[5];
           do
           {
@@ -549,9 +549,12 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
         catch (Exception ex)
         {
         }
+        finally
+        {
+          if (lReader != null) { lReader.Close(); lReader = null; }
+        }
       }
-      // Only the last reader is closed here; readers from earlier loop passes are replaced without
-      // Close.
+      // Each reader is closed at the end of its loop pass; this only closes one still open.
       if (lReader != null) { lReader.Close(); }
       return lResult;
     }
@@ -880,11 +883,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
       int lSupportingPoints;
       // If the time span divides by the resolution without remainder, points = span / resolution +
       // 1, so 1 s at 0.1 s gives 11. Otherwise one more is added to cover the partial step. The
-      // floating-point remainder is compared to exactly 0.
-      if (Math.IEEERemainder(lTimeSpan, lTraceResolution) == 0)
-        lSupportingPoints = Convert.ToInt32(lTimeSpan / lTraceResolution) + 1;
+      // remainder and the whole step count are computed in decimal.
+      if ((decimal)lTimeSpan % (decimal)lTraceResolution == 0)
+        lSupportingPoints = (int)((decimal)lTimeSpan / (decimal)lTraceResolution) + 1;
       else
-        lSupportingPoints = Convert.ToInt32(lTimeSpan / lTraceResolution) + 2;
+        lSupportingPoints = (int)((decimal)lTimeSpan / (decimal)lTraceResolution) + 2;
       TriggerState lTriggerState = CsvDbImportExportValueConverter.GetaTriggerStateFromString(aHeaderInfo["TriggerState"]);
       ITraceCollectionParamsScope lTraceCollectionParams = new TraceCollectionParamsScope(lSupportingPoints, lTriggerState);
 
