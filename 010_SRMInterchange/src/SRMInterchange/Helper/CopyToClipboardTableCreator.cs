@@ -161,10 +161,9 @@ namespace SRMInterchange.Helper
                     if (splitColumns[j])
                     {
                         string cellValue = row.Cells[j].FormattedValue.ToString();
-                        // Split on a single space: "12.5 mm" gives "12.5" and "mm"; any other part
-                        // count, such as no unit or a unit with a space, leaves both columns
-                        // empty.
-                        string[] values = cellValue.Split(' ');
+                        // Split at the first space: "12.5 mm" gives "12.5" and "mm"; a value with
+                        // no unit keeps the value and leaves the unit column empty.
+                        string[] values = cellValue.Split(new[] { ' ' }, 2);
 
                         if (values.Length == 2)
                         {
@@ -175,7 +174,7 @@ namespace SRMInterchange.Helper
                         {
                             // Both slots are still filled so later cells keep their column
                             // positions.
-                            rowValues[k++] = String.Empty;
+                            rowValues[k++] = values[0];
                             rowValues[k++] = String.Empty;
                         }
                     }
