@@ -109,7 +109,16 @@ namespace SRMInterchange
             // antennas are copied there without a dialog, so a later paste finds them in
             // FromLibraryBase.
             MoveItems(sender, cutLibrary, items, false, false);
-            AddItemsToClipBoard(cutLibrary, items);
+            DataObject dataObject = GetInterchangeDataObject(cutLibrary, new List<IItemBase>(items));
+            try
+            {
+                Clipboard.SetDataObject(dataObject);
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteException(ex);
+                return false;
+            }
             // Deletion comes after the clipboard is filled. If the user cancels the linking
             // dialog, the items stay in the source but are still on the clipboard.
             bool success = DeleteItems(sender, items);
