@@ -264,6 +264,10 @@ namespace Jalvanor.SRM3006.Windows.Forms.Controls.CustomDataGridViewTextBoxEditi
             bool isFrequence = IsFrequence(text, out inputWithoutUnit);
             if (isFrequence)
             {
+                if (e.KeyChar == 8 && selectionStart > inputWithoutUnit.Length)
+                {
+                    return;
+                }
                 OnKeyPressOnlyPositiveNumericValuesFrequence(e, inputWithoutUnit, selectionStart, selectionLength);
                 return;
             }
