@@ -92,11 +92,12 @@ namespace Jalvanor.SRM3006.Configuration.Views
         {
             ISetup previousItem = actualItem;
 
-            // Zero or several selected items clear the view and return early. The old item keeps
+            // Zero or several selected items clear the view and return early. The old item loses
             // its change handler and the storage line is left as it was.
             if (e.Items.Count != 1)
             {
                 View.ShowItem(null);
+                DeRegisterItem(previousItem);
                 actualItem = null;
                 return;
             }
