@@ -70,8 +70,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
 
         /// <summary>
         /// Anything other than exactly one selected item clears the display and the current item.
-        /// The old item keeps its OnItemChanged subscription here, because DeRegisterItem is only
-        /// called when a single new item replaces it.
+        /// The old item loses its OnItemChanged subscription then too.
         /// </summary>
         private void AntennaSelectionChanged(CategoryBaseListView.ItemSelectionChangedEventArgs e)
         {
@@ -79,6 +78,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             if (e.Items.Count != 1)
             {
                 ShowItem(this, new AntennaShowItemEventArgs(null, null));
+                DeRegisterItem(oldActualItem);
                 _actualItem = null;
                 return;
             }
