@@ -145,6 +145,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             {
                 // Dann wird die View mit Null aktualisiert
                 ShowItem(null);
+                DeRegisterItem(lastActualItem);
 
                 // Neu zuweisen 
                 _actualItem = null;
