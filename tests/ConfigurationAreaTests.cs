@@ -452,5 +452,21 @@ namespace Jalvanor.SRM3006.Tests
             Assert.Equal(LanguagePicker.Instance.GetValueForID("ID_AntennaName"), tree.Columns[0].Text);
             Assert.False(list.IsDisposed);
         }
+
+        /// <summary>
+        /// A logarithmic frequency axis that starts at 0 keeps the whole data range: with points
+        /// up to 500 it ends at 500, not at the decade 100 below it.
+        /// </summary>
+        [Fact]
+        public void ALogAxisFromZeroKeepsItsMaximum()
+        {
+            TChart chart = new TChart();
+            chart.Axes.Bottom.SetMinMax(0, 500);
+
+            Cfg.ViewHelper.GraphViewHelper.AxesScals(chart.Axes.Bottom, true);
+
+            Assert.Equal(1, chart.Axes.Bottom.Minimum);
+            Assert.Equal(500, chart.Axes.Bottom.Maximum);
+        }
     }
 }
