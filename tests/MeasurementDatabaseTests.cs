@@ -192,5 +192,24 @@ namespace Jalvanor.SRM3006.Tests
                 new MeasurementSet(MeasurementFrameDataType.Data, new DatasetHeaderLong()), new DatabaseBase(handler.SourceType));
             AssertSameMeasurement(Open(target));
         }
+
+        [Fact]
+        public void AMeterDatabaseSavedAsANewFileHoldsItsLastSubMeasurement()
+        {
+            var measurement = new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.MeasurementNewTzm(
+                new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer.IndexInfoTzm(1, 1), "X-0001",
+                Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.MeasurementTypeTzm.Spectrum);
+            measurement.NumberSubindices = 1;
+            measurement.AddSubmeasurement(new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum.SubMeasurementSpectrumTzm(
+                new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer.IndexInfoTzm(1, 1), "X-0001"));
+            var database = new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Database();
+            database.AddMeasurement(measurement);
+            string file = Path.Combine(_folder, "meter.srmdb");
+            Assert.True(database.CreateNewDataBaseFile(file));
+
+            // The sub measurement's data file sits next to the sub overview that lists it.
+            Assert.True(File.Exists(Path.Combine(_folder, "Meas_meter", "m1", "Subs.srmmov")));
+            Assert.True(File.Exists(Path.Combine(_folder, "Meas_meter", "m1", "s1.srmmov")));
+        }
     }
 }
