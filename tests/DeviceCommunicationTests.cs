@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -114,6 +115,34 @@ namespace Jalvanor.SRM3006.Tests
             IAntennaCalibrationPointEntry point = readAntenna.CalibrationPoints[1];
             Assert.InRange(SrmUnitConverter.Convert(point.Frequency, point.FrequencyUnit, antenna.CalibrationPoints[1].FrequencyUnit), 19.999, 20.001);
             Assert.InRange(point.CalValue, 12.49f, 12.51f);
+        }
+
+        /// <summary>
+        /// Under a culture with a decimal comma, an external device's fractional MNOL goes to the
+        /// meter with a decimal point and comes back as it was.
+        /// </summary>
+        [MeterFact]
+        public void AFractionalMnolIsReadBackUnderADecimalCommaCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Configuration sent = new Configuration();
+                IExternalDevice device = sent.ExternalDevices.AddNew();
+                device.CalibrationPoints.AddNew();
+                device.CalibrationPoints.AddNew();
+                Assert.True(device.TrySetMNOL(12.5f));
+                Assert.True(_meter.Manager.TransferConfigurationToDevice(sent, null, null));
+
+                Configuration read = new Configuration();
+                Assert.True(_meter.Manager.TransferConfigurationFromDevice(read, null, null));
+                Assert.Equal(12.5f, read.GetExternalDevice(device.LongName).MNOL);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         /// <summary>
