@@ -72,6 +72,24 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         /// <summary>
+        /// A bare file name, with no folder, is saved in the current folder.
+        /// </summary>
+        [Fact]
+        public void ALibraryIsSavedUnderABareFileName()
+        {
+            string name = "srmtests" + Guid.NewGuid().ToString("N");
+            try
+            {
+                Assert.True(new LibraryWriter().Save(name, new Library()));
+                Assert.True(File.Exists(name + ".nralib"));
+            }
+            finally
+            {
+                File.Delete(name + ".nralib");
+            }
+        }
+
+        /// <summary>
         /// ProjectManager opens a library in place of the current one and keeps it as the last
         /// used; a file that is not a library leaves the current one.
         /// </summary>
