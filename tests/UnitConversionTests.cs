@@ -16,6 +16,7 @@ namespace Jalvanor.SRM3006.Tests
         [InlineData(LevelUnitKeys.AmperePerMeter, LevelUnitKeys.VoltPerMeter, 1.0, 376.99)]
         [InlineData(LevelUnitKeys.VoltPerMeter, LevelUnitKeys.UnitWattPerSquareMeter, 19.4, 0.999)]
         [InlineData(LevelUnitKeys.UnitWattPerSquareMeter, LevelUnitKeys.WattPerSquareCentimeter, 10.0, 0.001)]
+        [InlineData(LevelUnitKeys.VoltPerMeter, LevelUnitKeys.RawValue, 19.4, 0.999)]
         public void FieldLevels(LevelUnitKeys from, LevelUnitKeys to, double value, double expected)
         {
             double converted = SrmUnitConverter.Convert(value, UnitFlyweightFactory.Instance.GetLevelUnit(from), UnitFlyweightFactory.Instance.GetLevelUnit(to));
