@@ -20,6 +20,11 @@ namespace Jalvanor.SRM3006.Configuration
         /// </summary>
         private readonly EventFilter<CategoryBaseListView.UpdateItemListEventArgs<IMeasurementRoutine>> _updateItemListEventFilter;
 
+        /// <summary>
+        /// The measurement routine collection whose events are currently hooked, or null.
+        /// </summary>
+        private IMeasurementRoutineCollection _registeredMeasurementRoutines;
+
         public MeasurementListViewPresenter()
         {
             _updateItemListEventFilter = new EventFilter<CategoryBaseListView.UpdateItemListEventArgs<IMeasurementRoutine>>();
@@ -97,6 +102,7 @@ namespace Jalvanor.SRM3006.Configuration
         void RegisterEvents()
         {            
             //Handling of list events
+            _registeredMeasurementRoutines = this.SelectedLibraryBase.MeasurementRoutines;
             this.SelectedLibraryBase.MeasurementRoutines.OnItemChanged += new ItemChangedEventHandler(MeasurementRoutines_OnItemChanged);
             this.SelectedLibraryBase.MeasurementRoutines.OnItemCollectionAdd += new CollectionAddHandler<IMeasurementRoutine>(MeasurementRoutines_OnItemCollectionAdd);
             this.SelectedLibraryBase.MeasurementRoutines.OnItemCollectionRemove += new CollectionRemoveHandler<IMeasurementRoutine>(MeasurementRoutines_OnItemCollectionRemove);
@@ -107,14 +113,15 @@ namespace Jalvanor.SRM3006.Configuration
         /// </summary>
         void DeRegisterEvents() 
         {
-            // Makes deregistration a no-op when no library is selected, so FillItemList can always
-            // call it first.
-            if (this.SelectedLibraryBase == null)
+            // Makes deregistration a no-op when nothing is hooked, so FillItemList can always
+            // call it first. The hooked collection may belong to a library no longer selected.
+            if (_registeredMeasurementRoutines == null)
                 return;
 
-            this.SelectedLibraryBase.MeasurementRoutines.OnItemChanged -= new ItemChangedEventHandler(MeasurementRoutines_OnItemChanged);
-            this.SelectedLibraryBase.MeasurementRoutines.OnItemCollectionAdd -= new CollectionAddHandler<IMeasurementRoutine>(MeasurementRoutines_OnItemCollectionAdd);
-            this.SelectedLibraryBase.MeasurementRoutines.OnItemCollectionRemove -= new CollectionRemoveHandler<IMeasurementRoutine>(MeasurementRoutines_OnItemCollectionRemove);
+            _registeredMeasurementRoutines.OnItemChanged -= new ItemChangedEventHandler(MeasurementRoutines_OnItemChanged);
+            _registeredMeasurementRoutines.OnItemCollectionAdd -= new CollectionAddHandler<IMeasurementRoutine>(MeasurementRoutines_OnItemCollectionAdd);
+            _registeredMeasurementRoutines.OnItemCollectionRemove -= new CollectionRemoveHandler<IMeasurementRoutine>(MeasurementRoutines_OnItemCollectionRemove);
+            _registeredMeasurementRoutines = null;
         }
 
         /// <summary>
