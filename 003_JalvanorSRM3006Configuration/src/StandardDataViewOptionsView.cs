@@ -164,7 +164,8 @@ namespace Jalvanor.SRM3006.Configuration
             if (combo != null)
             {
 
-                // This subscribes each time an editing control is shown.
+                // The grid reuses its editing control, so the handler is removed before it is added.
+                combo.SelectedIndexChanged -= editingUnitComboBox_SelectedIndexChanged;
                 combo.SelectedIndexChanged += editingUnitComboBox_SelectedIndexChanged;
             }
         }
@@ -203,6 +204,7 @@ namespace Jalvanor.SRM3006.Configuration
             if (combo != null)
             {
 
+                combo.SelectedIndexChanged -= editingLineComboBox_SelectedIndexChanged;
                 combo.SelectedIndexChanged += editingLineComboBox_SelectedIndexChanged;
             }
         }
