@@ -61,8 +61,7 @@ namespace Jalvanor.SRM3006.Configuration
 			if (e.Items.Count <= 0 || e.Items.Count > 1)
 			{
 				ShowItem(null, null);
-				// The previous item stays subscribed here, because DeRegisterItem is only called
-				// when a single selection replaces it.
+				DeRegisterItem(oldItem);
 				_actualItem = null;
 				return;
 			}
