@@ -64,8 +64,7 @@ namespace Jalvanor.SRM3006.Configuration
             if (e.Items.Count > 1 || e.Items.Count <= 0)
             {
                 this.View.ShowItem(null, null);
-                // The old cable keeps its change handler on this path, because only a later switch
-                // to another cable deregisters tmp.
+                DeRegisterItem(tmp);
                 actualItem = null;
                 return;
             }
