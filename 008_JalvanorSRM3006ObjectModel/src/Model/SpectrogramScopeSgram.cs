@@ -45,6 +45,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
 				{
 					// One of the traces does not exist.
 				}
+				else
+				{
+					throw;
+				}
 			}
 		}
 
