@@ -61,6 +61,39 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         [Fact]
+        public void AMeasurementTakenExactlyAtAStoredSiteGetsItsName()
+        {
+            SRMUserSettings settings = SRMUserSettings.Instance;
+            string keptFile = settings.SiteDataFileFullPath;
+            bool keptAutoFill = settings.AutoFillSiteData;
+            double keptRadius = settings.GpsSearchRadius;
+            string sites = Path.Combine(Path.GetTempPath(), "srmsites" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(sites, "");
+            try
+            {
+                // At 45.47 degrees the cosine formula for a zero distance rounds just above 1.
+                GeoService.PathToLocationFile = sites;
+                GeoService.AddToLocationFile(new LocationGP(new GeoPoint(45.47, 9.19), "Cathedral", "Square"));
+                settings.AutoFillSiteData = true;
+                settings.GpsSearchRadius = 500;
+                IDatasetHeader header = new DatasetHeader(new DatasetId(1, 1), new DeviceInfo("SRM-3006", "X-0001", DateTime.Today, "1.2"),
+                    MeasurementType.Spectrum, 0, DateTime.Today, StoringMode.Man, false);
+                IMeasurementFrame frame = new MeasurementFrame(MeasurementFrameDataType.Data, new MeasurementFrameInfo(header, 0, true), true, new Comments("", null));
+                IDatasetInfo gps = new DatasetInfo(true, new Gps(120, GPSFixData._3D, GPSFlag.Actual, 45.47, 9.19, GPSQuality.GPS, 7));
+                AttachedInfoModel info = AttachedInfoModelBuilder.GetInitializedAttachedInfoModel(new SubMeasurement(frame, gps, null, null, false));
+                Assert.Equal("Cathedral", info.Location.Name);
+            }
+            finally
+            {
+                settings.SiteDataFileFullPath = keptFile;
+                settings.AutoFillSiteData = keptAutoFill;
+                settings.GpsSearchRadius = keptRadius;
+                settings.SaveSettings();
+                File.Delete(sites);
+            }
+        }
+
+        [Fact]
         public void TheMapServicesComeFromTheFileBesideTheObjectModel()
         {
             Assert.Equal(new[] { "OpenStreetMap", "OpenStreetMap;Cycle map" }, GeoService.MapServices);
