@@ -1073,7 +1073,7 @@ namespace Jalvanor.SRM3006.Configuration.BaseViews
         /// <summary>
         ///Release confirmation after marking an item and pressing the delete button
         /// </summary>
-        private bool RemovingItemConfirmation(List<IItemBase> tems)
+        private bool RemovingItemConfirmation(List<IItemBase> items)
         {
             // A list entry is always in a collection which inherits from ItemCollectionBase.
             // This collection contains the Parent attribute which we can test against our RF categories
@@ -1081,12 +1081,12 @@ namespace Jalvanor.SRM3006.Configuration.BaseViews
             int index = 0;
 
             // An empty selection or an entry without Parent returns false, so nothing is deleted.
-            if(tems.Count == 0)
+            if(items.Count == 0)
             {
                 return false;
             }
 
-            if (tems[index].Parent == null)
+            if (items[index].Parent == null)
             {
                 return false;
             }
@@ -1095,64 +1095,64 @@ namespace Jalvanor.SRM3006.Configuration.BaseViews
 
             // Only the first entry's Parent chooses the message, compared by exact type. A
             // collection type not listed here returns false, and the deletion does not happen.
-            if(tems[index].Parent.GetType() == typeof(AntennaCollection))
+            if(items[index].Parent.GetType() == typeof(AntennaCollection))
             {
-               result = this.ShowRemoveMessage(tems.Count, tems.Count > 1 ?
+               result = this.ShowRemoveMessage(items.Count, items.Count > 1 ?
                    LanguagePicker.Instance.GetValueForID("ID_AntennasRemoveMessage") :
                     LanguagePicker.Instance.GetValueForID("ID_AntennaRemoveMessage"),
                     LanguagePicker.Instance.GetValueForID("ID_RemoveAntennasTitle"));
                 return result;
             }
-            else if(tems[index].Parent.GetType() == typeof(CableCollection))
+            else if(items[index].Parent.GetType() == typeof(CableCollection))
             {
-                result = this.ShowRemoveMessage(tems.Count ,
-                   tems.Count > 1 ? 
+                result = this.ShowRemoveMessage(items.Count ,
+                   items.Count > 1 ? 
                    LanguagePicker.Instance.GetValueForID("ID_CablesRemoveMessage") : 
                     LanguagePicker.Instance.GetValueForID("ID_CableRemoveMessage"), 
                     LanguagePicker.Instance.GetValueForID("ID_RemoveCablesTitle"));
                 return result;
             }
-            else if(tems[index].Parent.GetType() == typeof(ExternalDeviceCollection))
+            else if(items[index].Parent.GetType() == typeof(ExternalDeviceCollection))
             {
-                result = this.ShowRemoveMessage(tems.Count, 
-                    tems.Count > 1 ? 
+                result = this.ShowRemoveMessage(items.Count, 
+                    items.Count > 1 ? 
                     LanguagePicker.Instance.GetValueForID("ID_ExternalDevicesRemoveMessage") : 
                     LanguagePicker.Instance.GetValueForID("ID_ExternalDeviceRemoveMessage"),  
                     LanguagePicker.Instance.GetValueForID("ID_RemoveExternalDevicesTitle"));
                 return result;
             }
-            else if (tems[index].Parent.GetType() == typeof(StandardCollection))
+            else if (items[index].Parent.GetType() == typeof(StandardCollection))
             {
-                result = this.ShowRemoveMessage(tems.Count ,
-                    tems.Count > 1 ? 
+                result = this.ShowRemoveMessage(items.Count ,
+                    items.Count > 1 ? 
                     LanguagePicker.Instance.GetValueForID("ID_StandardsRemoveMessage") : 
                     LanguagePicker.Instance.GetValueForID("ID_StandardRemoveMessage"),  
                     LanguagePicker.Instance.GetValueForID("ID_RemoveStandardsTitle"));
                 return result;
             }
  
-            else if (tems[index].Parent.GetType() == typeof(ServiceTableCollection))
+            else if (items[index].Parent.GetType() == typeof(ServiceTableCollection))
             {
-                result = this.ShowRemoveMessage(tems.Count, 
-                    tems.Count > 1 ? 
+                result = this.ShowRemoveMessage(items.Count, 
+                    items.Count > 1 ? 
                     LanguagePicker.Instance.GetValueForID("ID_ServicesRemoveMessage") : 
                     LanguagePicker.Instance.GetValueForID("ID_ServiceRemoveMessage"), 
                     LanguagePicker.Instance.GetValueForID("ID_RemoveServicesTitle"));
                 return result;
             }
-            else if (tems[index].Parent.GetType() == typeof(SetupCollection))
+            else if (items[index].Parent.GetType() == typeof(SetupCollection))
             {
-                result = this.ShowRemoveMessage(tems.Count ,
-                    tems.Count > 1 ? 
+                result = this.ShowRemoveMessage(items.Count ,
+                    items.Count > 1 ? 
                     LanguagePicker.Instance.GetValueForID("ID_SetupsRemoveMessage") : 
                     LanguagePicker.Instance.GetValueForID("ID_SetupRemoveMessage"),  
                     LanguagePicker.Instance.GetValueForID("ID_RemoveSetupsTitle"));
                 return result;
             }
-            else if (tems[index].Parent.GetType() == typeof(MeasurementRoutineCollection))
+            else if (items[index].Parent.GetType() == typeof(MeasurementRoutineCollection))
             {
-                result = this.ShowRemoveMessage(tems.Count ,
-                    tems.Count > 1 ? 
+                result = this.ShowRemoveMessage(items.Count ,
+                    items.Count > 1 ? 
                     LanguagePicker.Instance.GetValueForID("ID_MeasurementRoutinesRemoveMessage") : 
                     LanguagePicker.Instance.GetValueForID("ID_MeasurementRoutineRemoveMessage"),  
                     LanguagePicker.Instance.GetValueForID("ID_RemoveMeasurementRoutinesTitle"));

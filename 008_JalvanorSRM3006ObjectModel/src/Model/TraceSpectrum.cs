@@ -39,10 +39,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
                 Add(traceValueSpectrum);
                }
            }
-           catch (ArgumentOutOfRangeException aaore)
+           catch (ArgumentOutOfRangeException argumentOutOfRange)
            {
                // An empty response still yields a trace of one default point, never zero points.
-               string test = aaore.Message;
+               string test = argumentOutOfRange.Message;
                traceValueSpectrum = new TraceValueSpectrum();
                Add(traceValueSpectrum);
            }          

@@ -268,28 +268,28 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope
             if (!base.Equals(other))
                 return false;
 
-            var osms = other as ISubMeasurementScopeInternal;
+            var otherScope = other as ISubMeasurementScopeInternal;
 
-            if (osms == null)
+            if (otherScope == null)
                 return false;
-            if (osms.FrequencyCenter != this.FrequencyCenter)
+            if (otherScope.FrequencyCenter != this.FrequencyCenter)
                 return false;
-            if (osms.Rbw != this.Rbw)
+            if (otherScope.Rbw != this.Rbw)
                 return false;
-            if (osms.Vbw != this.Vbw)
+            if (otherScope.Vbw != this.Vbw)
                 return false;
-            if (osms.Vbwmode != this.Vbwmode)
+            if (otherScope.Vbwmode != this.Vbwmode)
                 return false;
-            if (!osms.TraceCollection.Equals(_scopeTraceCollection))
+            if (!otherScope.TraceCollection.Equals(_scopeTraceCollection))
                 return false;
-            if (!osms.YData.Equals(_yData))
+            if (!otherScope.YData.Equals(_yData))
                 return false;
-            if (!osms.TriggerData.Equals(_triggerData))
+            if (!otherScope.TriggerData.Equals(_triggerData))
                 return false;
-            if (osms.AdditionalOverdrivenData.Count != AdditionalOverdrivenData.Count)
+            if (otherScope.AdditionalOverdrivenData.Count != AdditionalOverdrivenData.Count)
                 return false;
             for (int i = 0; i < AdditionalOverdrivenData.Count; i++)
-                if (osms.AdditionalOverdrivenData[i] != AdditionalOverdrivenData[i])
+                if (otherScope.AdditionalOverdrivenData[i] != AdditionalOverdrivenData[i])
                     return false;
             return true;
         }

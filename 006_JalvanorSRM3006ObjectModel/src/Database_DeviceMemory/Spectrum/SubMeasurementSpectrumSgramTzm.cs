@@ -88,13 +88,13 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
         public override bool Equals(ISubMeasurementTzm other)
         {
             if (!base.Equals(other)) return false;
-            var otheresc3 = other as ISubMeasurementSpectrumSgramInternal;
+            var otherSgram = other as ISubMeasurementSpectrumSgramInternal;
             // An object that passes the base comparison but lacks the spectrogram interface counts
             // as not equal.
-            if (otheresc3 == null) return false;
-            if (otheresc3.SpectrogramDetector != SpectrogramDetector) return false;
-            if (otheresc3.SpectrogramTimeRes != SpectrogramTimeRes) return false;
-            if (otheresc3.SpectrogramView != SpectrogramView) return false;
+            if (otherSgram == null) return false;
+            if (otherSgram.SpectrogramDetector != SpectrogramDetector) return false;
+            if (otherSgram.SpectrogramTimeRes != SpectrogramTimeRes) return false;
+            if (otherSgram.SpectrogramView != SpectrogramView) return false;
             return true;
         }
         #endregion ISubMeasurementTzm

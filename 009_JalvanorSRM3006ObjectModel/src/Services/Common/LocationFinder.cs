@@ -128,8 +128,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.Common
 						path = database + @"\sites.csv";
 						if (!File.Exists(path))
 						{
-							StreamWriter swx = File.CreateText(path);
-							swx.Close();
+							StreamWriter writer = File.CreateText(path);
+							writer.Close();
 						}
 						SRMUserSettings.Instance.SiteDataFileFullPath = path;
 					}

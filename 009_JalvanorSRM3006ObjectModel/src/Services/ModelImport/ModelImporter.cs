@@ -831,13 +831,13 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
         // For i = 2, the data column is 5 and the flag column 6.
         int lDataColumn = 1 + 2 * i; int lFlagColumn = lDataColumn + 1;
 
-        ITraceParamsLevelRecorder lTracePptracemeasarams =
+        ITraceParamsLevelRecorder lTraceParams =
           new TraceParamsLevelRecorder(CsvDbImportExportValueConverter.GetTraceOutOfString(aTraceLines[0][lDataColumn]),
           CsvDbImportExportValueConverter.GetYesNoOutOfString(aTraceLines[1][lDataColumn]));
         ITraceValueLevelRecorder lTraceValue =
           new TraceValueLevelRecorder(CsvDbImportExportValueConverter.ParseFloat(aTraceLines[3][lDataColumn]),
             CsvDbImportExportValueConverter.GetNoiseFlagOutOfString(aTraceLines[3][lFlagColumn]));
-        ITraceLevelRecorder lTrace = new TraceLevelRecorder(lTracePptracemeasarams);
+        ITraceLevelRecorder lTrace = new TraceLevelRecorder(lTraceParams);
 
 
         lTrace.Add(lTraceValue);
@@ -910,10 +910,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
       {
         int lResultType = int.Parse(aTraceLines[SCOPE_NUMBER_VALUES][i]);
         int lDataColumn = SCOPE_FIRST_VALUE_COLUMN + SCOPE_COLUMNS_PER_RESULT_TYPE * (i - SCOPE_FIRST_VALUE_COLUMN);
-        ITraceParamsScope lTracePptracemeasarams =
+        ITraceParamsScope lTraceParams =
           new TraceParamsScope(CsvDbImportExportValueConverter.GetTraceOutOfString(aTraceLines[SCOPE_RESULT_TYPES][i]),
           CsvDbImportExportValueConverter.GetYesNoOutOfString(aTraceLines[SCOPE_OVERDRIVEN][i]));
-        ITraceScope lTrace = new TraceScope(lTracePptracemeasarams);
+        ITraceScope lTrace = new TraceScope(lTraceParams);
         for (int j = SCOPE_TABLE_HEADER + 1; j < aTraceLines.Count; j++)
         {
           ITraceValueScope lTraceValue =
@@ -983,8 +983,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
         int lLastResultDataIndex = lResultType + SAFETY_TABLE_HEADER; // data index of last result data
         TraceTypes lTraceType = CsvDbImportExportValueConverter.GetTraceOutOfString(aTraceLines[SAFETY_RESULT_TYPES][lDataColumn]);
         bool lOverdriven = CsvDbImportExportValueConverter.GetYesNoOutOfString(aTraceLines[SAFETY_OVERDRIVEN][lDataColumn]);
-        ITraceParamsSafety lTracePptracemeasarams = new TraceParamsSafety(lTraceType, lOverdriven);
-        ITraceSafety lTrace = new TraceSafety(lTracePptracemeasarams);
+        ITraceParamsSafety lTraceParams = new TraceParamsSafety(lTraceType, lOverdriven);
+        ITraceSafety lTrace = new TraceSafety(lTraceParams);
 
         for (int j = SAFETY_TABLE_HEADER + 1; j <= lLastResultDataIndex; j++)
         {
@@ -1147,8 +1147,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
         int lLastResultDataIndex = lResultType + SAFETY_TABLE_HEADER; // data index of last result data
         TraceTypes lTraceType = CsvDbImportExportValueConverter.GetTraceOutOfString(aTraceLines[SAFETY_RESULT_TYPES][lDataColumn]);
         bool lOverdriven = CsvDbImportExportValueConverter.GetYesNoOutOfString(aTraceLines[SAFETY_OVERDRIVEN][lDataColumn]);
-        ITraceParamsSafetyCon lTracePptracemeasarams = new TraceParamsSafetyCon(lTraceType, lOverdriven);
-        ITraceSafetyCon lTrace = new TraceSafetyCon(lTracePptracemeasarams);
+        ITraceParamsSafetyCon lTraceParams = new TraceParamsSafetyCon(lTraceType, lOverdriven);
+        ITraceSafetyCon lTrace = new TraceSafetyCon(lTraceParams);
 
         for (int j = SAFETY_TABLE_HEADER + 1; j <= lLastResultDataIndex; j++)
         {
@@ -1217,10 +1217,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
       {
         int lResultType = int.Parse(aTraceLines[SPECTRUM_NUMBER_VALUES][i]);
         int lLastResultDataIndex = lResultType + SPECTRUM_TABLE_HEADER; // data index of last result data
-        ITraceParamsSpectrum lTracePptracemeasarams =
+        ITraceParamsSpectrum lTraceParams =
           new TraceParamsSpectrum(CsvDbImportExportValueConverter.GetTraceOutOfString(aTraceLines[SPECTRUM_RESULT_TYPES][i]),
           CsvDbImportExportValueConverter.GetYesNoOutOfString(aTraceLines[SPECTRUM_OVERDRIVEN][i]));
-        ITraceSpectrum lTrace = new TraceSpectrum(lTracePptracemeasarams);
+        ITraceSpectrum lTrace = new TraceSpectrum(lTraceParams);
 
         for (int j = SPECTRUM_TABLE_HEADER + 1; j <= lLastResultDataIndex; j++)
         {

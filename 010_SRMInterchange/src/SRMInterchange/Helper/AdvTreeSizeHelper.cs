@@ -315,10 +315,10 @@ namespace SRMInterchange.Helper
         /// Spreads the overflow evenly over columns that can shrink; for example an oversize of 90
         /// over 3 shrinkable columns takes 30 from each.
         /// </summary>
-        private static void SetAutoWidths(AdvTree itemList, List<MinIdealSize> mislist, int oversize)
+        private static void SetAutoWidths(AdvTree itemList, List<MinIdealSize> minIdealSizes, int oversize)
         {
             int count = 0;
-            foreach (MinIdealSize item in mislist)
+            foreach (MinIdealSize item in minIdealSizes)
             {
                 if (item.IdealSize != item.MinSize)
                 {
@@ -333,7 +333,7 @@ namespace SRMInterchange.Helper
 
             //die Verarbeitung soll in die 2te Liste geschehen
             List<MinIdealSize> misList2 = new List<MinIdealSize>();
-            misList2.AddRange(mislist);
+            misList2.AddRange(minIdealSizes);
 
             // The loop walks a snapshot because misList2 is changed inside it; each break restarts
             // the pass with the new share.

@@ -81,7 +81,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
 		public override bool validate()
 		{
 			bool result = true;
-			bool coutest = true;
+			bool frameAddedAndValid = true;
 			// FactoryNew to get instance of MeasurementNew. Could be the interface too. No technical reason to use interface in creator or parameter
 			var factory = new MeasurementFactory();
 			
@@ -98,7 +98,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
 				{
 					// A failure to add to the database does not stop parsing. It only keeps
 					// IsMeasurementFrameOk from becoming true at the end.
-					coutest = false;
+					frameAddedAndValid = false;
 				}
 			}
 			else
@@ -110,12 +110,12 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
 				_m = factory.CreateMeasurementNew(new IndexInfoTzm(_index, 0), _deviceSerial, _measType);
 				if (!_db.TryAddMeasurement(_m))
 				{
-					coutest = false;
+					frameAddedAndValid = false;
 				}
 			}
 			if (!base.validate())
 			{
-				coutest = false;
+				frameAddedAndValid = false;
 			}
 
 			// parameter checking starts here
@@ -206,7 +206,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.DataLogger.
 					_m.NumberSubindices = number;
 					// The frame counts as OK only if the database add succeeded and
 					// base.validate() passed, even when every field parsed.
-					if (coutest)
+					if (frameAddedAndValid)
 					{
 						_m.IsMeasurementFrameOk = true;
 					}
