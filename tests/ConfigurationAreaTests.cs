@@ -199,7 +199,7 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         /// <summary>
-        /// Job 1: New library through the toolbar command, then Save to its file: the file is
+        /// New library through the toolbar command, then Save to its file: the file is
         /// written, the title shows it, marked "*" while it has changes.
         /// </summary>
         [Fact]
@@ -232,7 +232,7 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         /// <summary>
-        /// Job 2: Add in the library's antenna list adds an antenna that the list shows and
+        /// Add in the library's antenna list adds an antenna that the list shows and
         /// selects; its calibration points are drawn by the antenna graph view.
         /// </summary>
         [Fact]
@@ -268,7 +268,7 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         /// <summary>
-        /// Job 3: Add in the library's service list adds a table; the service view shows its
+        /// Add in the library's service list adds a table; the service view shows its
         /// entries, and the RBW changed through its presenter lands in the entry.
         /// </summary>
         [Fact]
@@ -382,7 +382,7 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         /// <summary>
-        /// Job 6: the program's import service (whose wizard the Import button opens) reads an
+        /// The program's import service (whose wizard the Import button opens) reads an
         /// antenna file into the current library, and the library's antenna list shows it.
         /// </summary>
         [Fact]
@@ -413,7 +413,7 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         /// <summary>
-        /// Job 4: Lib&lt;-&gt;Conf copies the marked antenna of the library into the
+        /// Lib&lt;-&gt;Conf copies the marked antenna of the library into the
         /// configuration; the configuration's list copies to the clipboard as a table.
         /// </summary>
         [Fact]
@@ -437,7 +437,7 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         /// <summary>
-        /// Job 7: Reset layout loads the default layout and re-captions the views in the current
+        /// Reset layout loads the default layout and re-captions the views in the current
         /// language.
         /// </summary>
         [Fact]

@@ -17,7 +17,7 @@ using Xunit;
 namespace Jalvanor.SRM3006.Tests
 {
     /// <summary>
-    /// Job 5 of the Configuration area: the configuration goes to the meter's stand-in and comes
+    /// The Configuration area: the configuration goes to the meter's stand-in and comes
     /// back through the presenter behind the transfer buttons, in the program as it starts.
     /// </summary>
     [Collection("Program")]

@@ -46,7 +46,7 @@ namespace Jalvanor.SRM3006.Tests
     }
 
     /// <summary>
-    /// Jobs of the Extras area that need no meter (issue 9: 1, 2, 6, 8, 9).
+    /// Jobs of the Extras area that need no meter.
     /// </summary>
     [Collection("Program")]
     public class ExtrasAreaTests
@@ -58,7 +58,7 @@ namespace Jalvanor.SRM3006.Tests
             _shell = shell;
         }
 
-        /// <summary>Job 1: OK in the settings dialog keeps the CSV separator in the user settings.</summary>
+        /// <summary>OK in the settings dialog keeps the CSV separator in the user settings.</summary>
         [Fact]
         public void TheSettingsDialogKeepsTheCsvSeparator()
         {
@@ -83,7 +83,7 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         /// <summary>
-        /// Job 2: a language choice is announced and re-captions the Extras buttons; a language
+        /// A language choice is announced and re-captions the Extras buttons; a language
         /// without a file falls back to English.
         /// </summary>
         [Fact]
@@ -100,14 +100,14 @@ namespace Jalvanor.SRM3006.Tests
             Assert.NotEqual("ID_About", about.Text);
         }
 
-        /// <summary>Job 6: the licence key section stays hidden when the view is ready.</summary>
+        /// <summary>The licence key section stays hidden when the view is ready.</summary>
         [Fact]
         public void TheLicenceKeySectionIsHidden()
         {
             Assert.False(ShellFixture.Field<ItemContainer>(_shell.ExtrasView, "_extrasExtensionsSection").Visible);
         }
 
-        /// <summary>Job 8: About names the program; read-me and licence say when their file is missing.</summary>
+        /// <summary>About names the program; read-me and licence say when their file is missing.</summary>
         [Fact]
         public void AboutReadMeAndLicenseShowTheirTexts()
         {
@@ -119,7 +119,7 @@ namespace Jalvanor.SRM3006.Tests
             }
         }
 
-        /// <summary>Job 9: reset layout reaches every area; the update address is a web address.</summary>
+        /// <summary>Reset layout reaches every area; the update address is a web address.</summary>
         [Fact]
         public void ResetLayoutReachesEveryAreaAndTheUpdateAddressIsAWebAddress()
         {
@@ -137,7 +137,7 @@ namespace Jalvanor.SRM3006.Tests
 
     /// <summary>
     /// Jobs of the Extras area that talk to the meter's stand-in through the program's
-    /// communication service (issue 9: 3, 4, 5, 7).
+    /// communication service.
     /// </summary>
     [Collection("Program")]
     public class ExtrasDeviceTests : IClassFixture<MeterStandInFixture>
@@ -152,7 +152,7 @@ namespace Jalvanor.SRM3006.Tests
             _meter.SelectPortIn(_shell.CommManager.CommunicationSelector);
         }
 
-        /// <summary>Job 3: the device info the presenter reads and writes to DeviceInfo&lt;serial&gt;.txt.</summary>
+        /// <summary>The device info the presenter reads and writes to DeviceInfo&lt;serial&gt;.txt.</summary>
         [MeterFact]
         public void TheDeviceInfoIsReadForSaving()
         {
@@ -167,7 +167,7 @@ namespace Jalvanor.SRM3006.Tests
             Assert.Contains(options[0].Name + ": ", text);
         }
 
-        /// <summary>Job 4: the presenter sends a firmware package by XModem.</summary>
+        /// <summary>The presenter sends a firmware package by XModem.</summary>
         [MeterFact]
         public void FirmwareIsUploadedThroughThePresenter()
         {
@@ -183,7 +183,7 @@ namespace Jalvanor.SRM3006.Tests
             Assert.Contains("Firmware kept: 3072 bytes", _meter.Output);
         }
 
-        /// <summary>Job 5: options are listed; the meter refuses a wrong activation code.</summary>
+        /// <summary>Options are listed; the meter refuses a wrong activation code.</summary>
         [MeterFact]
         public void OptionsAreListedAndAWrongCodeIsRefused()
         {
@@ -196,7 +196,7 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         /// <summary>
-        /// Job 7: settings without a host name (nothing read yet) are refused and not written;
+        /// Settings without a host name (nothing read yet) are refused and not written;
         /// read settings written back are read again.
         /// </summary>
         [MeterFact]
@@ -229,7 +229,7 @@ namespace Jalvanor.SRM3006.Tests
     }
 
     /// <summary>
-    /// Job 10: a CAB module library in the AddOns folder next to the program is loaded when the
+    /// A CAB module library in the AddOns folder next to the program is loaded when the
     /// program starts, and the AddOns button appears.
     /// </summary>
     public class AddOnsAreaTests : IDisposable
