@@ -223,29 +223,29 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.IQAnalyzer
             if (!base.Equals(other))
                 return false;
 
-            var osms = other as SubMeasurementIQAnalyzerTzm;
+            var otherIQAnalyzer = other as SubMeasurementIQAnalyzerTzm;
 
-            if (osms == null)
+            if (otherIQAnalyzer == null)
                 return false;
-            if (osms.FrequencyCenter != this.FrequencyCenter)
+            if (otherIQAnalyzer.FrequencyCenter != this.FrequencyCenter)
                 return false;
-            if (osms.Vbw != this.Vbw)
+            if (otherIQAnalyzer.Vbw != this.Vbw)
                 return false;
-            if (osms.Vbwmode != this.Vbwmode)
+            if (otherIQAnalyzer.Vbwmode != this.Vbwmode)
                 return false;
-            if (osms.Nfft != _nfft || osms.FftOverlap != _fftOverlap)
+            if (otherIQAnalyzer.Nfft != _nfft || otherIQAnalyzer.FftOverlap != _fftOverlap)
                 return false;
-            if (osms.YrefSpectrogram != this.YrefSpectrogram || osms.YrangeSpectrogram != this.YrangeSpectrogram)
+            if (otherIQAnalyzer.YrefSpectrogram != this.YrefSpectrogram || otherIQAnalyzer.YrangeSpectrogram != this.YrangeSpectrogram)
                 return false;
-            if (osms.YrefMagnitude != this.YrefMagnitude || osms.YrangeMagnitude != this.YrangeMagnitude)
+            if (otherIQAnalyzer.YrefMagnitude != this.YrefMagnitude || otherIQAnalyzer.YrangeMagnitude != this.YrangeMagnitude)
                 return false;
-            if (osms.MagnitudeUnit != _unitMagn || osms.MeasurementRangeMagnitude != _measurementRangeMagnitude)
+            if (otherIQAnalyzer.MagnitudeUnit != _unitMagn || otherIQAnalyzer.MeasurementRangeMagnitude != _measurementRangeMagnitude)
                 return false;
-            if (osms.VbwStartValueMagnitude != _vbwStartValueMagnitude || osms.TriggerLevelMagnitude != _triggerLevelMagnitude)
+            if (otherIQAnalyzer.VbwStartValueMagnitude != _vbwStartValueMagnitude || otherIQAnalyzer.TriggerLevelMagnitude != _triggerLevelMagnitude)
                 return false;
-            if (osms.PersistenceRangeMode != _persistenceRangeMode || osms.PersistenceRangeValue != _persistenceRangeValue)
+            if (otherIQAnalyzer.PersistenceRangeMode != _persistenceRangeMode || otherIQAnalyzer.PersistenceRangeValue != _persistenceRangeValue)
                 return false;
-            if (!osms.TraceCollection.Equals(_traceCollection))
+            if (!otherIQAnalyzer.TraceCollection.Equals(_traceCollection))
                 return false;
             return true;
         }
