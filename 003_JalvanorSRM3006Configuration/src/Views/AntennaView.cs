@@ -698,8 +698,8 @@ namespace Jalvanor.SRM3006.Configuration.Views {
             InitCalibrationDateSelectionCell();
 
             // frequency min and max
-            this.headerGrid.dataGridView1.Rows[7].Cells[ColumnIndexValue] = new CustomCombinedSIUnitCell();
-            this.headerGrid.dataGridView1.Rows[8].Cells[ColumnIndexValue] = new CustomCombinedSIUnitCell();
+            this.headerGrid.dataGridView1.Rows[RowIndexMinimumFrequency].Cells[ColumnIndexValue] = new CustomCombinedSIUnitCell();
+            this.headerGrid.dataGridView1.Rows[RowIndexMaximumFrequency].Cells[ColumnIndexValue] = new CustomCombinedSIUnitCell();
 
             this.headerGrid.dataGridView1.Rows[RowIndexMNOL].Cells[ColumnIndexValue] = new CustomMNOLUnitCell();
 

@@ -932,18 +932,15 @@ namespace Jalvanor.SRM3006.Configuration.Views
             this.headerGrid.dataGridView1.CancelEdit();
             this.headerGrid.dataGridView1.EndEdit();
             SetMaxInputForCells();
-            // The literal indices 0 to 8 follow the RowIndex constants in order (short name, long
-            // name, manufacturer, device, model, serial, calibration date, fmin, fmax). Reordering
-            // the constants requires changing these lines too.
-            headerGrid.dataGridView1.Rows[0].Cells[ColumnIndexValue].Value = cable.ShortName;
-            headerGrid.dataGridView1.Rows[1].Cells[ColumnIndexValue].Value = cable.LongName;
-            headerGrid.dataGridView1.Rows[2].Cells[ColumnIndexValue].Value = cable.Manufacturer;
-            headerGrid.dataGridView1.Rows[3].Cells[ColumnIndexValue].Value = cable.DeviceName;
-            headerGrid.dataGridView1.Rows[4].Cells[ColumnIndexValue].Value = cable.TypeNumber;
-            headerGrid.dataGridView1.Rows[5].Cells[ColumnIndexValue].Value = cable.SerialNumber;
-            headerGrid.dataGridView1.Rows[6].Cells[ColumnIndexValue].Value = cable.CalibrationDate;
-            headerGrid.dataGridView1.Rows[7].Cells[ColumnIndexValue].Value = cable.FrequencyMinimumString;
-            headerGrid.dataGridView1.Rows[8].Cells[ColumnIndexValue].Value = cable.FrequencyMaximumString;
+            headerGrid.dataGridView1.Rows[RowIndexShortName].Cells[ColumnIndexValue].Value = cable.ShortName;
+            headerGrid.dataGridView1.Rows[RowIndexLongName].Cells[ColumnIndexValue].Value = cable.LongName;
+            headerGrid.dataGridView1.Rows[RowIndexManufacturer].Cells[ColumnIndexValue].Value = cable.Manufacturer;
+            headerGrid.dataGridView1.Rows[RowIndexDeviceName].Cells[ColumnIndexValue].Value = cable.DeviceName;
+            headerGrid.dataGridView1.Rows[RowIndexModelNumber].Cells[ColumnIndexValue].Value = cable.TypeNumber;
+            headerGrid.dataGridView1.Rows[RowIndexSerialNumber].Cells[ColumnIndexValue].Value = cable.SerialNumber;
+            headerGrid.dataGridView1.Rows[RowIndexCalibrationDate].Cells[ColumnIndexValue].Value = cable.CalibrationDate;
+            headerGrid.dataGridView1.Rows[RowIndexMinimumFrequency].Cells[ColumnIndexValue].Value = cable.FrequencyMinimumString;
+            headerGrid.dataGridView1.Rows[RowIndexMaximumFrequency].Cells[ColumnIndexValue].Value = cable.FrequencyMaximumString;
 
             Size minHeaderColWidthNeeded = this.headerGrid.GetNeededSize();
             this.headerGrid.MinimumSize = minHeaderColWidthNeeded;

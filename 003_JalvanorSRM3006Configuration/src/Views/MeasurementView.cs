@@ -195,9 +195,9 @@ namespace Jalvanor.SRM3006.Configuration.Views
             }
             // An empty runs cell gets back the value it had when it was entered, and nothing is
             // committed.
-            if (tableGrid.dataGridView1.Rows[e.RowIndex].Cells[3].Value == null)
+            if (tableGrid.dataGridView1.Rows[e.RowIndex].Cells[ColumnIndexRuns].Value == null)
             {
-                tableGrid.dataGridView1.Rows[e.RowIndex].Cells[3].Value = _rememberValue;
+                tableGrid.dataGridView1.Rows[e.RowIndex].Cells[ColumnIndexRuns].Value = _rememberValue;
                 return;
             }
 
@@ -213,7 +213,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
             // message is shown.
             long newTime;
             if(
-            MeasurementViewHelper.ConvertMaskedStringToMeasureTime(tableGrid.dataGridView1.Rows[e.RowIndex].Cells[2].Value.ToString(), out newTime) ==
+            MeasurementViewHelper.ConvertMaskedStringToMeasureTime(tableGrid.dataGridView1.Rows[e.RowIndex].Cells[ColumnIndexTime].Value.ToString(), out newTime) ==
             false)
             {
                 return;
@@ -317,9 +317,9 @@ namespace Jalvanor.SRM3006.Configuration.Views
 
             // Cell 3 is the runs column; when it is empty the remembered value is written back and
             // the change is not passed on.
-            if (tableGrid.dataGridView1.Rows[e.RowIndex].Cells[3].Value == null)
+            if (tableGrid.dataGridView1.Rows[e.RowIndex].Cells[ColumnIndexRuns].Value == null)
             {
-                tableGrid.dataGridView1.Rows[e.RowIndex].Cells[3].Value = _rememberValue;
+                tableGrid.dataGridView1.Rows[e.RowIndex].Cells[ColumnIndexRuns].Value = _rememberValue;
                 return;
             }
 
@@ -342,7 +342,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
                 case ColumnIndexTime:
                     // store the time
                     long newTime;
-                    if (MeasurementViewHelper.ConvertMaskedStringToMeasureTime(tableGrid.dataGridView1.Rows[e.RowIndex].Cells[2].Value.ToString(), out newTime) == false)
+                    if (MeasurementViewHelper.ConvertMaskedStringToMeasureTime(tableGrid.dataGridView1.Rows[e.RowIndex].Cells[ColumnIndexTime].Value.ToString(), out newTime) == false)
                     {
                         return;
                     }
@@ -356,16 +356,16 @@ namespace Jalvanor.SRM3006.Configuration.Views
                     // cell is reset and a format message is shown instead of changing the
                     // condition.
                     if (
-                        long.TryParse(tableGrid.dataGridView1.Rows[e.RowIndex].Cells[3].Value.ToString(), out singleValue) ==
+                        long.TryParse(tableGrid.dataGridView1.Rows[e.RowIndex].Cells[ColumnIndexRuns].Value.ToString(), out singleValue) ==
                         false)
                     {
-                        tableGrid.dataGridView1.Rows[e.RowIndex].Cells[3].Value = _rememberValue;
+                        tableGrid.dataGridView1.Rows[e.RowIndex].Cells[ColumnIndexRuns].Value = _rememberValue;
                         localisedErrorMessage = LanguagePicker.Instance.GetValueForID("ID_WrongNumberFormat");
                     }
                     else
                     {
                         // all passed so far - chang the storing condition
-                        if (MeasurementViewHelper.ConvertMaskedStringToMeasureTime(tableGrid.dataGridView1.Rows[e.RowIndex].Cells[2].Value.ToString(),
+                        if (MeasurementViewHelper.ConvertMaskedStringToMeasureTime(tableGrid.dataGridView1.Rows[e.RowIndex].Cells[ColumnIndexTime].Value.ToString(),
                             out newTime) == false)
                         {
                             return;
@@ -390,16 +390,16 @@ namespace Jalvanor.SRM3006.Configuration.Views
                 case ColumnIndexRuns:
 
                     if (
-                        long.TryParse(tableGrid.dataGridView1.Rows[e.RowIndex].Cells[3].Value.ToString(), out singleValue) ==
+                        long.TryParse(tableGrid.dataGridView1.Rows[e.RowIndex].Cells[ColumnIndexRuns].Value.ToString(), out singleValue) ==
                         false)
                     {
-                        tableGrid.dataGridView1.Rows[e.RowIndex].Cells[3].Value = _rememberValue;
+                        tableGrid.dataGridView1.Rows[e.RowIndex].Cells[ColumnIndexRuns].Value = _rememberValue;
                         localisedErrorMessage = LanguagePicker.Instance.GetValueForID("ID_WrongNumberFormat");
                     }
                     else
                     {
                         // all passed so far - change the number of runs
-                        if (MeasurementViewHelper.ConvertMaskedStringToMeasureTime(tableGrid.dataGridView1.Rows[e.RowIndex].Cells[2].Value.ToString(),
+                        if (MeasurementViewHelper.ConvertMaskedStringToMeasureTime(tableGrid.dataGridView1.Rows[e.RowIndex].Cells[ColumnIndexTime].Value.ToString(),
                             out newTime) == false)
                         {
                             return;

@@ -117,19 +117,19 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.XModem
 
         private void BuildTx()
         {
-            Tx[0] = Stx;
-            Tx[1] = _frameNumber;
-            Tx[2] = _frameNumberComplement;
+            Tx[StartIndex] = Stx;
+            Tx[FrameNumberIndex] = _frameNumber;
+            Tx[FrameNumberComplementIndex] = _frameNumberComplement;
 
             for (int i = 0; i < _frame.Length; i++)
             {
-                Tx[3 + i] = _frame[i];
+                Tx[DataStartIndex + i] = _frame[i];
             }
 
             // The high byte goes first. BitConverter puts the low byte at index 0 on little-endian
             // machines, so index 1 is sent first.
-            Tx[1027] = _crc[1];
-            Tx[1028] = _crc[0];
+            Tx[CrcIndex] = _crc[1];
+            Tx[CrcIndex + 1] = _crc[0];
         }
 
         private void SetNumberOfBlock(int number)

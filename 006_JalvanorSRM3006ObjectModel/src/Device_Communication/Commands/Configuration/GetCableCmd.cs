@@ -193,7 +193,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Configurati
 
             // The reply must hold exactly 11 + 2 × count fields; for example, 3 points need 17
             // fields. Extra or missing pairs are rejected.
-            if (Fields.Length != 11 + 2 * calNumber)
+            if (Fields.Length != FieldWithoutCalPoints + 2 * calNumber)
             {
                 return Failed(CalPoints);
             }
