@@ -215,8 +215,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
         /// </summary>
         internal ISetupSequenceEntry AddNewSetupSequence()
         {
-            ISetupSequenceEntry entry = (ISetupSequenceEntry)this.actualItem.SetupSequences.AddNew();
-            return entry;
+            return this.actualItem.SetupSequences.AddNew();
         }
 
         internal bool ChangeAutoNextStep(AutoNextSteps value, ISetupSequenceEntry entry, out string errorText)
