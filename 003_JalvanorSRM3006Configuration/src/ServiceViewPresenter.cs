@@ -232,8 +232,7 @@ namespace Jalvanor.SRM3006.Configuration
         {
             // This needs a selected table. The new entry is returned so the view can begin editing
             // it at once.
-            var newEntry = this.actualItem.Services.AddNew();
-            return newEntry;
+            return this.actualItem.Services.AddNew();
         }
 
         [EventSubscription("OnActiveCategoryChanged")]

@@ -304,8 +304,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
 
         internal IAntennaCalibrationPointEntry AddNewCalibrationPointEntry()
         {
-            IAntennaCalibrationPointEntry entry = _actualItem.CalibrationPoints.AddNew();
-            return entry;
+            return _actualItem.CalibrationPoints.AddNew();
         }
 
         #endregion

@@ -361,8 +361,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
         {
             // The new entry is made by the calibration point list itself and returned so the view
             // can show and edit it; a cable must be selected.
-            ICableCalibrationPointEntry entry = _actualItem.CalibrationPoints.AddNew();
-            return entry; 
+            return _actualItem.CalibrationPoints.AddNew();
         }
         #endregion Setzen der Parameter
 

@@ -271,14 +271,12 @@ namespace Jalvanor.SRM3006.Configuration.Views
         /// </summary>
         internal IFieldPointEntry AddNewEFieldEntry()
         {
-            IFieldPointEntry entry = actualItem.EField.AddNew();
-            return entry;
+            return actualItem.EField.AddNew();
         }
 
         internal IFieldPointEntry AddNewHFieldEntry()
         {
-            IFieldPointEntry entry = actualItem.HField.AddNew();
-            return entry;
+            return actualItem.HField.AddNew();
         }
 
         #region Button Events
