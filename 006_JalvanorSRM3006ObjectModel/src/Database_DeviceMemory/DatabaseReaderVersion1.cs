@@ -543,8 +543,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
             try
             {
                 var dbDrive = new DriveInfo(drivename);
-                var freeMem = dbDrive.TotalFreeSpace;
-                return freeMem;
+                return dbDrive.TotalFreeSpace;
             }
             catch
             {
@@ -565,8 +564,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory
             var dbDbSize = file.Length;
             var dbMeasSize = GetDirectorySize(dir);
 
-            var totalMem = dbDbSize + dbMeasSize;
-            return totalMem;
+            return dbDbSize + dbMeasSize;
         }
 
         /// <summary>

@@ -115,8 +115,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication
                 {
                     return ErrorCode.InvalidErrorCode;
                 }
-                ErrorCode enumValue = (ErrorCode)Enum.Parse(typeof(ErrorCode), enumName);
-                return enumValue;
+                return (ErrorCode)Enum.Parse(typeof(ErrorCode), enumName);
             }
         }
 
@@ -196,8 +195,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication
             {
                 // ParameterErrorIndex is 1-based, with 0 meaning no parameter error, so it is
                 // shifted down by one to match ProtocolParameter.
-                string erroName = Enum.GetName(typeof(ProtocolParameter), ParameterErrorIndex - 1);
-                return erroName;
+                return Enum.GetName(typeof(ProtocolParameter), ParameterErrorIndex - 1);
             }
         }
 

@@ -79,8 +79,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryServiceTable
 			ICombinedSIUnit hertz= UnitFlyweightFactory.Instance.GetCombinedSIUnit(CombinedSIUnitKeys.Hertz);
 			double frequencyLowInHertz= SrmUnitConverter.Convert(item.ServiceFrequencyLow, item.UnitFrequencyLow, hertz);
 			double frequencyHighInHertz= SrmUnitConverter.Convert(item.ServiceFrequencyHigh, item.UnitFrequencyHigh, hertz);
-			double frequencyRange= frequencyHighInHertz - frequencyLowInHertz;
-			return frequencyRange;
+			return frequencyHighInHertz - frequencyLowInHertz;
 		}
 
 		/// <summary>

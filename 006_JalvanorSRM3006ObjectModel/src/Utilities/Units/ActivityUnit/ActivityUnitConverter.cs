@@ -69,8 +69,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Utilities.Units.ActivityUnit
             // Every conversion goes through the raw base value, so each unit needs only a to-base
             // and a from-base formula.
             double valueInBaseUnit = GetBaseValueInUnit(value, from);
-            double result = GetUnitValueFromBaseValue(valueInBaseUnit, to);
-            return result;   
+            return GetUnitValueFromBaseValue(valueInBaseUnit, to);
         }
 
         /// <summary>
