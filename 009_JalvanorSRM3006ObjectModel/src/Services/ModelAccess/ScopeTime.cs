@@ -17,8 +17,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelAccess
 			// The last sample is aligned with the time span and earlier samples step back by the
 			// resolution. Example: span 10, resolution 0.5, 5 values, index 2 gives 10 - (4-2)*0.5
 			// = 9. Trace 0 must exist.
-			double retTime = fTimeSpan - ((iCountOfTraceValues - 1) - aIndex) * fTimeResolution;
-			return retTime;
+			return fTimeSpan - ((iCountOfTraceValues - 1) - aIndex) * fTimeResolution;
 		}
 
 		public static double IndexToTime(int aIndex, ISubMeasurementScopeSgram aScope)
@@ -29,8 +28,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelAccess
 			double fTimeSpan = aScope.SetupScopeSgram.TriggerData.TimeSpan;
 
 			// Same alignment as the scope overload, using the HiRes trace 0 count.
-			double retTime = fTimeSpan - ((iCountOfTraceValues - 1) - aIndex) * fTimeResolution;
-			return retTime;
+			return fTimeSpan - ((iCountOfTraceValues - 1) - aIndex) * fTimeResolution;
 		}
 	}
 }

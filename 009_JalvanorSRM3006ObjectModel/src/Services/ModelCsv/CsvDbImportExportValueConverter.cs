@@ -1518,8 +1518,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         /// </summary>
         internal static Stream GetCommentStreamFromFile(string aVoiceFileName)
         {
-            var result = new MemoryStream(File.ReadAllBytes(aVoiceFileName));
-            return result;
+            return new MemoryStream(File.ReadAllBytes(aVoiceFileName));
         }
 
         /// <summary>
@@ -1529,8 +1528,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         /// </summary>
         internal static double ParseDouble(string aDoubleAsString)
         {
-            var result = double.Parse(aDoubleAsString.Replace(",", "."), CultureInfo.CreateSpecificCulture("en-us"));
-            return result;
+            return double.Parse(aDoubleAsString.Replace(",", "."), CultureInfo.CreateSpecificCulture("en-us"));
         }
 
         /// <summary>
@@ -1538,8 +1536,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         /// </summary>
         internal static float ParseFloat(string aFloatAsString)
         {
-            var result = float.Parse(aFloatAsString.Replace(",", "."), CultureInfo.CreateSpecificCulture("en-us"));
-            return result;
+            return float.Parse(aFloatAsString.Replace(",", "."), CultureInfo.CreateSpecificCulture("en-us"));
         }
    
         /// <summary>
@@ -1879,8 +1876,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelCsv
         /// </summary>
         public static string WriteFloat(float aFloat)
         {
-            var formatedValue = aFloat.ToString("n2");
-            return formatedValue;
+            return aFloat.ToString("n2");
         }
 
         /// <summary>
