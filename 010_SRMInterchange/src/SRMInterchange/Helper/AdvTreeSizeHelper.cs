@@ -603,8 +603,7 @@ namespace SRMInterchange.Helper
                 }
                 else if (style == MinimumWidthStyle.HeaderMin)
                 {
-                    int headerWidth = GetStringWidth(itemList.Columns[columnIndex].Text, font, graphics) + 5;
-                    return headerWidth;
+                    return GetStringWidth(itemList.Columns[columnIndex].Text, font, graphics) + 5;
                 }
                 else if (style == MinimumWidthStyle.None)
                 {
