@@ -637,8 +637,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         {
             // The extension is hard-coded "srmdb", which differs from DbExtension.
             string filter = CreateFilter("Databasefile", "srmdb");
-            string databasepath = ShowSaveAsDialog(GetLastSavePath(OpenSaveType.DataBase), LanguagePicker.Instance.GetValueForID("ID_DatabaseTitle"), filter, LanguagePicker.Instance.GetValueForID("ID_DatabaseSelectName"), "srmdb", OpenSaveType.DataBase, true );
-            return databasepath;
+            return ShowSaveAsDialog(GetLastSavePath(OpenSaveType.DataBase), LanguagePicker.Instance.GetValueForID("ID_DatabaseTitle"), filter, LanguagePicker.Instance.GetValueForID("ID_DatabaseSelectName"), "srmdb", OpenSaveType.DataBase, true );
         }
 
         /// <summary>
@@ -650,8 +649,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
             string defaultExt = "srmdb";
             string filter = CreateFilter(LanguagePicker.Instance.GetValueForID("ID_DatabaseFile"), defaultExt);
             string title = LanguagePicker.Instance.GetValueForID("ID_ChooseDatabase");
-            string databasepath = ShowOpenFileDialog(GetLastSavePath( OpenSaveType.DataBase ), filter, title, OpenSaveType.DataBase );
-            return databasepath;
+            return ShowOpenFileDialog(GetLastSavePath( OpenSaveType.DataBase ), filter, title, OpenSaveType.DataBase );
         }
 
         #endregion
@@ -932,8 +930,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
 				myFilter = filetypeName + " (*." + defaultExtension + ")|*." + defaultExtension + "|";
 			}
 			string allFileFilter = LanguagePicker.Instance.GetValueForID("ID_AllFiles") + " (*.*)|*.*";
-			string filter = myFilter + allFileFilter;
-			return filter;
+			return myFilter + allFileFilter;
 		}
 
         public string ShowSaveAsDialog(string initialDirectory, string initialFileName, string filter, string title, string defaultFileExtension, OpenSaveType osType, bool overwritePrompt)
