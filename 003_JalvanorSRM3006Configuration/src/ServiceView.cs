@@ -9,7 +9,6 @@ using Jalvanor.SRM3006.Configuration.ViewHelper;
 using Jalvanor.SRM3006.Configuration.Views.DeleteItemsAnimationView;
 using Jalvanor.SRM3006.Configuration.Views.ServiceAddRangeDialogView;
 using Jalvanor.SRM3006.Configuration.Views.ServiceTableEditView;
-using Jalvanor.SRM3006.Configuration.Views.ServiceTableEditView_1;
 using Jalvanor.SRM3006.Infrastructure.Interface;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryServiceTable;
@@ -271,7 +270,7 @@ namespace Jalvanor.SRM3006.Configuration
 
             if (selectedIndex >= 0)
             {
-                ServiceTableEditView_1 ServiceEditPointViewForm = new ServiceTableEditView_1((tableGrid.dataGridView1.Rows[selectedIndex].Tag as IServiceTableEntry), _shownServiceTable);
+                ServiceTableEditView ServiceEditPointViewForm = new ServiceTableEditView((tableGrid.dataGridView1.Rows[selectedIndex].Tag as IServiceTableEntry), _shownServiceTable);
                 ServiceEditPointViewForm.ShowDialog();
             }
             else
@@ -1038,7 +1037,7 @@ namespace Jalvanor.SRM3006.Configuration
             if (tableGrid.dataGridView1.SelectedRows.Count <= 0)
                 return;
 
-            ServiceTableEditView_1 ServiceEditPointViewForm = new ServiceTableEditView_1((tableGrid.dataGridView1.SelectedRows[0].Tag as IServiceTableEntry), _shownServiceTable);
+            ServiceTableEditView ServiceEditPointViewForm = new ServiceTableEditView((tableGrid.dataGridView1.SelectedRows[0].Tag as IServiceTableEntry), _shownServiceTable);
             ServiceEditPointViewForm.ShowDialog();
         }
 

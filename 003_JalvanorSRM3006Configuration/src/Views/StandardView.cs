@@ -27,7 +27,6 @@ using Jalvanor.SRM3006.Windows.Forms.Controls.CustomDataGridViewCellImplementati
 using Jalvanor.SRM3006.Windows.Forms.Controls.CustomDataGridViewTextBoxEditingControl;
 using Jalvanor.SRM3006.Windows.Forms.SRMInterchange;
 
-using Jalvanor.SRM3006.Configuration.Views.StandardEditView_1;
 using Jalvanor.SRM3006.Configuration.Views.StandardEditView;
 using Jalvanor.SRM3006.Configuration.Views.DeleteItemsAnimationView;
 using Jalvanor.SRM3006.Configuration.GridHelper;
@@ -1098,7 +1097,7 @@ namespace Jalvanor.SRM3006.Configuration.Views
                     ShowStandardAddFieldView(fieldCollection);
                     break;
                 case 1:
-                    StandardEditView_1.StandardEditView_1 standardEditView = new StandardEditView_1.StandardEditView_1(tableView.Rows[rowIndex].Tag as IFieldPointEntry, _shownStandard, fieldCollection);
+                    StandardEditView.StandardEditView standardEditView = new StandardEditView.StandardEditView(tableView.Rows[rowIndex].Tag as IFieldPointEntry, _shownStandard, fieldCollection);
                     standardEditView.ShowDialog();
                     break;
                 default:

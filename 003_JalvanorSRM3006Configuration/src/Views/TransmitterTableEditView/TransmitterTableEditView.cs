@@ -6,15 +6,15 @@ using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous;
 using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Interfaces;
 
-namespace Jalvanor.SRM3006.Configuration.Views.TransmitterTableEditView_1
+namespace Jalvanor.SRM3006.Configuration.Views.TransmitterTableEditView
 {
     /// <summary>Form for changing the entries in the transmitter table</summary>
-    public class TransmitterTableEditView_1 : TransmitterTableAddView
+    public class TransmitterTableEditView : TransmitterTableAddView
     {
         private System.ComponentModel.IContainer components;
 
         /// <summary>Constructor</summary>
-        public TransmitterTableEditView_1(ITransmitterTableEntry entry, ITransmitterTable service) 
+        public TransmitterTableEditView(ITransmitterTableEntry entry, ITransmitterTable service) 
         : base(entry, service)
         {
             // Reuses the add form in edit mode. The add button is hidden and the action button is

@@ -1,4 +1,4 @@
-namespace Jalvanor.SRM3006.Configuration.Views.StandardEditView_1
+namespace Jalvanor.SRM3006.Configuration.Views.StandardEditView
 {
   using System;
   using System.Windows.Forms;
@@ -19,7 +19,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.StandardEditView_1
   /// hierarchy was chosen instead of several utility classes.
   /// The chosen inheritance hierarchy is rather deep though.
   /// </summary>
-  public class StandardEditView_1 : StandardAddView
+  public class StandardEditView : StandardAddView
   {
     #region members
 
@@ -39,7 +39,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.StandardEditView_1
     /// <param name="entry">The entry to edit</param>
     /// <param name="standard">The standard the entry belongs to</param>
     /// <param name="collection">The collection the entry belongs to</param>
-    public StandardEditView_1(
+    public StandardEditView(
       IFieldPointEntry entry, 
       IStandard standard, 
       IFieldPointEntryCollection collection) : base(entry, standard, collection)

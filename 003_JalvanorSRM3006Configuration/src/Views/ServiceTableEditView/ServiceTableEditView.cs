@@ -7,12 +7,12 @@ using Jalvanor.SRM3006.ObjectModel.Utilities.Units.CombinedSIUnitConverter.Inter
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-namespace Jalvanor.SRM3006.Configuration.Views.ServiceTableEditView_1
+namespace Jalvanor.SRM3006.Configuration.Views.ServiceTableEditView
 {
     /// <summary>
     /// Module view for detailed editing of an broadcast-service data set.
     /// </summary>
-    public class ServiceTableEditView_1 : ServiceTableAddView 
+    public class ServiceTableEditView : ServiceTableAddView 
     {
         private System.ComponentModel.IContainer components;
 
@@ -23,7 +23,7 @@ namespace Jalvanor.SRM3006.Configuration.Views.ServiceTableEditView_1
         /// </summary>
         /// <param name="entry">The entry to be edited.</param>
         /// <param name="service">The service table that holds the entry.</param>
-        public ServiceTableEditView_1(
+        public ServiceTableEditView(
             IServiceTableEntry entry,
             IServiceTable service) : base(entry, service)
         {
