@@ -109,14 +109,8 @@ namespace SRMInterchange
             // antennas are copied there without a dialog, so a later paste finds them in
             // FromLibraryBase.
             MoveItems(sender, cutLibrary, items, false, false);
-            DataObject dataObject = GetInterchangeDataObject(cutLibrary, new List<IItemBase>(items));
-            try
+            if (!AddItemsToClipBoard(cutLibrary, items))
             {
-                Clipboard.SetDataObject(dataObject);
-            }
-            catch (Exception ex)
-            {
-                Logger.WriteException(ex);
                 return false;
             }
             // Deletion comes after the clipboard is filled. If the user cancels the linking
@@ -697,14 +691,14 @@ namespace SRMInterchange
         /// </summary>
         /// <param name="sender">sender library of items</param>
         /// <param name="items">selected items</param>
-        internal void AddItemsToClipBoard(ILibraryBase sender, IEnumerable<IItemBase> items)
+        internal bool AddItemsToClipBoard(ILibraryBase sender, IEnumerable<IItemBase> items)
         {
             List<IItemBase> targetItems = new List<IItemBase>(items);
             DataObject dataObject = GetInterchangeDataObject(sender, targetItems);
 
             if (dataObject == null)
             {
-                return;
+                return false;
             }
 
 
@@ -715,7 +709,9 @@ namespace SRMInterchange
             catch (Exception ex)
             {
                 Logger.WriteException(ex);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
