@@ -98,6 +98,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
 			}
 		}
 
+		/// <summary>
+		/// The group a row sorts in, as the scan above orders them: Data (which is also the default
+		/// type) first, then Location, then the rest.
+		/// </summary>
 		private static int _groupRank(MeasurementFrameDataType aType)
 		{
 			if (aType == MeasurementFrameDataType.Data) {
@@ -106,10 +110,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
 			if (aType == MeasurementFrameDataType.Location) {
 				return 1;
 			}
-			if (aType == default(MeasurementFrameDataType)) {
-				return 2;
-			}
-			return 3;
+			return 2;
 		}
 
 		#endregion

@@ -139,6 +139,22 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
             }
         }
 
+        /// <summary>
+        /// Opens the default index that createNewDatabaseIdx has just made. That call keeps the new
+        /// file open as the active index without sharing, so its stream is reused rather than
+        /// opened a second time.
+        /// </summary>
+        private FileStream openNewDefaultDatabaseIdx(FileAccess aFileAccess)
+        {
+            string defaultDatabaseIdx = DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension;
+            if (_fsDatabaseIdxActive != null && _fsDatabaseIdxActive.Name == Path.GetFullPath(defaultDatabaseIdx))
+            {
+                _fsDatabaseIdxActive.Position = 0;
+                return _fsDatabaseIdxActive;
+            }
+            return File.Open(defaultDatabaseIdx, FileMode.Open, aFileAccess);
+        }
+
         public IDatabaseIdx loadDatabaseIdx(string aDatabasePath)
         {
             return loadDatabaseIdx(aDatabasePath, false);
@@ -481,15 +497,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
                                         + DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension + _msgCreatIndexFilePart3);
                             mbv.ShowDialog();
                             createNewDatabaseIdx(DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension);
-                            if (_fsDatabaseIdxActive != null && _fsDatabaseIdxActive.Name == Path.GetFullPath(DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension))
-                            {
-                                fsDatabaseIdx = _fsDatabaseIdxActive;
-                                fsDatabaseIdx.Position = 0;
-                            }
-                            else
-                            {
-                                fsDatabaseIdx = File.Open(DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension, FileMode.Open, FileAccess.ReadWrite);
-                            }
+                            fsDatabaseIdx = openNewDefaultDatabaseIdx(FileAccess.ReadWrite);
                         }
                         else
                         {
@@ -2550,15 +2558,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model.Persistency
                                                  + DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension + _msgCreatIndexFilePart3);
                         msg.ShowDialog();
                         createNewDatabaseIdx(DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension);
-                        if (_fsDatabaseIdxActive != null && _fsDatabaseIdxActive.Name == Path.GetFullPath(DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension))
-                        {
-                            aFsDatabaseIdx = _fsDatabaseIdxActive;
-                            aFsDatabaseIdx.Position = 0;
-                        }
-                        else
-                        {
-                            aFsDatabaseIdx = File.Open(DbIdxDefaultDir + Defaults.DefaultDbFileNameWithExtension, FileMode.Open, aFileAccess);
-                        }
+                        aFsDatabaseIdx = openNewDefaultDatabaseIdx(aFileAccess);
                     }
                     else
                     {
