@@ -23,12 +23,10 @@ namespace Jalvanor.SRM3006.Configuration
         /// </summary>
         private readonly EventFilter<CategoryBaseListView.UpdateItemListEventArgs<IExternalDevice>> _updateItemListEventFilter;
 
-        private delegate void DeRegisterHandler();
-
         /// <summary>
-        /// Detaches the handlers from the collection they were attached to.
+        /// The external device collection whose events are currently hooked, or null.
         /// </summary>
-        private DeRegisterHandler _deRegisterEvents;
+        private IExternalDeviceCollection _registeredExternalDevices;
 
         #endregion Fields
 
@@ -93,26 +91,22 @@ namespace Jalvanor.SRM3006.Configuration
 
         private void RegisterEvents()
         {
-            var devices = SelectedLibraryBase.ExternalDevices;
-            devices.OnItemCollectionAdd += ExternalDevices_OnItemCollectionAdd;
-            devices.OnItemCollectionRemove += ExternalDevices_OnItemCollectionRemove;
-            devices.OnItemChanged += ExternalDevices_OnItemChanged;            
-            _deRegisterEvents = () =>
-            {
-                devices.OnItemCollectionAdd -= ExternalDevices_OnItemCollectionAdd;
-                devices.OnItemCollectionRemove -= ExternalDevices_OnItemCollectionRemove;
-                devices.OnItemChanged -= ExternalDevices_OnItemChanged;
-            };
+            _registeredExternalDevices = SelectedLibraryBase.ExternalDevices;
+            _registeredExternalDevices.OnItemCollectionAdd += ExternalDevices_OnItemCollectionAdd;
+            _registeredExternalDevices.OnItemCollectionRemove += ExternalDevices_OnItemCollectionRemove;
+            _registeredExternalDevices.OnItemChanged += ExternalDevices_OnItemChanged;            
         }
 
         private void DeRegisterEvents()
         {
             // With no handlers attached there is nothing to detach. This makes the call at the
             // start of FillItemList harmless.
-            if (_deRegisterEvents == null)
+            if (_registeredExternalDevices == null)
                 return;
-            _deRegisterEvents();
-            _deRegisterEvents = null;
+            _registeredExternalDevices.OnItemCollectionAdd -= ExternalDevices_OnItemCollectionAdd;
+            _registeredExternalDevices.OnItemCollectionRemove -= ExternalDevices_OnItemCollectionRemove;
+            _registeredExternalDevices.OnItemChanged -= ExternalDevices_OnItemChanged;
+            _registeredExternalDevices = null;
         }
 
         /// <summary>

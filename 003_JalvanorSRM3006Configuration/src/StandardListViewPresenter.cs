@@ -24,7 +24,10 @@ namespace Jalvanor.SRM3006.Configuration
     public class StandardListViewPresenter : CategoryBaseListViewPresenter
     {
         private readonly EventFilter<CategoryBaseListView.UpdateItemListEventArgs<IStandard>> _updateItemListEventFilter;
-        private ILibraryBase _registeredLibraryBase;
+        /// <summary>
+        /// The standard collection whose events are currently hooked, or null.
+        /// </summary>
+        private IStandardCollection _registeredStandards;
 
         public StandardListViewPresenter()
         {
@@ -69,10 +72,10 @@ namespace Jalvanor.SRM3006.Configuration
 
         private void RegisterEvents()
         {
-            _registeredLibraryBase = SelectedLibraryBase;
-            _registeredLibraryBase.Standards.OnItemChanged += new ItemChangedEventHandler(Standards_OnItemChanged);
-            _registeredLibraryBase.Standards.OnItemCollectionAdd += new CollectionAddHandler<IStandard>(Standards_OnItemCollectionAdd);
-            _registeredLibraryBase.Standards.OnItemCollectionRemove += new CollectionRemoveHandler<IStandard>(Standards_OnItemCollectionRemove);
+            _registeredStandards = SelectedLibraryBase.Standards;
+            _registeredStandards.OnItemChanged += new ItemChangedEventHandler(Standards_OnItemChanged);
+            _registeredStandards.OnItemCollectionAdd += new CollectionAddHandler<IStandard>(Standards_OnItemCollectionAdd);
+            _registeredStandards.OnItemCollectionRemove += new CollectionRemoveHandler<IStandard>(Standards_OnItemCollectionRemove);
         }
 
         /// <summary>
@@ -81,12 +84,12 @@ namespace Jalvanor.SRM3006.Configuration
         /// </summary>
         private void DeRegisterEvents()
         {
-            if (_registeredLibraryBase == null)
+            if (_registeredStandards == null)
                 return;
-            _registeredLibraryBase.Standards.OnItemChanged -= new ItemChangedEventHandler(Standards_OnItemChanged);
-            _registeredLibraryBase.Standards.OnItemCollectionAdd -= new CollectionAddHandler<IStandard>(Standards_OnItemCollectionAdd);
-            _registeredLibraryBase.Standards.OnItemCollectionRemove -= new CollectionRemoveHandler<IStandard>(Standards_OnItemCollectionRemove);
-            _registeredLibraryBase = null;
+            _registeredStandards.OnItemChanged -= new ItemChangedEventHandler(Standards_OnItemChanged);
+            _registeredStandards.OnItemCollectionAdd -= new CollectionAddHandler<IStandard>(Standards_OnItemCollectionAdd);
+            _registeredStandards.OnItemCollectionRemove -= new CollectionRemoveHandler<IStandard>(Standards_OnItemCollectionRemove);
+            _registeredStandards = null;
         }
 
         private void Standards_OnItemCollectionRemove(ObjectModel.Common.Interfaces.IItemBaseCollection<IStandard> collection, ObjectModel.Common.ItemEventArgs e)
