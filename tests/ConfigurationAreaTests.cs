@@ -17,6 +17,7 @@ using DevComponents.AdvTree;
 using Jalvanor.SRM3006.Infrastructure.Interface;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryCable.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryServiceTable;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryServiceTable.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous.Interfaces;
@@ -253,6 +254,21 @@ namespace Jalvanor.SRM3006.Tests
 
             TChart chart = Controls(_module.SmartParts.FindByType<Cfg.AntennaGraphView>().Single()).OfType<TChart>().Single();
             Assert.Equal(2, chart.Series[0].Count);
+        }
+
+        /// <summary>
+        /// A cable without calibration points gets the cable unit dB in its view options.
+        /// </summary>
+        [Fact]
+        public void ACableWithoutPointsIsShownInDecibel()
+        {
+            ILibrary library = _shell.ProjectManager.Library;
+            ICable cable = library.Cables.AddNew();
+            cable.IsDataValid = true;
+            Fire("OnCableSelectionChanged", new Cfg.BaseViews.CategoryBaseListView.ItemSelectionChangedEventArgs(new List<IItemLongNameBase> { cable }, library));
+
+            Cfg.CableDataViewOptionsView view = _module.SmartParts.FindByType<Cfg.CableDataViewOptionsView>().Single();
+            Assert.Equal("dB", ShellFixture.Field<ViewOptionsSettings>(view, "_settings").SelectedUnit);
         }
 
         private static IEnumerable<Control> Controls(Control parent)

@@ -75,7 +75,7 @@ namespace Jalvanor.SRM3006.Configuration
             }
             else
             {
-                _settings.SelectedUnit = UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.DezibelPerMeter).ToString();
+                _settings.SelectedUnit = UnitFlyweightFactory.Instance.GetCableAttenuationUnit(CableFactorUnitKeys.Dezibel).ToString();
             }
             
             ShowItem(cable);

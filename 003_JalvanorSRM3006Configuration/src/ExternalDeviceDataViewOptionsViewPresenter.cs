@@ -91,14 +91,14 @@ namespace Jalvanor.SRM3006.Configuration
 
             RegisterItemEvents(_currentExternalDevice);
             // The unit of the first calibration point becomes the selected unit; a device without
-            // points falls back to dBmV/m.
+            // points falls back to dB.
             if (_currentExternalDevice.CalibrationPoints.Count > 0)
             {
                 _settings.SelectedUnit = _currentExternalDevice.CalibrationPoints[0].CalUnit.ToString();
             }
             else
             {
-                _settings.SelectedUnit = UnitFlyweightFactory.Instance.GetAntennaFactorUnit(AntennaFactorUnitKeys.DezibelPerMeter).ToString();
+                _settings.SelectedUnit = UnitFlyweightFactory.Instance.GetExternalDeviceAttenuationUnit(ExternalDeviceFactorUnitKeys.Dezibel).ToString();
             }
             // Range defaults are only recomputed when a different device is selected, so zoom
             // changes survive reselecting the same device.
