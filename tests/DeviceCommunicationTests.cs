@@ -5,8 +5,11 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Jalvanor.SRM3006.Infrastructure.Library.Services;
+using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory;
+using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Screenshots.Interfaces;
@@ -337,6 +340,31 @@ namespace Jalvanor.SRM3006.Tests
             Assert.Contains("<< SEND_ROT_KNOB LEFT;", _meter.Output);
             Assert.Equal(new[] { "success SEND_KEY OK;", "success SEND_ROT_KNOB LEFT;", "error SEND_KEY PAUSE;" }, events);
             Assert.False(_service.CommunicationSelector.SelectedInterface.IsOpen);
+        }
+
+        /// <summary>
+        /// With no interface selected (as when none was available at startup) the memory read,
+        /// the configuration write, the live screen, the keys and the update report a failure
+        /// instead of throwing.
+        /// </summary>
+        [Fact]
+        public void WithNoInterfaceSelectedTheServiceReportsFailure()
+        {
+            CommunicationManagerService service = new CommunicationManagerService();
+            typeof(CommunicationManagerService).GetField("_communicationInterfaceSelector", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(service, new CommunicationInterfaceSelector());
+            IMeasurementNewTzm measurement = new MeasurementNewTzm(new IndexInfoTzm(1, 0), "S30060042", MeasurementTypeTzm.Spectrum);
+            List<IMeasurementNewTzm> failed;
+
+            Assert.False(service.ReadMeasurementsComplete(new List<IMeasurementNewTzm> { measurement }, out failed).Result);
+            Assert.Equal(new[] { measurement }, failed);
+            Assert.False(service.TransferConfigurationToDevice(new Configuration()));
+            CommunicationResult live = new CommunicationResult();
+            service.GetLiveScreenshot(ref live, true, false);
+            Assert.NotEmpty(live.Message.Text);
+            CommunicationResult key = new CommunicationResult();
+            service.SendKeys(ref key, new CommandListCreatorFactory().GetCreatorforKeyValue().SendKey("OK"));
+            Assert.NotEmpty(key.Message.Text);
+            Assert.Equal(UpdateError.PortNotAvailable, service.TransferUpdatePackageToDevice(new MemoryStream(), null, false));
         }
     }
 }

@@ -225,6 +225,9 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         /// <returns></returns>
         public bool TransferConfigurationToDevice(IConfiguration configuration)
         {
+            if (_communicationInterfaceSelector.SelectedInterface == null)
+                return false;
+
             if (!_communicationInterfaceSelector.SelectedInterface.IsOpen)
                 _communicationInterfaceSelector.SelectedInterface.Open();
 
@@ -270,6 +273,9 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         /// </summary>
         public ObjectModel.Device_Communication.XModem.Interfaces.UpdateError TransferBootloaderToDevice(MemoryStream memoryStream, object sender)
         {
+            if (_communicationInterfaceSelector.SelectedInterface == null)
+                return ObjectModel.Device_Communication.XModem.Interfaces.UpdateError.PortNotAvailable;
+
             if (!_communicationInterfaceSelector.SelectedInterface.IsOpen)
                 _communicationInterfaceSelector.SelectedInterface.Open();
 
@@ -302,6 +308,9 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         /// </summary>
         public ObjectModel.Device_Communication.XModem.Interfaces.UpdateError TransferUpdatePackageToDevice(MemoryStream memoryStream, BackgroundWorker backgroundWorker, bool usbPortForUpdate)
         {
+            if (_communicationInterfaceSelector.SelectedInterface == null)
+                return ObjectModel.Device_Communication.XModem.Interfaces.UpdateError.PortNotAvailable;
+
             if (!_communicationInterfaceSelector.SelectedInterface.IsOpen)
                 _communicationInterfaceSelector.SelectedInterface.Open();
 
@@ -632,9 +641,9 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
         {
             _result = new CommunicationResult();
             // The manager is created before the try block because the finally block always
-            // deregisters it. Early returns inside the try still close the interface and remove
-            // the handlers, even when they were never added. Removing a handler that is not
-            // attached has no effect in C#.
+            // deregisters it. Early returns inside the try still close the interface, if one is
+            // selected, and remove the handlers, even when they were never added. Removing a
+            // handler that is not attached has no effect in C#.
             CommunicationManager manager = new CommunicationManager(_communicationInterfaceSelector);
 
             try
@@ -681,7 +690,8 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
             }
             finally
             {
-                _communicationInterfaceSelector.SelectedInterface.Close();
+                if (_communicationInterfaceSelector.SelectedInterface != null)
+                    _communicationInterfaceSelector.SelectedInterface.Close();
                 DeRegisterForCommunicationManagerEvents(manager);
             }
 
@@ -780,7 +790,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
             _result = new CommunicationResult();
 
             //1) Pruefen ob der der IFR geeignet ist...
-            if (!_communicationInterfaceSelector.SelectedInterface.IsOpen && !CheckConnectedDevice())
+            if ((_communicationInterfaceSelector.SelectedInterface == null || !_communicationInterfaceSelector.SelectedInterface.IsOpen) && !CheckConnectedDevice())
             {
                 _result.Message.Caption = ObjectModel.Miscellaneous.LanguagePicker.Instance.GetValueForID("ID_ErrorMessageTitle");
                 _result.Message.Text = ObjectModel.Miscellaneous.LanguagePicker.Instance.GetValueForID("ID_NoCommunicationComInvalid");
@@ -827,7 +837,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library.Services
             _result = new CommunicationResult();
 
             //1) Pruefen ob der der IFR geeignet ist...
-            if (!_communicationInterfaceSelector.SelectedInterface.IsOpen && !CheckConnectedDevice())
+            if ((_communicationInterfaceSelector.SelectedInterface == null || !_communicationInterfaceSelector.SelectedInterface.IsOpen) && !CheckConnectedDevice())
             {
                 _result.Message.Caption = ObjectModel.Miscellaneous.LanguagePicker.Instance.GetValueForID("ID_ErrorMessageTitle");
                 _result.Message.Text = ObjectModel.Miscellaneous.LanguagePicker.Instance.GetValueForID("ID_NoCommunicationComInvalid");
