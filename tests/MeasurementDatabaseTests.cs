@@ -158,6 +158,28 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         [Fact]
+        public void ACsvExportSavedWithLfLineEndsIsReadBackByTheImport()
+        {
+            string target = Path.Combine(_folder, "export.csv");
+            CsvDbExporter exporter = new CsvDbExporter(ColumnSeperator.Semicolon, DecimalSeperator.Comma, GPSAltitude.Meter, GPSFormat.DegDec,
+                SRMDateFormat.YearMonthDay, TimeFormat.TwentyFourHours, true);
+            IMeasurementFrame setFrame = Frame(0, 2);
+            Assert.True(exporter.CreateHeader(setFrame, true, target, null));
+            foreach (IMeasurementFrame subFrame in new[] { _subFrame, Frame(2, 0) })
+            {
+                Assert.True(exporter.ExportMeasurements(_sub, new TraceCollectionAccessSpectrum(_sub.TraceCollectionSpectrum), target, subFrame, setFrame));
+            }
+            // As an editor that writes LF line ends saves it.
+            File.WriteAllText(target, File.ReadAllText(target).Replace("\r\n", "\n"));
+
+            ModelImporter importer = new ModelImporter();
+            IDatabaseIdxRow setRow = Assert.Single(importer.GetItemsListFromSingleFile(target).Keys);
+            IDataset imported;
+            Assert.Equal("1.2", importer.Parse(importer.GetDataFileTags()[setRow][1], out imported).DatasetId);
+            AssertSameMeasurement((ISubMeasurementSpectrum)imported);
+        }
+
+        [Fact]
         public void ADatabaseBackedUpToAZipIsRestoredWithItsMeasurements()
         {
             string database = SaveToNewDatabase("backedup");

@@ -80,6 +80,13 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
         string secondline = reader.ReadLine();
         if (reference != null && secondline != null)
           _lineBegin = secondline.IndexOf(reference) * reader.CurrentEncoding.GetByteCount(" ");
+        // A file saved with LF (or CR) line ends has a one-byte line end; the bytes after the first
+        // line tell, and the stream is put back where the reader left it.
+        long lReaderPosition = reader.BaseStream.Position;
+        reader.BaseStream.Position = _lineBegin + reader.CurrentEncoding.GetByteCount(reference ?? "");
+        if (reader.BaseStream.ReadByte() != '\r' || reader.BaseStream.ReadByte() != '\n')
+          _crlfLength = reader.CurrentEncoding.GetByteCount("\n");
+        reader.BaseStream.Position = lReaderPosition;
         _currentLine = reference;
       }
       return _currentLine;
