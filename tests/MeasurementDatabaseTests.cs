@@ -216,6 +216,21 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         [Fact]
+        public void AnLteTraceFromTheMeterThatCannotBeReadLeavesAPlaceholderCell()
+        {
+            var lte = new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Lte.SubMeasurementLteTzm(
+                new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer.IndexInfoTzm(1, 1), "X-0001");
+            // A trace with a value but without its analog value.
+            var trace = new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Lte.TraceLteTzm(
+                Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TraceType.Act, false);
+            trace.AddValues(new[] { new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Lte.TraceLteValueTzm(-70f) });
+            lte.TraceCollection.AddTrace(trace);
+
+            TraceCollectionLte traces = new TraceCollectionLte(lte.TraceCollection, lte);
+            Assert.Equal(new short[] { 0 }, traces.CellId);
+        }
+
+        [Fact]
         public void AMeterDatabaseSavedAsANewFileHoldsItsLastSubMeasurement()
         {
             var measurement = new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.MeasurementNewTzm(

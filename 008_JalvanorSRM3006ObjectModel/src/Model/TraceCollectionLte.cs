@@ -63,8 +63,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
 					}
 				}
 				// The lists are created only after all traces are added. If adding a trace throws
-				// first, they are still null and the catch block below throws
-				// NullReferenceException.
+				// first, they are still null and the catch block below creates them.
 				_cellId = new List<short>();
 				_isSelected = new List<bool>();
 				_noOfAntennas = new List<short>();
@@ -81,6 +80,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
 			catch (Exception exc)
 			{
 				var lMessage = exc.Message;
+				if (_cellId == null) _cellId = new List<short>();
+				if (_isSelected == null) _isSelected = new List<bool>();
+				if (_noOfAntennas == null) _noOfAntennas = new List<short>();
 				// On failure, a placeholder cell (id 0, not selected, 0 antennas) is appended, so
 				// the lists keep equal lengths after a partial fill.
 				_cellId.Add(0);
