@@ -180,6 +180,30 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         [Fact]
+        public void AScopeCsvWithATriggerDelayOutOfRangeIsImportedWithTheDefaultDelay()
+        {
+            IDatasetHeader header = new DatasetHeader(new DatasetId(1, 1), new DeviceInfo("SRM-3006", "X-0001", Stored, "1.2"),
+                MeasurementType.Scope, 0, Stored, StoringMode.Man, false);
+            IMeasurementFrame frame = new MeasurementFrame(MeasurementFrameDataType.Data, new MeasurementFrameInfo(header, 0, true), true, new Comments("Roof", null));
+            TraceCollectionScope traces = new TraceCollectionScope(new TraceCollectionParamsScope(3, TriggerState.TRIGGERED), new List<bool> { true, true, true });
+            TraceScope trace = new TraceScope(new TraceParamsScope(TraceTypes.Act, false));
+            trace.AddRange(new[] { -50f, -40f, -60f }.Select(v => (ITraceValue)new TraceValueScope(v)));
+            traces.Add(trace);
+            SubMeasurementScope scope = new SubMeasurementScope(frame, _sub.DatasetInfo, new SetupScope(_sub.SetupSpectrum, 1e9, 1e6, 1e6, VbwMode.Off,
+                new TriggerData(TriggerMode.SINGLE, -20f, 10f, TriggerEdge.POSITIV, Stored, 0.2, 0.1)), traces, false);
+            CsvDbExporter exporter = new CsvDbExporter(ColumnSeperator.Semicolon, DecimalSeperator.Comma, GPSAltitude.Meter, GPSFormat.DegDec,
+                SRMDateFormat.YearMonthDay, TimeFormat.TwentyFourHours, false);
+            Assert.True(exporter.ExportMeasurements(scope, new TraceCollectionAccessScope(traces), _folder, frame, frame));
+            // A hand-edited delay beyond the meter's 200 %.
+            string file = Directory.GetFiles(_folder, "*.csv").Single();
+            File.WriteAllText(file, File.ReadAllText(file).Replace("TriggerDelay [%];10", "TriggerDelay [%];250"));
+
+            IDataset imported;
+            new ModelImporter().Parse(file, out imported);
+            Assert.Equal(0f, ((ISubMeasurementScope)imported).SetupScope.TriggerData.TriggerDelay);
+        }
+
+        [Fact]
         public void ADatabaseBackedUpToAZipIsRestoredWithItsMeasurements()
         {
             string database = SaveToNewDatabase("backedup");

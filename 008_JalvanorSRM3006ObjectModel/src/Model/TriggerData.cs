@@ -43,22 +43,21 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
     /// <param name="timeResolution">The timeResolution valid range 1ns ≤ Time resolution ≤ 1.5h</param>
     public TriggerData(TriggerMode triggerMode, float triggerLevel, float triggerDelay, TriggerEdge triggerEdge, DateTime triggerDate, double timeSpan, double timeResolution)
     {
-      // Creating a new TriggerData here neither changes this instance nor stops the constructor,
-      // so the values given are stored whatever these checks return.
+      // A trigger delay or time span these checks refuse is replaced by its default from the
+      // parameterless constructor. A refused time resolution is kept, since the import divides by it.
       if (!CheckValidTriggerDelay(triggerDelay))
       {
-        new TriggerData();
+        triggerDelay = 0.0f;
       }
       if (!CheckValidTimeSpan(timeSpan))
       {
-        new TriggerData();
+        timeSpan = 0.0;
       }
       if (!CheckValidTimeResolution(timeResolution))
       {
         new TriggerData();
       }
-      // All fields are set from the arguments, so the parameterless defaults never show up in this
-      // instance.
+      // All fields are set from the arguments as checked above.
       _triggermode = triggerMode;
       _triggerLevel = triggerLevel;
       _triggerDelay = triggerDelay;
@@ -188,8 +187,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Model
     /* Rufer of this function has the onwership of the returned object. */
 		public object Clone()
     {
-      // The copy goes through the checked constructor, which stores every value unchanged, so the
-      // clone equals the source.
+      // The copy goes through the checked constructor, which keeps values that passed the checks,
+      // the defaults and the time resolution unchanged, so the clone equals the source.
       TriggerData clone = new TriggerData(Triggermode, TriggerLevel, TriggerDelay, TriggerEdge, TriggerDate, TimeSpan, TimeResolution);
       return clone;
     }
