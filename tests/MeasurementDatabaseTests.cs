@@ -157,8 +157,10 @@ namespace Jalvanor.SRM3006.Tests
             }
         }
 
-        [Fact]
-        public void ACsvExportSavedWithLfLineEndsIsReadBackByTheImport()
+        [Theory]
+        [InlineData("", "\n")]
+        [InlineData("\uFEFF", "\r\n")]
+        public void ACsvExportSavedByAnEditorIsReadBackByTheImport(string byteOrderMark, string lineEnd)
         {
             string target = Path.Combine(_folder, "export.csv");
             CsvDbExporter exporter = new CsvDbExporter(ColumnSeperator.Semicolon, DecimalSeperator.Comma, GPSAltitude.Meter, GPSFormat.DegDec,
@@ -169,8 +171,8 @@ namespace Jalvanor.SRM3006.Tests
             {
                 Assert.True(exporter.ExportMeasurements(_sub, new TraceCollectionAccessSpectrum(_sub.TraceCollectionSpectrum), target, subFrame, setFrame));
             }
-            // As an editor that writes LF line ends saves it.
-            File.WriteAllText(target, File.ReadAllText(target).Replace("\r\n", "\n"));
+            // As an editor that writes LF line ends or a UTF-8 byte order mark saves it.
+            File.WriteAllText(target, byteOrderMark + File.ReadAllText(target).Replace("\r\n", lineEnd));
 
             ModelImporter importer = new ModelImporter();
             IDatabaseIdxRow setRow = Assert.Single(importer.GetItemsListFromSingleFile(target).Keys);

@@ -79,7 +79,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Services.ModelImport
         NextLinePosition = 0;
         string secondline = reader.ReadLine();
         if (reference != null && secondline != null)
-          _lineBegin = secondline.IndexOf(reference) * reader.CurrentEncoding.GetByteCount(" ");
+          _lineBegin = reader.CurrentEncoding.GetByteCount(secondline.Substring(0, secondline.IndexOf(reference, StringComparison.Ordinal)));
         // A file saved with LF (or CR) line ends has a one-byte line end; the bytes after the first
         // line tell, and the stream is put back where the reader left it.
         long lReaderPosition = reader.BaseStream.Position;
