@@ -18,6 +18,7 @@ using Jalvanor.SRM3006.Infrastructure.Interface;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryCable.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryMeasurementRoutine;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryServiceTable;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryServiceTable.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous.Interfaces;
@@ -395,6 +396,23 @@ namespace Jalvanor.SRM3006.Tests
             {
                 shell.Hide();
             }
+        }
+
+        /// <summary>
+        /// A routine in no library has no setups to offer: its steps are shown with an empty
+        /// setup choice.
+        /// </summary>
+        [Fact]
+        public void ARoutineInNoLibraryIsShownWithNoSetupChoices()
+        {
+            MeasurementRoutine routine = new MeasurementRoutine();
+            routine.SetupSequences.AddNew();
+            Cfg.Views.MeasurementView view = new Cfg.Views.MeasurementView();
+
+            view.ShowItem(routine);
+
+            DataGridView table = ShellFixture.Field<Control>(view, "tableGrid").Controls.OfType<DataGridView>().Single();
+            Assert.Empty(((DataGridViewComboBoxCell)table.Rows[0].Cells[0]).Items);
         }
 
         /// <summary>

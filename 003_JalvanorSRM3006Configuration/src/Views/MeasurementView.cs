@@ -1036,11 +1036,11 @@ namespace Jalvanor.SRM3006.Configuration.Views
             }
             cell.Items.Clear();
             List<string> setupNamesWithoutDirection = MeasurementViewHelper.GetAvailableSetupNamesWithoutDirectionSetups(_shownMeasurementRoutine);
-            setupNamesWithoutDirection.Sort();
             if (setupNamesWithoutDirection == null)
             {
                 return;
             }
+            setupNamesWithoutDirection.Sort();
             cell.Items.AddRange(setupNamesWithoutDirection.ToArray());
         }
 
