@@ -310,6 +310,29 @@ namespace Jalvanor.SRM3006.Tests
         }
 
         /// <summary>
+        /// The meter's stand-in does not know the binary live screen; the screen is then asked for
+        /// in the text protocol and reaches the caller through OnSuccess.
+        /// </summary>
+        [MeterFact]
+        public void ABinaryLiveScreenTheMeterRefusesIsAskedForInText()
+        {
+            List<CommunicationManagerEventArgs> replies = new List<CommunicationManagerEventArgs>();
+            EventHandler<CommunicationManagerEventArgs> record = (sender, e) => replies.Add(e);
+            _service.OnSuccess += record;
+            CommunicationResult result = new CommunicationResult();
+            try
+            {
+                _service.GetLiveScreenshot(ref result, true, true);
+            }
+            finally
+            {
+                _service.OnSuccess -= record;
+            }
+
+            Assert.Equal("LIVESCREEN? 0;", replies.Last().CommandList[0].Tx);
+        }
+
+        /// <summary>
         /// A key and a knob turn reach the meter and keep the port open for the next; a key the
         /// meter refuses is reported through OnError and closes the port.
         /// </summary>

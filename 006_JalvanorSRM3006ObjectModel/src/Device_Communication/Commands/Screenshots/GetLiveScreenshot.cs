@@ -268,7 +268,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Screenshots
         public override Boolean validate()
         {
             // For a binary reply, the received length must match the length the header announced.
-            if (_binaryResponseExpected == true)
+            // A reply without the '#' header is a text reply, such as the device's error code.
+            if (_binaryResponseExpected == true && (string.IsNullOrEmpty(this.Rx) || this.Rx[0] == '#'))
             {
                 if (this.Rx == null || this.Rx.Length == 0)
                 {
@@ -294,7 +295,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Device_Communication.Commands.Screenshots
                 if (base.validate() == false)
                 {
                     // A device that does not know the binary command gets the text command
-                    // prepared here, and the caller may resend it.
+                    // prepared here, and the executer's next attempt sends it.
                     if (this.ErrorCode == ErrorCode.UnknownRemoteCommand)
                     {//retry with LIVESCREEN? 0
                         this.Tx = "LIVESCREEN? 0" + EndOfCommand;
