@@ -31,6 +31,7 @@ namespace Jalvanor.SRM3006.Infrastructure.Library
             XmlTextReader xtrMESchemaReader = new XmlTextReader(sMESchema);
 
             XmlReaderSettings xrs = new XmlReaderSettings();
+            xrs.ValidationType = ValidationType.Schema;
             // The schema is registered under the given target namespace URI.
             xrs.Schemas.Add(schemaUri, xtrMESchemaReader);
             sMESchema.Dispose();
