@@ -274,5 +274,23 @@ namespace Jalvanor.SRM3006.Tests
             Assert.True(File.Exists(Path.Combine(_folder, "Meas_meter", "m1", "Subs.srmmov")));
             Assert.True(File.Exists(Path.Combine(_folder, "Meas_meter", "m1", "s1.srmmov")));
         }
+
+        [Fact]
+        public void TraceCollectionsWhoseTraceValuesDifferAreNotEqual()
+        {
+            Assert.False(LevelTraces(-40f).Equals(LevelTraces(-55f)));
+        }
+
+        /// <summary>A level recorder trace collection with one actual trace holding one value.</summary>
+        private static Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder.TraceCollectionLevelRecorderTzm LevelTraces(float value)
+        {
+            var trace = new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder.TraceLevelRecorderAlritra(
+                Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TraceType.Act, false);
+            trace.AddValues(new[] { new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder.TraceLevelRecorderValueTzm(
+                value, Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.NoiseFlagsTzm.Unchecked) });
+            var traces = new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder.TraceCollectionLevelRecorderTzm();
+            traces.AddTrace(trace);
+            return traces;
+        }
     }
 }

@@ -121,7 +121,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common
 		}
 
 		/// <summary>
-		/// Traces are compared by count only, not by content.
+		/// Traces are compared pairwise by index, so the same traces in a different order are not
+		/// equal.
 		/// </summary>
 		public virtual bool Equals(ITraceCollectionTzm<T, U> other)
 		{
@@ -139,6 +140,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common
 
 			if (other.Traces.Count != Traces.Count)
 				return false;
+
+			for (int i = 0; i < Traces.Count; i++)
+				if (!Traces[i].Equals(other.Traces[i]))
+					return false;
 
 			return true;
 		}
