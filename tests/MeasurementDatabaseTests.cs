@@ -281,6 +281,17 @@ namespace Jalvanor.SRM3006.Tests
             Assert.False(LevelTraces(-40f).Equals(LevelTraces(-55f)));
         }
 
+        [Fact]
+        public void AClonedLevelRecorderSubMeasurementKeepsItsNoiseCap()
+        {
+            var sub = new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder.SubMeasurementLevelRecorderAlritra(
+                new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer.IndexInfoTzm(1, 1), "X-0001");
+            sub.SetYData(-10f, 100f);
+            sub.SetNoiseCap(10, true);
+            var clone = (Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder.SubMeasurementLevelRecorderAlritra)sub.Clone();
+            Assert.Equal(new object[] { 10, true }, new object[] { clone.NoiseCapFactor, clone.NoiseCap });
+        }
+
         /// <summary>A level recorder trace collection with one actual trace holding one value.</summary>
         private static Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder.TraceCollectionLevelRecorderTzm LevelTraces(float value)
         {

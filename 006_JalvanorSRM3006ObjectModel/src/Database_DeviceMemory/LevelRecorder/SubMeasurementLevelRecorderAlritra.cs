@@ -469,9 +469,10 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder
             cloned.SetRmSavgTime(RmSavgTime);
             cloned.SetRbw(Rbw);
 
-            // The trace collection and Y data are cloned rather than shared, so changing the clone
-            // leaves this instance unchanged.
+            // The trace collection, noise cap data and Y data are cloned rather than shared, so
+            // changing the clone leaves this instance unchanged.
             cloned.TraceCollection = TraceCollection.Clone() as ITraceCollectionLevelRecorderTzm;
+            cloned.Noisecapdata = Noisecapdata.Clone() as NoiseCapData;
             cloned.YData = YData.Clone() as YDataTzm;
 
             return cloned;
