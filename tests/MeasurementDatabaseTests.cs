@@ -292,6 +292,16 @@ namespace Jalvanor.SRM3006.Tests
             Assert.Equal(new object[] { 10, true }, new object[] { clone.NoiseCapFactor, clone.NoiseCap });
         }
 
+        [Fact]
+        public void TheTracesOfAClonedSubMeasurementBelongToTheClone()
+        {
+            var sub = new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder.SubMeasurementLevelRecorderAlritra(
+                new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer.IndexInfoTzm(1, 1), "X-0001");
+            sub.SetYData(-10f, 100f);
+            var clone = (Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder.SubMeasurementLevelRecorderAlritra)sub.Clone();
+            Assert.Same(clone, clone.TraceCollection.Parent);
+        }
+
         /// <summary>A level recorder trace collection with one actual trace holding one value.</summary>
         private static Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder.TraceCollectionLevelRecorderTzm LevelTraces(float value)
         {

@@ -472,6 +472,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder
             // The trace collection, noise cap data and Y data are cloned rather than shared, so
             // changing the clone leaves this instance unchanged.
             cloned.TraceCollection = TraceCollection.Clone() as ITraceCollectionLevelRecorderTzm;
+            cloned.TraceCollection.Parent = cloned;
             cloned.Noisecapdata = Noisecapdata.Clone() as NoiseCapData;
             cloned.YData = YData.Clone() as YDataTzm;
 

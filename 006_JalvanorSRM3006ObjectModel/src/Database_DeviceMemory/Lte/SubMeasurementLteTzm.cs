@@ -391,6 +391,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Lte
                 lteClone._commonValues = new List<ITraceCommonLteValueTzm>(this._commonValues);
             }
             clone.TraceCollection = this.TraceCollection.Clone() as ITraceCollectionLteTzm;
+            clone.TraceCollection.Parent = clone;
 
             return clone;
         }

@@ -337,6 +337,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Safety
 			}
 
 			result.TraceCollection = _traceCollection.Clone() as ITraceCollectionSafety_ConTzm;
+			result.TraceCollection.Parent = result;
 
 		    // The result starts with an empty list from its constructor, so adding each cloned
 		    // value keeps the order and count of the original.

@@ -330,6 +330,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
             clone.SetRbw(Rbw);
             clone.SetVbw(Vbwmode, Vbw);
             clone.TraceCollection = TraceCollection.Clone() as ITraceCollectionSpectrumTzm;
+            clone.TraceCollection.Parent = clone;
             clone.AveragingMethod = AveragingMethod.Clone() as AveragingMethodTzm;
             clone.YData = YData.Clone() as YDataTzm;
             return clone;

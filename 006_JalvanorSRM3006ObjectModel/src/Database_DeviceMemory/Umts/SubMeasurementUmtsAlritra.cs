@@ -461,6 +461,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Umts
             clone.YData = YData.Clone() as YDataTzm;
             clone.PowerCorrection = PowerCorrection.Clone() as PowerCorrection;
             clone.TraceCollection = TraceCollection.Clone() as ITraceCollectionUmtsTzm;
+            clone.TraceCollection.Parent = clone;
             return clone;
         }
 
