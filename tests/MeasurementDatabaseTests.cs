@@ -302,6 +302,19 @@ namespace Jalvanor.SRM3006.Tests
             Assert.Same(clone, clone.TraceCollection.Parent);
         }
 
+        [Fact]
+        public void ClearingTheTracesOfASpectrogramSubMeasurementEmptiesItsSpectrogramCollections()
+        {
+            var sub = new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope.SubMeasurementScopeSgramTzm(
+                new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.DataContainer.IndexInfoTzm(1, 1), "X-0001");
+            var spectrogram = new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope.TraceCollectionScopeSgramTzm();
+            spectrogram.AddTrace(new Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope.TraceScopeSgramTzm(
+                Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Common.Interfaces.TraceType.Act));
+            sub.TraceCollections.Add(spectrogram);
+            sub.ClearTraces();
+            Assert.Equal(0, spectrogram.Traces.Count);
+        }
+
         /// <summary>A level recorder trace collection with one actual trace holding one value.</summary>
         private static Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.LevelRecorder.TraceCollectionLevelRecorderTzm LevelTraces(float value)
         {

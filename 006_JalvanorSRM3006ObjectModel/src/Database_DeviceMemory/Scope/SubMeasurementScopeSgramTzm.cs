@@ -184,9 +184,11 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Scope
 
         public override void ClearTraces()
         {
-            // Only the high-resolution traces are cleared; the spectrogram trace collections are
-            // left as they are.
+            // The high-resolution traces and the traces of every spectrogram trace collection are
+            // cleared; the collections themselves stay.
             _traceCollection.ClearTzm();
+            foreach (var collection in _traceCollectionsScopeSgramTzm)
+                collection.ClearTzm();
         }
 
         public override MeasurementTypeTzm OwnMeasurementType

@@ -26,7 +26,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
         {
             _traceCollection = new TraceCollectionSpectrumAlritra();
             // The spectrogram collections are held apart from the base trace collection;
-            // ClearTraces and Dispose touch only the base one.
+            // Dispose touches only the base one.
             _traceCollectionsSpectrumSgramTzm = new TraceCollectionsSpectrumSgramTzm();
             // Parent is set after creation so each trace collection points back at this
             // sub-measurement.
@@ -75,6 +75,8 @@ namespace Jalvanor.SRM3006.ObjectModel.Database_DeviceMemory.Spectrum
         public override void ClearTraces()
         {
             _traceCollection.ClearTzm();
+            foreach (var collection in _traceCollectionsSpectrumSgramTzm)
+                collection.ClearTzm();
         }
         #region ISubMeasurementTzm
         public override MeasurementTypeTzm OwnMeasurementType
