@@ -79,6 +79,14 @@ namespace Jalvanor.SRM3006.Tests
             Assert.Same(free, library.GetAntenna("Probe B"));
         }
 
+        [Theory]
+        [InlineData("DIRECTIONAL")]
+        [InlineData("IQ_ANALYZER")]
+        public void ASetupIsMadeFromSettingsTextOfTheDirectionalAndIqAnalyzerModes(string mode)
+        {
+            Assert.NotNull(SetupFactory.GetSetup("[Info]\r\nLName=Setup 1\r\n[Common]\r\nMeasMode=" + mode + "\r\n"));
+        }
+
         /// <summary>
         /// The readiness check before a transfer: every table needs at least two points.
         /// </summary>

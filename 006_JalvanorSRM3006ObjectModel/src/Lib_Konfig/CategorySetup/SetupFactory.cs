@@ -36,6 +36,9 @@ namespace Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategorySetup
         if (measMode.ToUpper() == "UMTS") { return new SetupUmts(longname, iniContent); }
         if (measMode.ToUpper() == "LEVEL") { return new SetupLevel(longname, iniContent); }
         if (measMode.ToUpper() == "SCOPE") { return new SetupScope(longname, iniContent); }
+        if (measMode.ToUpper() == "DIRECTIONAL") { return new SetupDirectional(longname, iniContent); }
+        if (measMode.ToUpper() == "IQ_ANALYZER") { return new SetupIQAnalyzer(longname, iniContent); }
+        if (measMode.ToUpper() == "LTE") { return new SetupLte(longname, iniContent); }
         return null;
       }
       catch (Exception ex)
