@@ -1,17 +1,21 @@
 using System;
 using System.IO;
+using System.Text;
 using Jalvanor.SRM3006.Infrastructure.Library.Services;
 using Jalvanor.SRM3006.ObjectModel.Common.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig;
 using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryAntenna.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Lib_Konfig.CategoryTransmitterTable.Interfaces;
 using Jalvanor.SRM3006.ObjectModel.Miscellaneous.Interfaces;
+using Jalvanor.SRM3006.ObjectModel.Persistency.ImportLibraryBase;
 using Xunit;
 
 namespace Jalvanor.SRM3006.Tests
 {
     /// <summary>
     /// Import of an antenna from a CSV file into the library, through ImportService.Import, the
-    /// part of the import wizard that reads the chosen file.
+    /// part of the import wizard that reads the chosen file; import of a transmitter table from CSV
+    /// text.
     /// </summary>
     public class ImportTests
     {
@@ -53,6 +57,17 @@ namespace Jalvanor.SRM3006.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void ATransmitterRowWithAnEmptyTestModeIsImported()
+        {
+            string text = "LONGNAME;Transmitters\r\nSHORTNAME;TX\r\nName;Centerfrequency[Hz];CBW[Hz]\r\nTower;900000000;200000;;V\r\n";
+            int lineIndex;
+            var table = (ITransmitterTable)new TransmitterTableImportStrategy().Import(new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(text))),
+                ColumnSeperator.Semicolon, DecimalSeperator.Comma, out lineIndex);
+            Assert.Equal(0, lineIndex);
+            Assert.Equal(1, table.Transmitters.Count);
         }
     }
 }

@@ -246,7 +246,7 @@ namespace Jalvanor.SRM3006.ObjectModel.Persistency.ImportLibraryBase
                 string[] words;
                 if (fileLine != string.Empty)
                 {
-                    words = TrimStartEnd(fileLine.Split(seperator, StringSplitOptions.RemoveEmptyEntries), _colSeperator);
+                    words = TrimStartEnd(fileLine.Split(seperator), _colSeperator);
                     // Mindestanzahl, sonst ungültig
                     if (words == null || (words.Length != 3 && words.Length != 5))
                     {
