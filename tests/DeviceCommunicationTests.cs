@@ -286,50 +286,31 @@ namespace Jalvanor.SRM3006.Tests
 
         /// <summary>
         /// The live screen in the text protocol (LIVESCREEN? 0) reaches the caller in the command
-        /// list of OnSuccess: the picture of the meter's screen for the second it answered.
+        /// list of OnSuccess: the picture of the meter's screen for the second it answered. The
+        /// meter's stand-in does not know the binary live screen, so that one is asked for in text.
         /// </summary>
         [MeterFact]
         public void TheLiveScreenReachesTheCallerThroughOnSuccess()
         {
-            List<CommunicationManagerEventArgs> replies = new List<CommunicationManagerEventArgs>();
-            EventHandler<CommunicationManagerEventArgs> record = (sender, e) => replies.Add(e);
-            _service.OnSuccess += record;
-            CommunicationResult result = new CommunicationResult();
-            try
+            foreach (bool binary in new[] { false, true })
             {
-                _service.GetLiveScreenshot(ref result, true, false);
-            }
-            finally
-            {
-                _service.OnSuccess -= record;
-            }
+                List<CommunicationManagerEventArgs> replies = new List<CommunicationManagerEventArgs>();
+                EventHandler<CommunicationManagerEventArgs> record = (sender, e) => replies.Add(e);
+                _service.OnSuccess += record;
+                CommunicationResult result = new CommunicationResult();
+                try
+                {
+                    _service.GetLiveScreenshot(ref result, true, binary);
+                }
+                finally
+                {
+                    _service.OnSuccess -= record;
+                }
 
-            ICommand live = replies.Last().CommandList[0];
-            Assert.Equal("LIVESCREEN? 0;", live.Tx);
-            Assert.True(Enumerable.Range(0, 60).Select(s => BitConverter.ToString(StandIn("Screen", 0, new DateTime(2024, 1, 1, 0, 0, s))).Replace("-", "")).Any(hex => live.Rx == hex.Length / 2 + "," + hex + ",0"));
-        }
-
-        /// <summary>
-        /// The meter's stand-in does not know the binary live screen; the screen is then asked for
-        /// in the text protocol and reaches the caller through OnSuccess.
-        /// </summary>
-        [MeterFact]
-        public void ABinaryLiveScreenTheMeterRefusesIsAskedForInText()
-        {
-            List<CommunicationManagerEventArgs> replies = new List<CommunicationManagerEventArgs>();
-            EventHandler<CommunicationManagerEventArgs> record = (sender, e) => replies.Add(e);
-            _service.OnSuccess += record;
-            CommunicationResult result = new CommunicationResult();
-            try
-            {
-                _service.GetLiveScreenshot(ref result, true, true);
+                ICommand live = replies.Last().CommandList[0];
+                Assert.Equal("LIVESCREEN? 0;", live.Tx);
+                Assert.True(Enumerable.Range(0, 60).Select(s => BitConverter.ToString(StandIn("Screen", 0, new DateTime(2024, 1, 1, 0, 0, s))).Replace("-", "")).Any(hex => live.Rx == hex.Length / 2 + "," + hex + ",0"));
             }
-            finally
-            {
-                _service.OnSuccess -= record;
-            }
-
-            Assert.Equal("LIVESCREEN? 0;", replies.Last().CommandList[0].Tx);
         }
 
         /// <summary>
